@@ -1,0 +1,48 @@
+using System;
+using System.Web;
+using System.Web.Security;
+using System.Web.UI;
+using System.Web.UI.WebControls;
+using System.Web.UI.WebControls.WebParts;
+using System.Web.UI.HtmlControls;
+
+public partial class cmslogin : System.Web.UI.Page
+{
+    protected void Page_Load(object sender, EventArgs e)
+    {
+        ImageButton1.Attributes.Add("onclick", "return checklogin();");
+    }
+    protected void ImageButton1_Click(object sender, ImageClickEventArgs e)
+    {
+        oa_manage.DBUtility.SqlChecker.SqlCheckerHelper(Request, Response);
+
+        string text = oa_manage.DBUtility.SqlChecker.Check();
+        //先进sql攻击判断
+        if (text != "")
+        {
+            Response.Write("<script>alert('" + text + "');</script>");
+            return;
+        }
+        string name = txtusername.Value.Trim();
+        string pass = txtpassword.Value.Trim();
+        oa_manage.BLL.ES_ManageUser mana = new oa_manage.BLL.ES_ManageUser();
+
+        bool falg = mana.GetUserExit(name, pass);
+        if (falg)
+        {
+            string ip = oa_manage.DBUtility.StringHelper.GetIPAddress();
+            //看能否获取到登录IP
+            Session["ip"] = ip;
+            Session["username"] = name;
+            oa_manage.DBUtility.SetCookie co = new oa_manage.DBUtility.SetCookie();
+            co.setCookie("name", name, 30);
+            //记录登录次数
+            mana.ChengeUserLogNum(name);
+            Response.Redirect("index.aspx");
+        }
+        else
+        {
+            lblerr.Text = "<span style='color:Red'>用户名或者密码不正确！</span>";
+        }
+    }
+}

@@ -1,0 +1,111 @@
+using System;
+using System.Collections;
+using System.IO;
+using System.Text;
+using System.Web;
+using System.Web.UI;
+using System.Web.UI.WebControls;
+using System.Net;
+using System.Text.RegularExpressions;
+using oa_manage.DBUtility;
+
+
+public partial class managecp_AddTrademarkInfo : System.Web.UI.Page
+{
+    
+    
+    
+    
+   
+    protected void Page_Load(object sender, EventArgs e)
+    {
+        if (!IsPostBack)
+        {
+
+            GetSoftCopyright();
+            
+        }
+    }
+
+
+
+    public void GetSoftCopyright()
+    {
+        string headname = HttpUtility.UrlDecode(Request.Form["softcopy"]);
+        StringBuilder builder = new StringBuilder();
+            string url ="http://sbcx.saic.gov.cn:9080/tmois/wsztcx_getListByRegNum.xhtml?regNum=15961928";
+            string pagecode = GetPage(url, "utf-8");
+            int firstIndex = pagecode.IndexOf("<body");
+            int lastIndex = pagecode.IndexOf("</body>");
+            string fill = pagecode.Substring(firstIndex, lastIndex - firstIndex);
+            int sdf = fill.IndexOf("<CENTER>");
+            int sdflast = fill.LastIndexOf("</CENTER>");
+            string hax2 = fill.Substring(sdf, sdflast - sdf);
+            string hax3 = Regex.Replace(hax2, @"(?is)<a[^>]*?href=(['""\s]?)(?<href>[^'""\s]*)\1[^>]*?>", string.Empty); 
+            Label1.Text = hax3;
+
+
+
+        StringBuilder builder1 = new StringBuilder();
+
+            string url2 = "http://sbcx.saic.gov.cn:9080/tmois/wsztcx_getStatesByRegInt.xhtml?regNum=15961928&intcls=39";
+            string pagecode2 = GetPage(url2, "utf-8");
+            int firstIndex2 = pagecode2.IndexOf("<body");
+            int lastIndex2 = pagecode2.IndexOf("</body>");
+            string fill2 = pagecode2.Substring(firstIndex2, lastIndex2 - firstIndex2);
+            int sdf2 = fill2.IndexOf("<CENTER>");
+            int sdflast2 = fill2.LastIndexOf("</CENTER>");
+
+            string hax22 = fill2.Substring(sdf2, sdflast2 - sdf2);
+            string hax32 = Regex.Replace(hax22, @"(?is)<a[^>]*?href=(['""\s]?)(?<href>[^'""\s]*)\1[^>]*?>", string.Empty);
+            Label2.Text = hax32;
+        
+
+    }
+
+
+
+    #region 获取html
+    private string GetPage(string url, string pagecodeing)
+    {
+        HttpWebRequest request = (HttpWebRequest)WebRequest.Create(url);
+        HttpWebResponse response = (HttpWebResponse)request.GetResponse();
+
+        StreamReader stream = new StreamReader(response.GetResponseStream(), Encoding.GetEncoding(pagecodeing));
+        return stream.ReadToEnd();
+    }
+    #endregion
+    #region 应用正则表达式，截取信息
+    /// <summary>
+    /// 应用正则表达式，截取信息  
+    /// </summary>
+    /// <param name="HtmlCode">源码</param>
+    /// <param name="RegexString">正则表达式字符串</param>
+    /// <param name="GroupKey">正则表达式分组关键字</param>
+    /// <param name="RightToLeft">是否向左查找</param>
+    /// <returns></returns>
+
+    public ArrayList GetRegValue(string HtmlCode, string RegexString,
+        string GroupKey, bool RightToLeft)
+    {
+        ArrayList sc1111 = new ArrayList();
+        MatchCollection mc;
+        Regex re;
+        if (RightToLeft)
+            re = new Regex(RegexString, RegexOptions.RightToLeft
+                | RegexOptions.IgnoreCase | RegexOptions.Singleline);
+        else
+            re = new Regex(RegexString, RegexOptions.IgnoreCase
+                | RegexOptions.Singleline);
+        mc = re.Matches(HtmlCode);
+        string[] arrStr = new string[mc.Count];
+        for (int i = 0; i < mc.Count; i++)
+        {
+            arrStr[i] = mc[i].Groups[GroupKey].Value;
+            sc1111.Add(arrStr[i]);
+        }
+        return sc1111;
+    }
+    #endregion
+
+}

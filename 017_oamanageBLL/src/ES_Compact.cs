@@ -1,0 +1,162 @@
+using System.Data;
+using System.Collections.Generic;
+using oa_manage.Model;
+namespace oa_manage.BLL
+{
+	/// <summary>
+	/// 业务逻辑类ES_Compact
+	/// </summary>
+	public class ES_Compact
+	{
+		private readonly oa_manage.DAL.ES_Compact dal=new oa_manage.DAL.ES_Compact();
+		public ES_Compact()
+		{}
+		#region  BasicMethod
+
+		/// <summary>
+		/// 增加一条数据
+		/// </summary>
+		public int  Add(oa_manage.Model.ES_Compact model)
+		{
+			return dal.Add(model);
+		}
+		/// <summary>
+		/// 更新一条数据
+		/// </summary>
+		public bool Update(oa_manage.Model.ES_Compact model)
+		{
+			return dal.Update(model);
+		}
+
+		/// <summary>
+		/// 删除一条数据
+		/// </summary>
+		public bool Delete(int ES_Compact_ID)
+		{
+			
+			return dal.Delete(ES_Compact_ID);
+		}
+		/// <summary>
+		/// 批量删除数据
+		/// </summary>
+		public bool DeleteList(string ES_Compact_IDlist )
+		{
+			return dal.DeleteList(ES_Compact_IDlist );
+		}
+
+
+		/// <summary>
+		/// 得到一个对象实体
+		/// </summary>
+		public oa_manage.Model.ES_Compact GetModel(int ES_Compact_ID)
+		{
+			
+			return dal.GetModel(ES_Compact_ID);
+		}
+
+		/// <summary>
+		/// 获得数据列表
+		/// </summary>
+		public DataSet GetList(string strWhere)
+		{
+			return dal.GetList(strWhere);
+		}
+		/// <summary>
+		/// 获得前几行数据
+		/// </summary>
+		public DataSet GetList(int Top,string strWhere,string filedOrder)
+		{
+			return dal.GetList(Top,strWhere,filedOrder);
+		}
+		/// <summary>
+		/// 获得数据列表
+		/// </summary>
+		public List<oa_manage.Model.ES_Compact> GetModelList(string strWhere)
+		{
+			DataSet ds = dal.GetList(strWhere);
+			return DataTableToList(ds.Tables[0]);
+		}
+		/// <summary>
+		/// 获得数据列表
+		/// </summary>
+		public List<oa_manage.Model.ES_Compact> DataTableToList(DataTable dt)
+		{
+			List<oa_manage.Model.ES_Compact> modelList = new List<oa_manage.Model.ES_Compact>();
+			int rowsCount = dt.Rows.Count;
+			if (rowsCount > 0)
+			{
+				oa_manage.Model.ES_Compact model;
+				for (int n = 0; n < rowsCount; n++)
+				{
+					model = dal.DataRowToModel(dt.Rows[n]);
+					if (model != null)
+					{
+						modelList.Add(model);
+					}
+				}
+			}
+			return modelList;
+		}
+
+		/// <summary>
+		/// 获得数据列表
+		/// </summary>
+		public DataSet GetAllList()
+		{
+			return GetList("");
+		}
+
+		/// <summary>
+		/// 根据条件得到所有记录数</summary>
+		public int  GetRecordCount(string strWhere)
+		{
+			return dal.GetRecordCount(strWhere);
+		}
+		/// <summary>
+		/// 分页获取数据列表
+		/// </summary>
+		public DataSet GetListByPage(string strWhere, string orderby, int startIndex, int endIndex)
+		{
+			return dal.GetListByPage( strWhere, orderby, startIndex, endIndex);
+		}
+		#endregion  BasicMethod
+
+		public DataSet GetListByUserID(int userid)
+		{
+			return dal.GetListByUserID(userid);
+		}
+
+
+		//根据条件查询
+		public DataSet FindByInfo(int userid, string title, string cptnum)
+		{
+			return dal.FindByInfo(userid, title, cptnum);
+		}
+
+		public DataSet GetSqlList(string sql)
+		{
+			return dal.GetSqlList(sql);
+		}
+
+		//根据主键查看详细信息
+		public DataSet GetModelByID(int ES_Compact_ID)
+		{
+			return dal.GetModelByID(ES_Compact_ID);
+		}
+
+
+		//id更改基本信息
+		public bool UpdateInfoByid(oa_manage.Model.ES_Compact model)
+		{
+			return dal.UpdateInfoByid(model);
+		}
+
+		//id更改审批
+		public bool UpdateRevieByid(oa_manage.Model.ES_Compact model)
+		{
+			return dal.UpdateRevieByid(model);
+		}
+
+
+	}
+}

@@ -1,0 +1,159 @@
+using System.Data;
+using System.Collections.Generic;
+using oa_manage.Model;
+namespace oa_manage.BLL
+{
+	/// <summary>
+	/// 轮询软件表
+	/// </summary>
+	public class ES_PollingSoft
+	{
+		private readonly oa_manage.DAL.ES_PollingSoft dal=new oa_manage.DAL.ES_PollingSoft();
+		public ES_PollingSoft()
+		{}
+		#region  BasicMethod
+
+		/// <summary>
+		/// 得到最大ID
+		/// </summary>
+		public int GetMaxId()
+		{
+		return dal.GetMaxId();
+		}
+
+		/// <summary>
+		/// 是否存在该记录
+		/// </summary>
+		public bool Exists(int ES_PollingSoftid)
+		{
+			return dal.Exists(ES_PollingSoftid);
+		}
+
+
+		/// <summary>
+		/// 增加一条数据
+		/// </summary>
+		public int  Add(oa_manage.Model.ES_PollingSoft model)
+		{
+			return dal.Add(model);
+		}
+		/// <summary>
+		/// 更新一条数据
+		/// </summary>
+		public bool Update(oa_manage.Model.ES_PollingSoft model)
+		{
+			return dal.Update(model);
+		}
+
+		/// <summary>
+		/// 删除一条数据
+		/// </summary>
+		public bool Delete(int ES_PollingSoftid)
+		{
+			
+			return dal.Delete(ES_PollingSoftid);
+		}
+		/// <summary>
+		/// 批量删除数据
+		/// </summary>
+		public bool DeleteList(string ES_PollingSoftidlist )
+		{
+			return dal.DeleteList(ES_PollingSoftidlist );
+		}
+
+
+		/// <summary>
+		/// 得到一个对象实体
+		/// </summary>
+		public oa_manage.Model.ES_PollingSoft GetModel(int ES_PollingSoftid)
+		{
+			
+			return dal.GetModel(ES_PollingSoftid);
+		}
+
+		/// <summary>
+		/// 获得数据列表
+		/// </summary>
+		public DataSet GetList(string strWhere)
+		{
+			return dal.GetList(strWhere);
+		}
+		/// <summary>
+		/// 获得前几行数据
+		/// </summary>
+		public DataSet GetList(int Top,string strWhere,string filedOrder)
+		{
+			return dal.GetList(Top,strWhere,filedOrder);
+		}
+		/// <summary>
+		/// 获得数据列表
+		/// </summary>
+		public List<oa_manage.Model.ES_PollingSoft> GetModelList(string strWhere)
+		{
+			DataSet ds = dal.GetList(strWhere);
+			return DataTableToList(ds.Tables[0]);
+		}
+		/// <summary>
+		/// 获得数据列表
+		/// </summary>
+		public List<oa_manage.Model.ES_PollingSoft> DataTableToList(DataTable dt)
+		{
+			List<oa_manage.Model.ES_PollingSoft> modelList = new List<oa_manage.Model.ES_PollingSoft>();
+			int rowsCount = dt.Rows.Count;
+			if (rowsCount > 0)
+			{
+				oa_manage.Model.ES_PollingSoft model;
+				for (int n = 0; n < rowsCount; n++)
+				{
+					model = dal.DataRowToModel(dt.Rows[n]);
+					if (model != null)
+					{
+						modelList.Add(model);
+					}
+				}
+			}
+			return modelList;
+		}
+
+		/// <summary>
+		/// 获得数据列表
+		/// </summary>
+		public DataSet GetAllList()
+		{
+			return GetList("");
+		}
+
+		/// <summary>
+		/// 获得记录总数
+		/// </summary>
+		public int GetRecordCount(string strWhere)
+		{
+			return dal.GetRecordCount(strWhere);
+		}
+		/// <summary>
+		/// 分页获取数据列表
+		/// </summary>
+		public DataSet GetListByPage(string strWhere, string orderby, int startIndex, int endIndex)
+		{
+			return dal.GetListByPage(strWhere, orderby, startIndex, endIndex);
+		}
+
+        /// <summary>
+        /// 更新一条数据
+        /// </summary>
+        public bool UpdateByid(oa_manage.Model.ES_PollingSoft model)
+        {
+            return dal.UpdateByid(model);
+        }
+
+        /// <summary>
+        /// 更新一条数据
+        /// </summary>
+        public bool UpdateRewByid(oa_manage.Model.ES_PollingSoft model)
+        {
+            return dal.UpdateRewByid(model);
+        }
+
+		#endregion  BasicMethod
+	}
+}
