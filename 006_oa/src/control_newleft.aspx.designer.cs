@@ -1,0 +1,4 @@
+public partial class control_newleft
+{
+    protected global::System.Web.UI.WebControls.Repeater LeftMenu;
+}

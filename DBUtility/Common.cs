@@ -1,0 +1,3 @@
+namespace oa_manage.Common
+{
+}

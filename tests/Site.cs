@@ -1,0 +1,69 @@
+using System;
+using System.Collections.Generic;
+using System.Net;
+using System.Net.Http;
+using System.Text.RegularExpressions;
+using oa_manage.DBUtility;
+
+namespace Tests
+{
+    /// <summary>A browser session on the running site: cookies, form posts with the page's hidden fields.</summary>
+    public class Site
+    {
+        public const string Root = "http://127.0.0.1:8080/";
+        public readonly CookieContainer Cookies = new CookieContainer();
+        private readonly HttpClient client;
+
+        public Site()
+        {
+            client = new HttpClient(new HttpClientHandler { CookieContainer = Cookies, AllowAutoRedirect = true }) { BaseAddress = new Uri(Root) };
+        }
+
+        public static Site LoggedIn(string user = "admin", string password = "admin123")
+        {
+            Site site = new Site();
+            string page = site.Login(user, password);
+            if (!page.Contains("newleft.aspx")) throw new Exception("login failed: " + page);
+            return site;
+        }
+
+        /// <summary>Logs in through login.aspx with the captcha answer read from the ValidCode cookie; returns the page reached.</summary>
+        public string Login(string user, string password, string captcha = null)
+        {
+            string form = Get("login.aspx");
+            Get("ValidCode.aspx");
+            string answer = Cookies.GetCookies(new Uri(Root))["ValidCode"].Value;
+            return PostBack("login.aspx", form, new Dictionary<string, string> {
+                { "txtusername", user }, { "txtpassword", password }, { "txtverifycode", captcha ?? answer },
+                { "ImageButton1.x", "5" }, { "ImageButton1.y", "5" } });
+        }
+
+        public string Get(string url)
+        {
+            return client.GetAsync(url).Result.Content.ReadAsStringAsync().Result;
+        }
+
+        public string Post(string url, IDictionary<string, string> fields)
+        {
+            return client.PostAsync(url, new FormUrlEncodedContent(fields)).Result.Content.ReadAsStringAsync().Result;
+        }
+
+        /// <summary>Posts the form of a page back with its hidden fields (__VIEWSTATE …) and the given fields.</summary>
+        public string PostBack(string url, string page, IDictionary<string, string> fields)
+        {
+            Dictionary<string, string> all = new Dictionary<string, string>();
+            foreach (Match m in Regex.Matches(page, "<input type=\"hidden\" name=\"(__[A-Z]+)\" id=\"__[A-Z]+\" value=\"([^\"]*)\""))
+            {
+                all[m.Groups[1].Value] = WebUtility.HtmlDecode(m.Groups[2].Value);
+            }
+            foreach (var f in fields) all[f.Key] = f.Value;
+            return Post(url, all);
+        }
+    }
+
+    public static class Db
+    {
+        public static int Execute(string sql) { return DbHelperSQL.ExecuteSql(sql); }
+        public static object Scalar(string sql) { return DbHelperSQL.GetSingle(sql); }
+    }
+}
