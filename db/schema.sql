@@ -689,6 +689,7 @@ CREATE TABLE ES_SpeedReg (
   SpeedReg_RapidFlag int NULL,
   SpeedReg_SalesFlag int NULL,
   SpeedReg_RegContType int NULL,
+  SpeedReg_DelFlag int NULL DEFAULT 1,
   PRIMARY KEY (SpeedReg_ID)
 );
 
@@ -740,6 +741,21 @@ CREATE TABLE Grab_Copyright_SoftInfo (
   SoftInfo_RegYear text NULL,
   PRIMARY KEY (SoftInfo_ID)
 );
+
+
+-- The registrations entered today, newest first (the home frame); a parameter left NULL does not filter.
+DELIMITER //
+CREATE PROCEDURE Get_NowInfoData(IN zuopinnum varchar(100), IN zuopinname varchar(200), IN zuopinper varchar(200))
+BEGIN
+  SELECT c.ES_Reginfo_ID, c.ES_Reginfo_SerialNum, c.ES_Reginfo_SoftName, c.ES_Reginfo_CompName, c.ES_Reginfo_EnteringDate, m.ManageUser_ChinaName
+  FROM ES_Company_Reginfo c LEFT JOIN ES_ManageUser m ON m.ManageUser_ID = c.ES_Reginfo_ManageUser_ID
+  WHERE c.ES_Reginfo_Delfag = 1 AND c.ES_Reginfo_EnteringDate >= CURDATE()
+    AND (zuopinnum IS NULL OR c.ES_Reginfo_SerialNum LIKE CONCAT('%', zuopinnum, '%'))
+    AND (zuopinname IS NULL OR c.ES_Reginfo_SoftName LIKE CONCAT('%', zuopinname, '%'))
+    AND (zuopinper IS NULL OR c.ES_Reginfo_CompName LIKE CONCAT('%', zuopinper, '%'))
+  ORDER BY c.ES_Reginfo_EnteringDate DESC, c.ES_Reginfo_ID DESC;
+END //
+DELIMITER ;
 
 -- Seed: the admin (login admin / admin123), its role, the menu modules (Module_Close=1: a page that needs an id, reached from a list) and the admin role's permissions.
 INSERT INTO ES_ManageUser (ManageUser_ID,ManageUser_UserName,ManageUser_Password,ManageUser_ChinaName,ManageUser_GroupID,ManageUser_Type,ManageUser_Status,ManageUser_Num) VALUES (1,'admin','admin123','管理员',0,0,0,0);

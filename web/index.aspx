@@ -14,6 +14,6 @@
 <body>
     <div id="top">办公管理系统 <a href="control/tuichu.aspx" target="_top">退出登录</a></div>
     <iframe id="left" name="left" src="control/newleft.aspx"></iframe>
-    <iframe id="main" name="main" src="about:blank"></iframe>
+    <iframe id="main" name="main" src="control/mainfra.aspx"></iframe>
 </body>
 </html>

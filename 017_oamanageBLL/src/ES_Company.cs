@@ -263,7 +263,7 @@ namespace oa_manage.BLL
 		/// </summary>
         public DataSet CheckExitByName(string name)
         {
-            return CheckExitByName(name);
+            return dal.CheckExitByName(name);
         }
 
         /// <summary>

@@ -1,0 +1,4 @@
+public partial class ceshi
+{
+    protected global::System.Web.UI.WebControls.Label Label1;
+}
