@@ -819,7 +819,8 @@ INSERT INTO ES_Module (Module_ID,Module_ParentID,Module_PageCode,Module_Name,Mod
 (55,0,'M5','客户信息','',0,0,1),
 (56,55,'M5S0','待领取客户','../customerinfo/CustomerList.aspx',0,0,3),
 (57,55,'M5S1','领取客户','../customerinfo/AddCoustomerInfo.aspx',0,1,2),
-(58,55,'M5S2','登记查询接口','../customerinfo/findsoftjosn.aspx',0,1,1);
+(58,55,'M5S2','登记查询接口','../customerinfo/findsoftjosn.aspx',0,1,1),
+(59,1,'M0S3','用户列表','../manageuser/ViewUser.aspx',0,0,4);
 INSERT INTO ES_Manage_Role_Module_Maping (ManageRole_ID,Module_PageCode,ManagePermissions_Value) VALUES
 (1,'M0S0','510'),
 (1,'M0S1','510'),
@@ -872,4 +873,5 @@ INSERT INTO ES_Manage_Role_Module_Maping (ManageRole_ID,Module_PageCode,ManagePe
 (1,'M4S22','510'),
 (1,'M5S0','510'),
 (1,'M5S1','510'),
-(1,'M5S2','510');
+(1,'M5S2','510'),
+(1,'M0S3','510');

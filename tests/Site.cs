@@ -1,5 +1,6 @@
 using System;
 using System.Collections.Generic;
+using System.Linq;
 using System.Net;
 using System.Net.Http;
 using System.Text.RegularExpressions;
@@ -38,14 +39,35 @@ namespace Tests
                 { "ImageButton1.x", "5" }, { "ImageButton1.y", "5" } });
         }
 
+        /// <summary>The address the last request ended at, after redirects.</summary>
+        public string LastUrl;
+
         public string Get(string url)
         {
-            return client.GetAsync(url).Result.Content.ReadAsStringAsync().Result;
+            return Read(client.GetAsync(url).Result);
         }
 
         public string Post(string url, IDictionary<string, string> fields)
         {
-            return client.PostAsync(url, new FormUrlEncodedContent(fields)).Result.Content.ReadAsStringAsync().Result;
+            string body = string.Join("&", fields.Select(f => WebUtility.UrlEncode(f.Key) + "=" + WebUtility.UrlEncode(f.Value)));
+            return Read(client.PostAsync(url, new StringContent(body, System.Text.Encoding.UTF8, "application/x-www-form-urlencoded")).Result);
+        }
+
+        private string Read(HttpResponseMessage response)
+        {
+            // The site sends a redirect's Chinese text as raw UTF-8 bytes, which the client reads as Latin-1.
+            string url = WebUtility.UrlDecode(response.RequestMessage.RequestUri.ToString());
+            LastUrl = url.Any(c => c > 255) ? url : System.Text.Encoding.UTF8.GetString(System.Text.Encoding.GetEncoding(28591).GetBytes(url));
+            return response.Content.ReadAsStringAsync().Result;
+        }
+
+        /// <summary>A link's postback (__doPostBack(target, argument)) from a page, with the given fields.</summary>
+        public string PostBackEvent(string url, string page, string target, string argument, IDictionary<string, string> fields)
+        {
+            Dictionary<string, string> all = new Dictionary<string, string>(fields);
+            all["__EVENTTARGET"] = target;
+            all["__EVENTARGUMENT"] = argument;
+            return PostBack(url, page, all);
         }
 
         /// <summary>Posts the form of a page back with its hidden fields (__VIEWSTATE …) and the given fields.</summary>

@@ -1,0 +1,5 @@
+public partial class rolemanage_RolePermissionList
+{
+    protected global::System.Web.UI.WebControls.Label RoleName_Txt;
+    protected global::System.Web.UI.WebControls.Repeater Module_Main;
+}
