@@ -820,7 +820,11 @@ INSERT INTO ES_Module (Module_ID,Module_ParentID,Module_PageCode,Module_Name,Mod
 (56,55,'M5S0','待领取客户','../customerinfo/CustomerList.aspx',0,0,3),
 (57,55,'M5S1','领取客户','../customerinfo/AddCoustomerInfo.aspx',0,1,2),
 (58,55,'M5S2','登记查询接口','../customerinfo/findsoftjosn.aspx',0,1,1),
-(59,1,'M0S3','用户列表','../manageuser/ViewUser.aspx',0,0,4);
+(59,1,'M0S3','用户列表','../manageuser/ViewUser.aspx',0,0,4),
+(90,0,'M6','邮件与客户','',0,0,0),
+(91,0,'M7','快递管理','',0,0,0),
+(92,0,'M8','系统设置','',0,0,0),
+(93,0,'M9','信息采集','',0,0,0);
 INSERT INTO ES_Manage_Role_Module_Maping (ManageRole_ID,Module_PageCode,ManagePermissions_Value) VALUES
 (1,'M0S0','510'),
 (1,'M0S1','510'),
@@ -875,3 +879,26 @@ INSERT INTO ES_Manage_Role_Module_Maping (ManageRole_ID,Module_PageCode,ManagePe
 (1,'M5S1','510'),
 (1,'M5S2','510'),
 (1,'M0S3','510');
+
+-- Menu modules (and the admin role's permissions on them) that each later part of the site adds, in its own block:
+
+
+-- Modules of issue 5 (customer companies and prospective customers): Module_ID 100-149; page codes managecp M3S20-S29, customerinfo M5S10-S19, sendmail M6S0-S9.
+
+
+-- Modules of issue 6 (registrations): Module_ID 150-199; page codes managecp M3S30-S59.
+
+
+-- Modules of issue 7 (payments, invoices, bank receipts and contracts): Module_ID 200-259; page codes managecp M3S60-S69, financemanage M4S30-S59.
+
+
+-- Modules of issue 8 (mail): Module_ID 260-299; page codes sendmail M6S10-S29.
+
+
+-- Modules of issue 9 (express): Module_ID 300-329; page codes express M7S0-S19.
+
+
+-- Modules of issue 10 (system settings): Module_ID 330-369; page codes systemmanage M8S0-S29.
+
+
+-- Modules of issue 11 (outside sites): Module_ID 370-399; page codes managecp M3S70-S79, customerinfo M5S20-S29, getinfo M9S0-S19.
