@@ -46,7 +46,7 @@ SQL
 }
 
 start_site() {
-  mkdir -p "$RUN" web/upload
+  mkdir -p "$RUN" web/upload/{ManageFile,Certificate,Compact,MailTemp,ProfitFile,OriginaFile,Acceptance,ShangBiaoAcceptance,BinkFile,ExpressFile}
   fastcgi-mono-server4 /applications=/:"$ROOT/web/" /socket=tcp:127.0.0.1:$FCGIPORT /printlog=false >"$RUN/fcgi.log" 2>&1 &
   echo $! >"$RUN/fcgi.pid"
   cat >"$RUN/nginx.conf" <<CONF
