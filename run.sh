@@ -18,7 +18,7 @@ install() {
   [ -e /usr/lib/libgdiplus.so ] || ls /usr/lib/*/libgdiplus.so* >/dev/null 2>&1 || need+=(libgdiplus)
   command -v nginx >/dev/null || need+=(nginx-light)
   command -v mariadbd >/dev/null || need+=(mariadb-server)
-  python3 -c "import aiosmtpd" 2>/dev/null || need+=(python3-aiosmtpd)
+  /usr/bin/python3 -c "import aiosmtpd" 2>/dev/null || need+=(python3-aiosmtpd)
   if [ ${#need[@]} -gt 0 ]; then
     apt-get update -qq
     DEBIAN_FRONTEND=noninteractive apt-get install -y -qq "${need[@]}" >/dev/null
