@@ -896,6 +896,12 @@ INSERT INTO ES_Manage_Role_Module_Maping (ManageRole_ID,Module_PageCode,ManagePe
 
 
 -- Modules of issue 9 (express): Module_ID 300-329; page codes express M7S0-S19.
+INSERT INTO ES_Module (Module_ID,Module_ParentID,Module_PageCode,Module_Name,Module_Directory,Module_IsSystem,Module_Close,Module_OrderLevel) VALUES
+(300,91,'M7S0','快递单列表','../express/experesslist.aspx',0,0,2),
+(301,91,'M7S1','添加快递单号','../express/addexpresslist.aspx',0,0,1);
+INSERT INTO ES_Manage_Role_Module_Maping (ManageRole_ID,Module_PageCode,ManagePermissions_Value) VALUES
+(1,'M7S0','510'),
+(1,'M7S1','510');
 
 
 -- Modules of issue 10 (system settings): Module_ID 330-369; page codes systemmanage M8S0-S29.

@@ -30,7 +30,7 @@ public partial class express_addexpresslist : System.Web.UI.Page
         btn_submit.Attributes.Add("onclick", "return addok();");
         if (!IsPostBack)
         {
-
+            if (Request.QueryString["id"] != null) BindInfo();
         }
     }
     protected void btn_submit_Click(object sender, EventArgs e)
@@ -237,7 +237,7 @@ public partial class express_addexpresslist : System.Web.UI.Page
                     g.DrawImage(imgReq, new System.Drawing.Rectangle(0, 0, dWidth, dHeight), new Rectangle(0, 0, sWidth, sHeight), GraphicsUnit.Pixel);
                     try
                     {
-                        imgReq.Save(newFile);
+                        bmap.Save(newFile, imgReq.RawFormat);
                         Image1.ImageUrl = ManageFile + yearmonth + newFileName + fileLast;
                         int exptype = Convert.ToInt32(typenum.Items[typenum.SelectedIndex].Value);
                         if (exptype == 1)

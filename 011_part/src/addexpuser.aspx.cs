@@ -86,7 +86,7 @@ public partial class express_addexpuser : System.Web.UI.Page
                 }
             }
 
-            if (result == 1)
+            if (result == 1 && exmodel.Recipients_Address_Updown == 1)
             {
                 Response.Write("<script>alert('已经有默认地址，请修改为其他级别！');</script>");
                 return;
@@ -115,7 +115,7 @@ public partial class express_addexpuser : System.Web.UI.Page
             //判断是否已经存在默认地址
             if (flag == 1)
             {
-                DataSet resds = exbll.GetList(" Recipients_CompID=" + exmodel.Recipients_CompID + "");
+                DataSet resds = exbll.GetList(" Recipients_CompID=" + exmodel.Recipients_CompID + " and Recipients_ID<>" + Convert.ToInt32(Request.QueryString["recid"]));
                 DataTable restb = new DataTable();
                 restb = resds.Tables[0];
                 int result = 0;
