@@ -50,7 +50,7 @@ public partial class managecp_AddComp : System.Web.UI.Page
         DataSet ds1 = bll1.GetList(1, "", "Company_Reorder desc");
         dt = new DataTable();
         dt = ds1.Tables[0];
-        int orderby1 = Convert.ToInt32(dt.Rows[0]["Company_Reorder"]);
+        int orderby1 = dt.Rows.Count > 0 ? Convert.ToInt32(dt.Rows[0]["Company_Reorder"]) : 0;
         company.Company_Reorder = orderby1 + 1;
         DataSet dsuser = userbll.GetUserInfoByUserName(Session["username"].ToString());
         company.Company_Name = softhtmlstr(txt_cname.Value.ToString()).Trim();

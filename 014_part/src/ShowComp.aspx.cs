@@ -72,7 +72,7 @@ public partial class managecp_ShowComp : System.Web.UI.Page
         kuaitel = ds.Tables[0].Rows[0]["Company_Delivery_Tel"].ToString();
         kuaipho = ds.Tables[0].Rows[0]["Company_Delivery_Phone"].ToString();
         kuaiaddress = ds.Tables[0].Rows[0]["Company_Delivery_Address"].ToString();
-        picsrc = "../upload/" + ds.Tables[0].Rows[0]["Company_Scanning"].ToString();
+        picsrc = System.Configuration.ConfigurationManager.AppSettings["ManageFile"] + ds.Tables[0].Rows[0]["Company_Scanning"].ToString();
         if (ds.Tables[0].Rows[0]["Company_verifyDate"].ToString() != "")
         {
             shenhedate = Convert.ToDateTime(ds.Tables[0].Rows[0]["Company_verifyDate"].ToString()).ToString("yyyy年MM月dd日");

@@ -1,0 +1,4 @@
+public partial class managecp_ReviewCompInfoList
+{
+    protected global::System.Web.UI.WebControls.DropDownList ddl_name;
+}
