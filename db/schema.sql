@@ -885,9 +885,15 @@ INSERT INTO ES_Manage_Role_Module_Maping (ManageRole_ID,Module_PageCode,ManagePe
 
 -- Modules of issue 5 (customer companies and prospective customers): Module_ID 100-149; page codes managecp M3S20-S29, customerinfo M5S10-S19, sendmail M6S0-S9.
 INSERT INTO ES_Module (Module_ID,Module_ParentID,Module_PageCode,Module_Name,Module_Directory,Module_IsSystem,Module_Close,Module_OrderLevel) VALUES
-(100,12,'M3S20','添加客户','../managecp/AddComp.aspx',0,0,19);
+(100,12,'M3S20','添加客户','../managecp/AddComp.aspx',0,0,19),
+(101,55,'M5S10','我的工作台','../control/mainfra2.aspx',0,0,5),
+(102,55,'M5S11','通话统计','../customerinfo/getuserworkinfo.aspx',0,0,4),
+(103,90,'M6S0','我的客户','../sendmail/customerlist.aspx',0,0,3);
 INSERT INTO ES_Manage_Role_Module_Maping (ManageRole_ID,Module_PageCode,ManagePermissions_Value) VALUES
-(1,'M3S20','510');
+(1,'M3S20','510'),
+(1,'M5S10','510'),
+(1,'M5S11','510'),
+(1,'M6S0','510');
 
 
 -- Modules of issue 6 (registrations): Module_ID 150-199; page codes managecp M3S30-S59.

@@ -174,5 +174,105 @@ namespace Tests
             Assert.Contains("已经存在记录", Submit(admin, url, new Dictionary<string, string> { { "txt_cnote", "再改" }, { "Button1", "提交" } }));
             Assert.Equal("版本号改为V2|管理员|0", Db.Scalar("select group_concat(concat(ES_ApplyRevise_Count,'|',ES_ApplyRevise_UserName,'|',ES_ApplyRevise_Checkflg)) from ES_ApplyRevise where ES_ApplyRevise_Softid=" + reg));
         }
+
+        /// <summary>Claims a pool customer from CustomerList and logs its first call (next call at nextDate); returns the new ES_SendMailInfo_ID.</summary>
+        private static int ClaimAndCall(Site site, int user, string name, string nextDate)
+        {
+            Db.Execute("insert into ES_Customer_Information (ES_Customer_Information_CompName,ES_Customer_Information_CompCity,ES_Customer_Information_CompLinkMan,ES_Customer_Information_CompTel,ES_Customer_Information_UserID) values ('潜客"
+                + name + "','北京','联系人','010-1',0)");
+            string id = Db.Scalar("select ES_Customer_Information_ID from ES_Customer_Information where ES_Customer_Information_CompName='潜客" + name + "'").ToString();
+            Assert.Contains("AddCoustomerInfo.aspx?id=" + id, site.Get("customerinfo/CustomerList.aspx"));
+            Submit(site, "customerinfo/AddCoustomerInfo.aspx?id=" + id, new Dictionary<string, string> {
+                { "txt_compinfo_email", name + "@mail.test" }, { "txt_nextdate", nextDate }, { "ddl_type", "1" }, { "txtbox_count", "首次通话" + name }, { "btn_submit", "保存通话记录" } });
+            Assert.Contains("成功添加本次通话记录", site.LastUrl);
+            Assert.Equal("100|1", Db.Scalar("select concat(ES_Customer_Information_UserID,'|',ES_Customer_Information_CooperFlae) from ES_Customer_Information where ES_Customer_Information_ID=" + id));
+            return Convert.ToInt32(Db.Scalar("select ES_SendMailInfo_ID from ES_SendMailInfo where ES_SendMailInfo_UserID=" + user + " and ES_SendMailInfo_CustomerID=" + id));
+        }
+
+        [Fact]
+        public void SalespersonClaimsAProspectAndLogsTheFirstCall()
+        {
+            string name = Tag();
+            int user = NewUser(name);
+            Site site = Site.LoggedIn(name, "pw");
+            int mail = ClaimAndCall(site, user, name, Today + " 23:00");
+            Assert.Equal("首次通话" + name + "|1|0", Db.Scalar("select concat(ES_CustomerInformation_Call_Content,'|',ES_CustomerInformation_Call_CooperFlae,'|',ES_CustomerInformation_Call_ReturnStatus) from ES_CustomerInformation_Call where ES_CustomerInformation_Call_CoustID=" + mail));
+            Assert.Contains(name + "@mail.test", Db.Scalar("select ES_SendMailInfo_Mail from ES_SendMailInfo where ES_SendMailInfo_ID=" + mail).ToString());
+            Assert.DoesNotContain("潜客" + name, site.Get("customerinfo/CustomerList.aspx"));
+        }
+
+        [Fact]
+        public void CustomerListShowsAndSearchesTheUsersCustomers()
+        {
+            string name = Tag();
+            int user = NewUser(name);
+            foreach (string c in new[] { "甲", "乙" })
+                Db.Execute("insert into ES_SendMailInfo (ES_SendMailInfo_CompName,ES_SendMailInfo_Mail,ES_SendMailInfo_UserID,ES_SendMailInfo_CompType,ES_SendMailInfo_Flag,ES_SendMailInfo_AddDate) values ('"
+                    + c + name + "','" + c + "@x.test'," + user + ",0,1,now())");
+            Site site = Site.LoggedIn(name, "pw");
+            Assert.Contains("customerlistjosn.aspx?type=all", site.Get("sendmail/customerlist.aspx"));
+            Assert.Equal("2", site.Post("sendmail/customerlistjosn.aspx?type=all", new Dictionary<string, string> { { "current", "0" } }).Trim());
+            var find = new Dictionary<string, string> { { "current", "0" }, { "title", "乙" + name }, { "type", "2" }, { "succ", "3" }, { "email", "" } };
+            Assert.Equal("1", site.Post("sendmail/customerlistjosn.aspx?type=find", find).Trim());
+            string rows = site.Post("sendmail/customerlistjosn.aspx?type=find&utype=2&usucc=3&uemail=&utitle=" + Uri.EscapeDataString("乙" + name), new Dictionary<string, string> { { "current", "1" }, { "perPage", "10" } });
+            Assert.Contains("乙" + name, rows);
+            Assert.DoesNotContain("甲" + name, rows);
+        }
+
+        [Fact]
+        public void DueCallLeavesTheDashboardOnceTheFollowUpIsLogged()
+        {
+            string name = Tag();
+            int user = NewUser(name);
+            Site site = Site.LoggedIn(name, "pw");
+            int mail = ClaimAndCall(site, user, name, Today + " 23:00");
+            Assert.Contains("addnewcallinfo.aspx?id=" + mail + "\"", site.Get("control/mainfra2.aspx"));
+
+            string url = "sendmail/addnewcallinfo.aspx?id=" + mail;
+            string page = site.Get(url);
+            Assert.Contains("首次通话" + name, page);
+            Submit(site, url, new Dictionary<string, string> { { "txtbox_count", "回访" + name }, { "txt_nextdate", DateTime.Now.AddDays(3).ToString("yyyy-MM-dd") }, { "ddl_custype", "2" }, { "btn_submit", "保存通话记录" } }, page);
+            Assert.Contains("成功添加本次通话记录", site.LastUrl);
+            Assert.Equal("2", Db.Scalar("select ES_SendMailInfo_Flag from ES_SendMailInfo where ES_SendMailInfo_ID=" + mail).ToString());
+            Assert.Equal("1,0", Db.Scalar("select group_concat(ES_CustomerInformation_Call_ReturnStatus order by ES_CustomerInformation_Call_ID) from ES_CustomerInformation_Call where ES_CustomerInformation_Call_CoustID=" + mail));
+            string board = site.Get("control/mainfra2.aspx");
+            Assert.DoesNotContain("addnewcallinfo.aspx?id=" + mail + "\"", board);
+            Assert.Contains("<span id=\"returnnum\">1</span>", board);
+        }
+
+        [Fact]
+        public void DashboardCountsTheWholePeriodAndTheProfit()
+        {
+            string name = Tag();
+            int user = NewUser(name);
+            DateTime now = DateTime.Now, end = now.Day > 25 ? new DateTime(now.Year, now.Month, 25).AddMonths(1) : new DateTime(now.Year, now.Month, 25);
+            foreach (DateTime d in new[] { now, end.AddHours(12), end.AddDays(1) })
+                Db.Execute("insert into ES_SendMailInfo (ES_SendMailInfo_CompName,ES_SendMailInfo_UserID,ES_SendMailInfo_AddDate) values ('" + name + "'," + user + ",'" + d.ToString("yyyy-MM-dd HH:mm:ss") + "')");
+            Db.Execute("insert into ES_Company_Payinfo (ES_Payinfo_ManageUser_ID,ES_Payinfo_ProfitTotal,ES_Payinfo_FinishDate) values (" + user + ",350,now())");
+            string board = Site.LoggedIn(name, "pw").Get("control/mainfra2.aspx");
+            Assert.Contains("<span id=\"callnum\">2</span>", board);
+            Assert.Contains("<span id=\"userlirun\">350</span>", board);
+            Assert.Contains("至" + end.Year + "-" + end.Month + "-25", board);
+        }
+
+        [Fact]
+        public void WorkStatisticsCountCallsPerDayAndExport()
+        {
+            string name = Tag();
+            int user = NewUser(name);
+            foreach (string d in new[] { "2026-03-01 09:00", "2026-03-01 15:00", "2026-03-03 10:00", "2026-03-09 10:00" })
+                Db.Execute("insert into ES_SendMailInfo (ES_SendMailInfo_CompName,ES_SendMailInfo_UserID,ES_SendMailInfo_AddDate) values ('" + name + "'," + user + ",'" + d + "')");
+            Site admin = Site.LoggedIn();
+            string url = "customerinfo/getuserworkinfo.aspx", page = admin.Get(url);
+            var query = new Dictionary<string, string> { { "ddl_name", user.ToString() }, { "txt_statedate", "2026-03-01" }, { "txt_enddate", "2026-03-03" }, { "Button1", "查询" } };
+            string result = admin.PostBack(url, page, query);
+            Assert.Contains("2026-03-01</td><td>2</td>", result);
+            Assert.Contains("2026-03-03</td><td>1</td>", result);
+            Assert.Contains("<td>合计</td><td>&nbsp;</td><td>&nbsp;</td><td>3</td>", Regex.Replace(result, "\\s+", ""));
+            query.Remove("Button1"); query["Button2"] = "导出Excel";
+            string excel = admin.PostBack(url, page, query);
+            Assert.Contains("<td>1</td><td>业务" + name + "</td><td>2026-03-01</td><td>2</td>", excel);
+            Assert.DoesNotContain("2026-03-09", excel);
+        }
     }
 }

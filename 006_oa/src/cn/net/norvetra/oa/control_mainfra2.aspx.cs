@@ -139,7 +139,7 @@ namespace cn.net.norvetra.oa
 
             Label1.Text = mixdate + "至" + maxdate;
             oa_manage.BLL.ES_SendMailInfo sm = new oa_manage.BLL.ES_SendMailInfo();
-            callnum = sm.GetRecordCount(" ES_SendMailInfo_AddDate Between '" + mixdate + "' and '" + maxdate + "' and ES_SendMailInfo_UserID=" + ManageRole_ID + "");
+            callnum = sm.GetRecordCount(" ES_SendMailInfo_AddDate Between '" + mixdate + "' and '" + maxdate + " 23:59:59' and ES_SendMailInfo_UserID=" + ManageRole_ID + "");
         }
 
 

@@ -1,0 +1,4 @@
+public partial class customerinfo_CustomerList
+{
+    protected global::System.Web.UI.WebControls.GridView modulelist;
+}
