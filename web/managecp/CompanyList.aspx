@@ -31,7 +31,8 @@
                         var id = parseInt(row.Company_ID, 10);
                         return '<a href="javascript:void(0)" onclick="window.open(\'ShowComp.aspx?id=' + id + '\')">查看</a> '
                             + '<a href="AddComp.aspx?id=' + id + '">修改</a> '
-                            + '<a href="javascript:void(0)" onclick="toTop(' + id + ')">置顶</a>';
+                            + '<a href="javascript:void(0)" onclick="toTop(' + id + ')">置顶</a> '
+                            + '<a href="../express/expuserlist.aspx?id=' + id + '">快递收件人</a>';
                     } }
                 ]
             });
