@@ -899,6 +899,26 @@ INSERT INTO ES_Manage_Role_Module_Maping (ManageRole_ID,Module_PageCode,ManagePe
 
 
 -- Modules of issue 10 (system settings): Module_ID 330-369; page codes systemmanage M8S0-S29.
+INSERT INTO ES_Module (Module_ID,Module_ParentID,Module_PageCode,Module_Name,Module_Directory,Module_IsSystem,Module_Close,Module_OrderLevel) VALUES
+(330,92,'M8S0','公司账户','../systemmanage/AccountList.aspx',0,0,9),
+(331,92,'M8S1','开票公司列表','../systemmanage/CompInfoList.aspx',0,0,8),
+(332,92,'M8S2','添加开票公司','../systemmanage/AddCompInfo.aspx',0,0,7),
+(333,92,'M8S3','申请类型','../systemmanage/RegTypeList.aspx',0,0,6),
+(334,92,'M8S4','申请内容与官费','../systemmanage/RegisterList.aspx',0,0,5),
+(335,92,'M8S5','办理速度与价格','../systemmanage/SpeedRegList.aspx',0,0,4),
+(336,92,'M8S6','绩效等级','../systemmanage/EffectList.aspx',0,0,3),
+(337,92,'M8S7','登记信息维护','../systemmanage/DelegateInfo.aspx',0,0,2),
+(338,92,'M8S8','修改申请回复','../systemmanage/ReplyMessage.aspx',0,0,1);
+INSERT INTO ES_Manage_Role_Module_Maping (ManageRole_ID,Module_PageCode,ManagePermissions_Value) VALUES
+(1,'M8S0','510'),
+(1,'M8S1','510'),
+(1,'M8S2','510'),
+(1,'M8S3','510'),
+(1,'M8S4','510'),
+(1,'M8S5','510'),
+(1,'M8S6','510'),
+(1,'M8S7','510'),
+(1,'M8S8','510');
 
 
 -- Modules of issue 11 (outside sites): Module_ID 370-399; page codes managecp M3S70-S79, customerinfo M5S20-S29, getinfo M9S0-S19.
