@@ -153,6 +153,7 @@ public partial class systemmanage_AddCompInfo : System.Web.UI.Page
       if (id != "")
       {
         company.Company_ID = int.Parse(id);
+        if (filename == "") company.Company_Scanning = combll.GetModel(company.Company_ID).Company_Scanning;
         combll.Update(company);
         Response.Redirect("../Message.aspx?message=成功修改企业信息！&z=yes", false);
       }
