@@ -18,7 +18,7 @@ install() {
   [ -e /usr/lib/libgdiplus.so ] || ls /usr/lib/*/libgdiplus.so* >/dev/null 2>&1 || need+=(libgdiplus)
   command -v nginx >/dev/null || need+=(nginx-light)
   command -v mariadbd >/dev/null || need+=(mariadb-server)
-  python3 -c "import aiosmtpd" 2>/dev/null || need+=(python3-aiosmtpd)
+  /usr/bin/python3 -c "import aiosmtpd" 2>/dev/null || need+=(python3-aiosmtpd)
   if [ ${#need[@]} -gt 0 ]; then
     apt-get update -qq
     DEBIAN_FRONTEND=noninteractive apt-get install -y -qq "${need[@]}" >/dev/null
@@ -43,6 +43,17 @@ CREATE USER 'oa_manage'@'127.0.0.1' IDENTIFIED BY 'oa_manage';
 GRANT ALL ON oa_manage.* TO 'oa_manage'@'127.0.0.1';
 SQL
   mariadb --no-defaults -S "$RUN/mysql.sock" -uroot oa_manage < db/schema.sql
+}
+
+# SMTP: each message the site sends is kept as a file in .run/mail/new (a Maildir)
+start_smtp() {
+  rm -rf "$RUN/mail"
+  mkdir -p "$RUN"
+  /usr/bin/python3 -m aiosmtpd -n -l 127.0.0.1:25 -c aiosmtpd.handlers.Mailbox "$RUN/mail" >"$RUN/smtp.log" 2>&1 &
+  echo $! >"$RUN/smtp.pid"
+  for _ in $(seq 30); do (exec 3<>/dev/tcp/127.0.0.1/25) 2>/dev/null && return 0; sleep 1; done
+  echo "the SMTP server did not start; see $RUN/smtp.log" >&2
+  return 1
 }
 
 start_site() {
@@ -89,6 +100,7 @@ stop() {
   [ -f "$RUN/nginx.pid" ] && kill "$(cat "$RUN/nginx.pid")" 2>/dev/null || true
   [ -f "$RUN/fcgi.pid" ] && kill "$(cat "$RUN/fcgi.pid")" 2>/dev/null || true
   [ -f "$RUN/mysql.pid" ] && kill "$(cat "$RUN/mysql.pid")" 2>/dev/null || true
+  [ -f "$RUN/smtp.pid" ] && kill "$(cat "$RUN/smtp.pid")" 2>/dev/null || true
   pkill -f "fastcgi-mono-server4.exe /applications=/:$ROOT/web/" 2>/dev/null || true
   sleep 2
   rm -f "$RUN"/*.pid
@@ -99,6 +111,7 @@ start() {
   stop
   build
   start_db
+  start_smtp
   start_site
 }
 
