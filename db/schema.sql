@@ -893,6 +893,15 @@ INSERT INTO ES_Manage_Role_Module_Maping (ManageRole_ID,Module_PageCode,ManagePe
 
 
 -- Modules of issue 8 (mail): Module_ID 260-299; page codes sendmail M6S10-S29.
+INSERT INTO ES_Module (Module_ID,Module_ParentID,Module_PageCode,Module_Name,Module_Directory,Module_IsSystem,Module_Close,Module_OrderLevel) VALUES
+(260,90,'M6S10','发件邮箱列表','../sendmail/mailinfolist.aspx',0,0,29),
+(261,90,'M6S11','添加发件邮箱','../sendmail/setmailinfo.aspx',0,0,28),
+(262,90,'M6S12','全部收件人','../sendmail/sendmailinfolist.aspx',0,0,27),
+(263,90,'M6S13','邮件模板列表','../sendmail/mailtemplist.aspx',0,0,26),
+(264,90,'M6S14','添加邮件模板','../sendmail/mailtemplet.aspx',0,0,25),
+(265,90,'M6S15','群发邮件','../sendmail/newsend.aspx',0,0,24);
+INSERT INTO ES_Manage_Role_Module_Maping (ManageRole_ID,Module_PageCode,ManagePermissions_Value) VALUES
+(1,'M6S10','510'),(1,'M6S11','510'),(1,'M6S12','510'),(1,'M6S13','510'),(1,'M6S14','510'),(1,'M6S15','510');
 
 
 -- Modules of issue 9 (express): Module_ID 300-329; page codes express M7S0-S19.

@@ -78,7 +78,8 @@ public class sendmail_mailtemplet : System.Web.UI.Page
                     NewFile = System.DateTime.UtcNow.ToString("yyyyMMdd") + "/" + filename;
                 }
             }
-            mod.MailTemp_File = NewFile;
+            //修改时没有上传新附件则保留原附件
+            mod.MailTemp_File = (NewFile == "" && Request.QueryString["id"] != null) ? bll.GetModel(Int32.Parse(Request.QueryString["id"].ToString())).MailTemp_File : NewFile;
         }
         catch (System.Exception ex)
         {

@@ -1,0 +1,4 @@
+public partial class sendmail_mailinfolist
+{
+    protected global::System.Web.UI.WebControls.GridView modulelist;
+}

@@ -1,0 +1,4 @@
+public partial class sendmail_mailtemplist
+{
+    protected global::System.Web.UI.WebControls.GridView modulelist;
+}

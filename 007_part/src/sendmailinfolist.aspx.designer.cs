@@ -1,0 +1,4 @@
+public partial class sendmail_sendmailinfolist
+{
+    protected global::System.Web.UI.WebControls.GridView modulelist;
+}

@@ -1,0 +1,4 @@
+public partial class sendmail_tomailinfolist
+{
+    protected global::System.Web.UI.WebControls.GridView modulelist;
+}
