@@ -247,7 +247,7 @@ namespace Tests
             int user = NewUser(name);
             DateTime now = DateTime.Now, end = now.Day > 25 ? new DateTime(now.Year, now.Month, 25).AddMonths(1) : new DateTime(now.Year, now.Month, 25);
             foreach (DateTime d in new[] { now, end.AddHours(12), end.AddDays(1) })
-                Db.Execute("insert into ES_SendMailInfo (ES_SendMailInfo_CompName,ES_SendMailInfo_UserID,ES_SendMailInfo_AddDate) values ('" + name + "'," + user + ",'" + d.ToString("yyyy-MM-dd HH:mm:ss") + "')");
+                Db.Execute("insert into ES_SendMailInfo (ES_SendMailInfo_CompName,ES_SendMailInfo_UserID,ES_SendMailInfo_CompType,ES_SendMailInfo_AddDate) values ('" + name + "'," + user + ",0,'" + d.ToString("yyyy-MM-dd HH:mm:ss") + "')");
             Db.Execute("insert into ES_Company_Payinfo (ES_Payinfo_ManageUser_ID,ES_Payinfo_ProfitTotal,ES_Payinfo_FinishDate) values (" + user + ",350,now())");
             string board = Site.LoggedIn(name, "pw").Get("control/mainfra2.aspx");
             Assert.Contains("<span id=\"callnum\">2</span>", board);
@@ -261,7 +261,7 @@ namespace Tests
             string name = Tag();
             int user = NewUser(name);
             foreach (string d in new[] { "2026-03-01 09:00", "2026-03-01 15:00", "2026-03-03 10:00", "2026-03-09 10:00" })
-                Db.Execute("insert into ES_SendMailInfo (ES_SendMailInfo_CompName,ES_SendMailInfo_UserID,ES_SendMailInfo_AddDate) values ('" + name + "'," + user + ",'" + d + "')");
+                Db.Execute("insert into ES_SendMailInfo (ES_SendMailInfo_CompName,ES_SendMailInfo_UserID,ES_SendMailInfo_CompType,ES_SendMailInfo_AddDate) values ('" + name + "'," + user + ",0,'" + d + "')");
             Site admin = Site.LoggedIn();
             string url = "customerinfo/getuserworkinfo.aspx", page = admin.Get(url);
             var query = new Dictionary<string, string> { { "ddl_name", user.ToString() }, { "txt_statedate", "2026-03-01" }, { "txt_enddate", "2026-03-03" }, { "Button1", "查询" } };
