@@ -887,6 +887,27 @@ INSERT INTO ES_Manage_Role_Module_Maping (ManageRole_ID,Module_PageCode,ManagePe
 
 
 -- Modules of issue 6 (registrations): Module_ID 150-199; page codes managecp M3S30-S59.
+INSERT INTO ES_Module (Module_ID,Module_ParentID,Module_PageCode,Module_Name,Module_Directory,Module_IsSystem,Module_Close,Module_OrderLevel) VALUES
+(150,12,'M3S30','登记审核列表','../managecp/ReviewSoftInfoList.aspx',0,0,8),
+(151,12,'M3S31','登记审核简表','../managecp/SelReviewSoftInfoList.aspx',0,0,7),
+(152,12,'M3S32','领证登记','../managecp/UpdateCertificate.aspx',0,0,6),
+(153,12,'M3S33','撤回登记','../managecp/UpdateWithdraw.aspx',0,0,5),
+(154,12,'M3S34','轮询查询录入','../managecp/AddSelectInfo.aspx',0,0,4),
+(155,12,'M3S35','材料完成情况','../managecp/CompleteMaterialInfo.aspx',0,0,3),
+(156,12,'M3S36','提交完成情况','../managecp/CompleteReferInfo.aspx',0,0,2),
+(157,12,'M3S37','我的商标','../managecp/CompTmInfoList.aspx',0,0,1);
+INSERT INTO ES_Manage_Role_Module_Maping (ManageRole_ID,Module_PageCode,ManagePermissions_Value) VALUES
+(1,'M3S30','510'),
+(1,'M3S31','510'),
+(1,'M3S32','510'),
+(1,'M3S33','510'),
+(1,'M3S34','510'),
+(1,'M3S35','510'),
+(1,'M3S36','510'),
+(1,'M3S37','510');
+-- The reviewers' lists (ReviewSoftInfoListJosn, SelReviewSoftInfoListJosn) show the registration types (ES_Reginfo_Type) that the
+-- user's role of page type 1 lists in ManageRole_PagePermissions; no page sets these, so the admin's role gets them here.
+UPDATE ES_ManageRole SET ManageRole_PageType='1',ManageRole_PagePermissions='1,2,3,4,5,6,7,9' WHERE ManageRole_ID=1;
 
 
 -- Modules of issue 7 (payments, invoices, bank receipts and contracts): Module_ID 200-259; page codes managecp M3S60-S69, financemanage M4S30-S59.

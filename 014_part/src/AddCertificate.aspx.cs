@@ -58,7 +58,7 @@ public partial class managecp_AddCertificate : System.Web.UI.Page
             {
                 HttpPostedFile file = files[i];
                 string fileName = file.FileName;
-                if (fileName != null || fileName != "")
+                if (fileName != null && fileName != "")
                 {
                     int fileSize = file.ContentLength;
                     if (fileSize >= 3072000)
@@ -96,7 +96,7 @@ public partial class managecp_AddCertificate : System.Web.UI.Page
                 }
             }
 
-            DataSet ds = bll.GetList("ES_Reginfo_CertificateNo='" + txt_regnum.Text.Trim().Replace("'", "''") + "'");
+            DataSet ds = bll.GetList("ES_Reginfo_CertificateNo='" + txt_regnum.Text.Trim().Replace("'", "''") + "' and ES_Reginfo_ID<>" + mod.ES_Reginfo_ID);
             if (ds.Tables[0].Rows.Count > 0)
             {
                 Response.Write("<script>alert('证书号存在，请重新填写再提交！！！');</script>");

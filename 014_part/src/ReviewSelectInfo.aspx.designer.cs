@@ -1,0 +1,4 @@
+public partial class managecp_ReviewSelectInfo
+{
+    protected global::System.Web.UI.WebControls.GridView modulelist;
+}
