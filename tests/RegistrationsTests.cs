@@ -353,7 +353,7 @@ namespace Tests
             int type = Id("insert into ES_RegType (ES_RegTypeName,ES_RegTypeFlag) values ('类型" + tag + "',1)");
             int content = Id("insert into ES_RegCont (ES_RegCont_Name,ES_RegCont_Price,ES_RegCont_RegType) values ('内容" + tag + "',300," + type + ")");
             int speed = Id("insert into ES_SpeedReg (SpeedReg_Name,SpeedReg_Price,SpeedReg_Remark,SpeedReg_RegContType,SpeedReg_DelFlag) values ('速度" + tag + "',0,'15'," + content + ",1)");
-            int issuer = Id("insert into ES_System_Company (Company_Name,Company_Delflag) values ('开票" + tag + "',1)");
+            int issuer = Id("insert into ES_System_Company (Company_Name,Company_Delflag,Company_GeneralTaxpayer) values ('开票" + tag + "',1,1)");
             int id = Reg(NewUser(tag), tag, 1, new[] { content, speed, 0 }, "2026-06-02");
             Site site = Site.LoggedIn();
             string json = "managecp/GetRegTypeJosn.aspx?type=";
