@@ -8,6 +8,7 @@ ROOT=$(pwd)
 RUN=$ROOT/.run
 DBPORT=3307
 FCGIPORT=9000
+STUBPORT=8090
 export MONO_IOMAP=all
 
 install() {
@@ -43,6 +44,12 @@ CREATE USER 'oa_manage'@'127.0.0.1' IDENTIFIED BY 'oa_manage';
 GRANT ALL ON oa_manage.* TO 'oa_manage'@'127.0.0.1';
 SQL
   mariadb --no-defaults -S "$RUN/mysql.sock" -uroot oa_manage < db/schema.sql
+}
+
+start_stubs() {
+  mkdir -p "$RUN"
+  python3 stubs/OutsideSites/outside_sites.py $STUBPORT >"$RUN/outside-sites.log" 2>&1 &
+  echo $! >"$RUN/outside-sites.pid"
 }
 
 start_site() {
@@ -89,6 +96,7 @@ stop() {
   [ -f "$RUN/nginx.pid" ] && kill "$(cat "$RUN/nginx.pid")" 2>/dev/null || true
   [ -f "$RUN/fcgi.pid" ] && kill "$(cat "$RUN/fcgi.pid")" 2>/dev/null || true
   [ -f "$RUN/mysql.pid" ] && kill "$(cat "$RUN/mysql.pid")" 2>/dev/null || true
+  [ -f "$RUN/outside-sites.pid" ] && kill "$(cat "$RUN/outside-sites.pid")" 2>/dev/null || true
   pkill -f "fastcgi-mono-server4.exe /applications=/:$ROOT/web/" 2>/dev/null || true
   sleep 2
   rm -f "$RUN"/*.pid
@@ -99,6 +107,7 @@ start() {
   stop
   build
   start_db
+  start_stubs
   start_site
 }
 

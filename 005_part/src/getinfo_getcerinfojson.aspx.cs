@@ -47,7 +47,7 @@ public partial class getinfo_getcerinfojson : System.Web.UI.Page
         int endnum = Convert.ToInt32(Request.Form["endnum"]);
         // The search terms are URL-encoded with the server's default encoding, not UTF-8, because
         // the page itself is read back as gb2312.
-        string url = "http://www.ccopyright.com.cn/cpcc/ZRegisterAction.do?method=list&no=fck&sql_opusName=" + System.Web.HttpUtility.UrlEncode(creatname, System.Text.Encoding.Default) + "&sql_regnum=" + System.Web.HttpUtility.UrlEncode(creatnum, System.Text.Encoding.Default) + "&sql_obligee=" + System.Web.HttpUtility.UrlEncode(creatcopy, System.Text.Encoding.Default) + "&curPage=" + nowpage + "&count=10&sortOrder=&sortLabel=";
+        string url = System.Configuration.ConfigurationManager.AppSettings["CopyrightSite"] + "cpcc/ZRegisterAction.do?method=list&no=fck&sql_opusName=" + System.Web.HttpUtility.UrlEncode(creatname, System.Text.Encoding.Default) + "&sql_regnum=" + System.Web.HttpUtility.UrlEncode(creatnum, System.Text.Encoding.Default) + "&sql_obligee=" + System.Web.HttpUtility.UrlEncode(creatcopy, System.Text.Encoding.Default) + "&curPage=" + nowpage + "&count=10&sortOrder=&sortLabel=";
         string htmlcode = GetPage(url, "gb2312");
         int index_form = htmlcode.IndexOf("<form");
         int index_endform = htmlcode.IndexOf("</form>");

@@ -56,7 +56,7 @@ public partial class getinfo_getsoftinfojson : System.Web.UI.Page
             {
 
                 // The serial needs no encoding here because it is only letters and digits.
-                string url = "http://www.ccopyright.com.cn/cpcc/RRegisterAction.do?method=list&no=fck&sql_regnum=" + regid + "";
+                string url = System.Configuration.ConfigurationManager.AppSettings["CopyrightSite"] + "cpcc/RRegisterAction.do?method=list&no=fck&sql_regnum=" + regid + "";
                 string htmlcode = GetPage(url, "gb2312");
                 int index_form = htmlcode.IndexOf("<form");
                 int index_endform = htmlcode.IndexOf("</form>");

@@ -42,7 +42,7 @@ public partial class customerinfo_findsoftjosn : System.Web.UI.Page
     {
         string softname = HttpUtility.UrlDecode(Request.Form["softcopy"]);
         StringBuilder sb = new StringBuilder();
-        string url = "http://www.ccopyright.com.cn/cpcc/RRegisterAction.do?method=list&no=fck&sql_author=" + HttpUtility.UrlEncode(softname, Encoding.Default) + "&curPage=1&count=500&sortOrder=&sortLabel=";
+        string url = System.Configuration.ConfigurationManager.AppSettings["CopyrightSite"] + "cpcc/RRegisterAction.do?method=list&no=fck&sql_author=" + HttpUtility.UrlEncode(softname, Encoding.Default) + "&curPage=1&count=500&sortOrder=&sortLabel=";
         string htmlcode = GetPage(url, "gb2312");
         int index_2 = htmlcode.IndexOf("<form");
         int index_3 = htmlcode.IndexOf("</form>");

@@ -33,7 +33,7 @@ public partial class managecp_AddTrademarkInfo : System.Web.UI.Page
     {
         string headname = HttpUtility.UrlDecode(Request.Form["softcopy"]);
         StringBuilder builder = new StringBuilder();
-            string url ="http://sbcx.saic.gov.cn:9080/tmois/wsztcx_getListByRegNum.xhtml?regNum=15961928";
+            string url =System.Configuration.ConfigurationManager.AppSettings["TrademarkSite"] + "tmois/wsztcx_getListByRegNum.xhtml?regNum=15961928";
             string pagecode = GetPage(url, "utf-8");
             int firstIndex = pagecode.IndexOf("<body");
             int lastIndex = pagecode.IndexOf("</body>");
@@ -48,7 +48,7 @@ public partial class managecp_AddTrademarkInfo : System.Web.UI.Page
 
         StringBuilder builder1 = new StringBuilder();
 
-            string url2 = "http://sbcx.saic.gov.cn:9080/tmois/wsztcx_getStatesByRegInt.xhtml?regNum=15961928&intcls=39";
+            string url2 = System.Configuration.ConfigurationManager.AppSettings["TrademarkSite"] + "tmois/wsztcx_getStatesByRegInt.xhtml?regNum=15961928&intcls=39";
             string pagecode2 = GetPage(url2, "utf-8");
             int firstIndex2 = pagecode2.IndexOf("<body");
             int lastIndex2 = pagecode2.IndexOf("</body>");

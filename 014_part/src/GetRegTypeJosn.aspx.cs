@@ -310,23 +310,23 @@ public partial class managecp_GetRegTypeJosn : System.Web.UI.Page
                 string name = ds.Tables[0].Rows[0]["ES_Reginfo_GetUserName"].ToString();//获取名称
                 string pwd = ds.Tables[0].Rows[0]["ES_Reginfo_GetPwd"].ToString();//获取密码
 
-                string postpaht = "http://apply.ccopyright.com.cn/user/login.do";//登陆页面
+                string postpaht = System.Configuration.ConfigurationManager.AppSettings["CopyrightApplySite"] + "user/login.do";//登陆页面
 
                 string passdata = "loginId=" + name + "&password=" + pwd + "";//登陆数据
-                string returnhtml = getcook.GetHtml(postpaht, passdata);//获取返回的页面
+                string returnhtml = getcook.GetHtml(postpaht, passdata, container);//获取返回的页面
 
                 string errhtml = returnhtml.Substring(returnhtml.IndexOf("<div>") + 5, returnhtml.IndexOf("</form>") - returnhtml.IndexOf("<div>") - 5);
 
                 if (errhtml.Trim().Replace("<br/>", "").Replace("\n", "") != "用户名或密码不正确，请重新登录")
                 {
-                    string posthtm = "http://apply.ccopyright.com.cn/user/loginsucc.do";//首页面
+                    string posthtm = System.Configuration.ConfigurationManager.AppSettings["CopyrightApplySite"] + "user/loginsucc.do";//首页面
                     string encoding = System.Web.HttpUtility.UrlEncode(name, System.Text.Encoding.GetEncoding("GB2312"));
                     string postDatas = "msg=&ID=" + encoding + "";
                     getcook.GetHtml(posthtm, postDatas, container);
 
                     System.Text.StringBuilder sbHtml = new System.Text.StringBuilder();
                     //查询数据
-                    string pathweb1 = @" http://apply.ccopyright.com.cn/cmswebuser/getStatus.do?flownumber=" + System.Web.HttpUtility.UrlEncode(sernum, System.Text.Encoding.Default);
+                    string pathweb1 = System.Configuration.ConfigurationManager.AppSettings["CopyrightApplySite"] + @"cmswebuser/getStatus.do?flownumber=" + System.Web.HttpUtility.UrlEncode(sernum, System.Text.Encoding.Default);
 
                     string returnhtmlwb = getcook.GetHtml(pathweb1, container);
                     string strss1 = returnhtmlwb.Substring(returnhtmlwb.IndexOf("<title>") + 7,
@@ -402,7 +402,7 @@ public partial class managecp_GetRegTypeJosn : System.Web.UI.Page
                 }
 
 
-                string outAddress = "http://apply.ccopyright.com.cn/user/loginsucc.do";
+                string outAddress = System.Configuration.ConfigurationManager.AppSettings["CopyrightApplySite"] + "user/loginsucc.do";
                 GetPage(outAddress, "gb2312");
 
             }

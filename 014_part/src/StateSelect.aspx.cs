@@ -99,20 +99,20 @@ public partial class managecp_stateselect : System.Web.UI.Page
                 {
                      string getusername=dsinfo.Tables[0].Rows[0]["ES_Reginfo_GetUserName"].ToString();
                      string getpass=dsinfo.Tables[0].Rows[0]["ES_Reginfo_GetPwd"].ToString();
-                     string loginUr = "http://apply.ccopyright.com.cn/user/login.do";//登陆版权局后台页面                    
+                     string loginUr = System.Configuration.ConfigurationManager.AppSettings["CopyrightApplySite"] + "user/login.do";//登陆版权局后台页面                    
                     string post = "loginId=" + getusername + "&password="+getpass+"";
-                    string htm = getcook.GetHtml(loginUr, post);                     
+                    string htm = getcook.GetHtml(loginUr, post, container);                     
                     string ht = htm.Substring(htm.IndexOf("<div>") + 5, htm.IndexOf("</form>") - htm.IndexOf("<div>")-5);
                    
                     if (ht.Trim().Replace("<br/>", "").Replace("\n", "") != "用户名或密码不正确，请重新登录")
                     {
                         //进入查询状态页面                             
-                            string urlid = "http://apply.ccopyright.com.cn/user/loginsucc.do";                        
+                            string urlid = System.Configuration.ConfigurationManager.AppSettings["CopyrightApplySite"] + "user/loginsucc.do";                        
                             string usernameen = HttpUtility.UrlEncode(getusername, Encoding.GetEncoding("GB2312"));
                             string strparm = "msg=&ID=" + usernameen + "";
                             htm = getcook.GetHtml(urlid, strparm, container);
 
-                            string urlstr = " http://apply.ccopyright.com.cn/cmswebuser/getStatus.do?flownumber=" + HttpUtility.UrlEncode(sernum, Encoding.Default);//显示状态查询页面
+                            string urlstr = System.Configuration.ConfigurationManager.AppSettings["CopyrightApplySite"] + "cmswebuser/getStatus.do?flownumber=" + HttpUtility.UrlEncode(sernum, Encoding.Default);//显示状态查询页面
 
                             string html = getcook.GetHtml(urlstr, container);
                             string title = html.Substring(html.IndexOf("<title>") + 7, html.LastIndexOf("</title>") - html.IndexOf("<title>") - 7);
@@ -128,7 +128,7 @@ public partial class managecp_stateselect : System.Web.UI.Page
                                 compname = dsinfo.Tables[0].Rows[0]["ES_Reginfo_CompName"].ToString();
                                 softinfo.Visible = true;
                                 //退出用户
-                            string loginOutUrl = "http://apply.ccopyright.com.cn/user/loginsucc.do";
+                            string loginOutUrl = System.Configuration.ConfigurationManager.AppSettings["CopyrightApplySite"] + "user/loginsucc.do";
                             GetPage(loginOutUrl, "gb2312");
                             }
                         

@@ -19,7 +19,7 @@ public partial class getinfo_newsoft_newsoftjson : System.Web.UI.Page
         CookieContainer cookie = new CookieContainer();
         string yanzhenma = Request.Form["Vcode"].ToString().Trim();
         string softnum = Request.Form["softnum"].ToString().Trim();
-        string url2 = "http://www.ccopyright.com.cn/index.php?com=com_noticeQuery&method=softwareList&optionid=1221";
+        string url2 = System.Configuration.ConfigurationManager.AppSettings["CopyrightSite"] + "index.php?com=com_noticeQuery&method=softwareList&optionid=1221";
         // Fetching the listing page first is what fills the container with the session cookie; the
         // query below must reuse the same container, and the captcha entered by the user is
         // expected to match that session.
@@ -27,10 +27,8 @@ public partial class getinfo_newsoft_newsoftjson : System.Web.UI.Page
         // Both form values go into the query string unencoded, so characters such as '&' or spaces
         // reach the registry as typed. A missing Vcode or softnum field makes ToString throw
         // before any request is sent.
-        string url3 = "http://www.ccopyright.com.cn/index.php?ajax=1&com=com_noticeQuery&method=save&softwareType=1&optionid=1221&task=softwareQuery&name=&registerNumber=" + softnum + "&obligee=&Vcode=" + yanzhenma;
-        // The result of the query is discarded; this page writes nothing of it to its own
-        // response.
-        GetHtml(url3, ref cookie, url2);
+        string url3 = System.Configuration.ConfigurationManager.AppSettings["CopyrightSite"] + "index.php?ajax=1&com=com_noticeQuery&method=save&softwareType=1&optionid=1221&task=softwareQuery&name=&registerNumber=" + softnum + "&obligee=&Vcode=" + yanzhenma;
+        Response.Write(GetHtml(url3, ref cookie, url2));
         
 
     }
