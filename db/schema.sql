@@ -902,3 +902,12 @@ INSERT INTO ES_Manage_Role_Module_Maping (ManageRole_ID,Module_PageCode,ManagePe
 
 
 -- Modules of issue 11 (outside sites): Module_ID 370-399; page codes managecp M3S70-S79, customerinfo M5S20-S29, getinfo M9S0-S19.
+INSERT INTO ES_Module (Module_ID,Module_ParentID,Module_PageCode,Module_Name,Module_Directory,Module_IsSystem,Module_Close,Module_OrderLevel) VALUES
+(370,93,'M9S0','作品登记采集','../getinfo/getcerinfo.aspx',0,0,5),
+(371,93,'M9S1','软件登记采集','../getinfo/getsoftinfo.aspx',0,0,4),
+(372,93,'M9S2','未采集流水号','../getinfo/grabsoftinfo.aspx',0,0,3),
+(373,93,'M9S3','软件登记号查询','../getinfo/newsoft/newgetsoftinfo.aspx',0,0,2),
+(374,93,'M9S4','登记号查询','../getinfo/getnewsoftinfo.aspx',0,0,1),
+(375,12,'M3S70','商标状态查询','../managecp/AddTrademarkInfo.aspx',0,0,0);
+INSERT INTO ES_Manage_Role_Module_Maping (ManageRole_ID,Module_PageCode,ManagePermissions_Value) VALUES
+(1,'M9S0','510'),(1,'M9S1','510'),(1,'M9S2','510'),(1,'M9S3','510'),(1,'M9S4','510'),(1,'M3S70','510');

@@ -6,7 +6,7 @@ using System.Web.UI;
 using System.Web.UI.WebControls;
 using System.Web.UI.WebControls.WebParts;
 using System.Web.UI.HtmlControls;
-using oa_manage.Model;
+//using oa_manage.Model;
 using oa_manage.BLL;
 using System.Data.SqlClient;
 using System.Data.Odbc;
@@ -42,6 +42,7 @@ public partial class getinfo_getsoftinfo : System.Web.UI.Page
         dt = new DataTable();
 
         dt = ds.Tables[0];
+        if (dt.Rows.Count == 0) return;
 
         gettopinfo = "自增ID：" + HttpUtility.HtmlEncode(dt.Rows[0]["SoftInfo_ID"].ToString()) + "<br>";
         gettopinfo = gettopinfo + "登记号：" + HttpUtility.HtmlEncode(dt.Rows[0]["SoftInfo_RegID"].ToString()) + "<br>";
