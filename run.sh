@@ -8,6 +8,7 @@ ROOT=$(pwd)
 RUN=$ROOT/.run
 DBPORT=3307
 FCGIPORT=9000
+STUBPORT=8090
 export MONO_IOMAP=all
 
 install() {
@@ -56,6 +57,12 @@ start_smtp() {
   return 1
 }
 
+start_stubs() {
+  mkdir -p "$RUN"
+  python3 stubs/OutsideSites/outside_sites.py $STUBPORT >"$RUN/outside-sites.log" 2>&1 &
+  echo $! >"$RUN/outside-sites.pid"
+}
+
 start_site() {
   mkdir -p "$RUN" web/upload/{ManageFile,Certificate,Compact,MailTemp,ProfitFile,OriginaFile,Acceptance,ShangBiaoAcceptance,BinkFile,ExpressFile}
   fastcgi-mono-server4 /applications=/:"$ROOT/web/" /socket=tcp:127.0.0.1:$FCGIPORT /printlog=false >"$RUN/fcgi.log" 2>&1 &
@@ -101,6 +108,7 @@ stop() {
   [ -f "$RUN/fcgi.pid" ] && kill "$(cat "$RUN/fcgi.pid")" 2>/dev/null || true
   [ -f "$RUN/mysql.pid" ] && kill "$(cat "$RUN/mysql.pid")" 2>/dev/null || true
   [ -f "$RUN/smtp.pid" ] && kill "$(cat "$RUN/smtp.pid")" 2>/dev/null || true
+  [ -f "$RUN/outside-sites.pid" ] && kill "$(cat "$RUN/outside-sites.pid")" 2>/dev/null || true
   pkill -f "fastcgi-mono-server4.exe /applications=/:$ROOT/web/" 2>/dev/null || true
   sleep 2
   rm -f "$RUN"/*.pid
@@ -112,6 +120,7 @@ start() {
   build
   start_db
   start_smtp
+  start_stubs
   start_site
 }
 
