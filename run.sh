@@ -59,7 +59,7 @@ start_smtp() {
 
 start_stubs() {
   mkdir -p "$RUN"
-  python3 stubs/OutsideSites/outside_sites.py $STUBPORT >"$RUN/outside-sites.log" 2>&1 &
+  /usr/bin/python3 stubs/OutsideSites/outside_sites.py $STUBPORT >"$RUN/outside-sites.log" 2>&1 &
   echo $! >"$RUN/outside-sites.pid"
 }
 
