@@ -890,6 +890,16 @@ INSERT INTO ES_Manage_Role_Module_Maping (ManageRole_ID,Module_PageCode,ManagePe
 
 
 -- Modules of issue 7 (payments, invoices, bank receipts and contracts): Module_ID 200-259; page codes managecp M3S60-S69, financemanage M4S30-S59.
+INSERT INTO ES_Module (Module_ID,Module_ParentID,Module_PageCode,Module_Name,Module_Directory,Module_IsSystem,Module_Close,Module_OrderLevel) VALUES
+(200,12,'M3S60','我的发票申请','../managecp/ReceiptInfoList.aspx',0,0,0),
+(201,12,'M3S61','登记开票情况','../managecp/FindSoftReceiptInfo.aspx',0,0,0),
+(202,12,'M3S62','登记合同','../managecp/AddCompact.aspx',0,0,0),
+(203,31,'M4S30','附件收款清单','../financemanage/FinanceReceiptList.aspx',0,0,0),
+(204,31,'M4S31','结款登记查询','../financemanage/FinanceSelectInfoList.aspx',0,0,0),
+(205,31,'M4S32','业务员年度金额统计','../financemanage/StatisticsInfoByUserSum.aspx',0,0,0),
+(206,31,'M4S33','更新信息状态','../financemanage/FinanceUpdateInfoStytel.aspx',0,0,0);
+INSERT INTO ES_Manage_Role_Module_Maping (ManageRole_ID,Module_PageCode,ManagePermissions_Value) VALUES
+(1,'M3S60','510'),(1,'M3S61','510'),(1,'M3S62','510'),(1,'M4S30','510'),(1,'M4S31','510'),(1,'M4S32','510'),(1,'M4S33','510');
 
 
 -- Modules of issue 8 (mail): Module_ID 260-299; page codes sendmail M6S10-S29.

@@ -93,7 +93,7 @@ public partial class financemanage_CompactReview : System.Web.UI.Page
     }
     protected void Button1_Click(object sender, EventArgs e)
     {
-        Response.Redirect("CompactList.aspx");
+        Response.Redirect("../managecp/CompactList.aspx");
     }
     public void DdlMenu_bind()
     {

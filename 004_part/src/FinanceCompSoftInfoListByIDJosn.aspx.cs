@@ -86,7 +86,8 @@ public partial class financemanage_FinanceCompSoftInfoListByIDJosn : System.Web.
                 for (int i = 0; i < dt.Rows.Count; i++)
                 {
                     dt.Rows[i]["SubDate"] = Convert.ToDateTime(dt.Rows[i]["ES_Reginfo_SubDate"]).ToString("yyyy-MM-dd");
-                    dt.Rows[i]["CerDate"] = Convert.ToDateTime(dt.Rows[i]["ES_Reginfo_CerDate"]).ToString("yyyy-MM-dd");
+                    if (dt.Rows[i]["ES_Reginfo_CerDate"].ToString() != "")
+                        dt.Rows[i]["CerDate"] = Convert.ToDateTime(dt.Rows[i]["ES_Reginfo_CerDate"]).ToString("yyyy-MM-dd");
                 }
                 //初始化一个JSON对象
                 string st = DateToJosn.DateTableToJson(dt);

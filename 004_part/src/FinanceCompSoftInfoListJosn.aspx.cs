@@ -176,7 +176,7 @@ public partial class financemanage_FinanceCompSoftInfoListJosn : System.Web.UI.P
                     string primaryKey = "p.ES_Payinfo_FinishDate";
                     bool desc = false;
                     string tablename = "p";
-                    string strWhere = "c.ES_Reginfo_Delfag=1 and c.ES_Reginfo_ManageUser_ID=m.ManageUser_ID and c.ES_Reginfo_ID=p.ES_Company_Reginfo_ID";
+                    string strWhere = "c.ES_Reginfo_Delfag=1 and c.ES_Reginfo_ManageUser_ID=m.ManageUser_ID and c.ES_Reginfo_ID=p.ES_Company_Reginfo_ID and p.ES_Payinfo_FinishDate!=''";
 
                     if (username != 0)
                     {

@@ -62,7 +62,7 @@ public partial class financemanage_FinanceReceiptInfoListJosn : System.Web.UI.Pa
             //如果为0第一次得到总的记录数
             if (page == 0)
             {
-                DataSet ds = bll.GetListByUserID(userid);
+                DataSet ds = regbll.GetListByUserID(userid);
                 dt = ds.Tables[0];
                 int Counts = dt.Rows.Count;
                 Response.Write(Counts.ToString());

@@ -188,7 +188,7 @@ public partial class financemanage_FinanceSelectInfoListJosn : System.Web.UI.Pag
                     string tablename = "p";
                     
 
-                    string strwhere1 = "c.ES_Reginfo_Delfag=1 and c.ES_Reginfo_ManageUser_ID=m.ManageUser_ID and c.ES_Reginfo_ID=p.ES_Company_Reginfo_ID ";
+                    string strwhere1 = "c.ES_Reginfo_Delfag=1 and c.ES_Reginfo_ManageUser_ID=m.ManageUser_ID and c.ES_Reginfo_ID=p.ES_Company_Reginfo_ID and p.ES_Payinfo_FinishDate!='' ";
                     strwhere1 = strwhere1+"and t.ES_RegCont_ID=c.ES_Reginfo_RegType and s.SpeedReg_ID=c.ES_Reginfo_WorkingDate ";
                     if (uyname != 0)
                     {

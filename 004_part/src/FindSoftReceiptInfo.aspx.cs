@@ -76,6 +76,10 @@ public partial class managecp_FindSoftReceiptInfo : System.Web.UI.Page
                             dt.Rows[n]["recepit"] = "<span style='color:red'>未开票</span>";
                         }
                     }
+                    else
+                    {
+                        dt.Rows[n]["recepit"] = "已开票";
+                    }
                 }
             }
             if (dt.Rows.Count > 0)

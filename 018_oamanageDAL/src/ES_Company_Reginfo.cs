@@ -702,14 +702,14 @@ namespace oa_manage.DAL
 
         /// <summary>
         /// 根据相关条件获取相关项目信息
-        /// (rewinfo=3、payinfo=4、certype=2 表示全部；userid为0时不限业务员；日期按结款日期，起止都有时才筛选)
+        /// (已有结款日期的项目；rewinfo=3、payinfo=4、certype=2 表示全部；userid为0时不限业务员；日期按结款日期，起止都有时才筛选)
         /// </summary>
         public DataSet FindByInfo(string title, string liushui, int userid, int rewinfo, int payinfo, int certype, string stardate, string enddate)
         {
             StringBuilder strSql = new StringBuilder();
             strSql.Append("select c.ES_Reginfo_ID,c.ES_Reginfo_CompName,c.ES_Reginfo_SoftName,c.ES_Reginfo_SerialNum,c.ES_Reginfo_SubDate,c.ES_Reginfo_Review,c.ES_Reginfo_MoneyFlag,c.ES_Reginfo_TestifyFlag,m.ManageUser_ChinaName,p.ES_Payinfo_FinishDate ");
             strSql.Append(" from ES_Company_Reginfo c,ES_ManageUser m,ES_Company_Payinfo p ");
-            strSql.Append(" where c.ES_Reginfo_Delfag=1 and c.ES_Reginfo_ManageUser_ID=m.ManageUser_ID and c.ES_Reginfo_ID=p.ES_Company_Reginfo_ID");
+            strSql.Append(" where c.ES_Reginfo_Delfag=1 and c.ES_Reginfo_ManageUser_ID=m.ManageUser_ID and c.ES_Reginfo_ID=p.ES_Company_Reginfo_ID and p.ES_Payinfo_FinishDate!=''");
             List<SqlParameter> parameters = new List<SqlParameter>();
             if (userid != 0)
             {
@@ -848,7 +848,7 @@ namespace oa_manage.DAL
             StringBuilder strSql = new StringBuilder();
             strSql.Append("select c.ES_Reginfo_ID,c.ES_Reginfo_CompName,c.ES_Reginfo_SoftName,c.ES_Reginfo_SerialNum,c.ES_Reginfo_SubDate,c.ES_Reginfo_Review,c.ES_Reginfo_MoneyFlag,c.ES_Reginfo_TestifyFlag,m.ManageUser_ChinaName,p.ES_Payinfo_FinishDate,t.ES_RegCont_Name,s.SpeedReg_Name,c.ES_Reginfo_GovPrice,p.ES_Reginfo_TotalPrice,p.ES_Payinfo_ProfitTotal,c.ES_Reginfo_GetCerDate ");
             strSql.Append(" from ES_Company_Reginfo c,ES_ManageUser m,ES_Company_Payinfo p,ES_RegCont t,ES_SpeedReg s ");
-            strSql.Append(" where c.ES_Reginfo_Delfag=1 and c.ES_Reginfo_ManageUser_ID=m.ManageUser_ID and c.ES_Reginfo_ID=p.ES_Company_Reginfo_ID");
+            strSql.Append(" where c.ES_Reginfo_Delfag=1 and c.ES_Reginfo_ManageUser_ID=m.ManageUser_ID and c.ES_Reginfo_ID=p.ES_Company_Reginfo_ID and p.ES_Payinfo_FinishDate!=''");
             strSql.Append(" and t.ES_RegCont_ID=c.ES_Reginfo_RegType and s.SpeedReg_ID=c.ES_Reginfo_WorkingDate");
             List<SqlParameter> parameters = new List<SqlParameter>();
             if (userid != 0)
@@ -1523,12 +1523,12 @@ namespace oa_manage.DAL
 
         /// <summary>
         /// 根据流水号获取未作废的软件信息
-        /// (sernum为调用者拼好的带引号流水号列表，如 'a','b'；userid为0时不限业务员；含财务及开票单位信息)
+        /// (sernum为调用者拼好的带引号流水号列表，如 'a','b'；userid为0时不限业务员；含财务及开票单位信息；第15列(下标14)为总费用，页面按列序号合计)
         /// </summary>
         public DataSet GetSoftInfoAndFinceBySernum(int userid, string sernum)
         {
             StringBuilder strSql = new StringBuilder();
-            strSql.Append("select c.ES_Reginfo_ID,c.ES_Payinfo_CustomID,c.ES_Reginfo_CompName,c.ES_Reginfo_Type,c.ES_Reginfo_RegType,c.ES_Reginfo_SoftName,c.ES_Reginfo_ProductionName,c.ES_Reginfo_ProductionType,c.ES_Reginfo_Version,c.ES_Reginfo_SerialNum,c.ES_Reginfo_WorkingDate,c.ES_Reginfo_GovPrice,c.ES_Reginfo_GovBill,c.ES_Reginfo_SubDate,c.ES_Reginfo_CerDate,c.ES_Reginfo_Delfag,c.ES_Reginfo_Review,c.ES_Reginfo_ReviewID,c.ES_Reginfo_ReviewDate,c.ES_Reginfo_Remark,c.ES_Reginfo_Acceptance_Scanning,c.ES_Reginfo_Invoice_Scanning,c.ES_Reginfo_Certificate_Scanning,c.ES_Reginfo_ManageUser_ID,c.ES_Reginfo_EnteringDate,c.ES_Reginfo_CertificateNo,c.ES_Reginfo_MoneyFlag,c.ES_Reginfo_ReviseUserID,c.ES_Reginfo_ReviseUserID_Date,c.ES_Reginfo_FillUserID,c.ES_Reginfo_SampleFile,c.ES_Reginfo_OffsetFlag,c.ES_Reginfo_TestifyFlag,c.ES_Reginfo_ExpressFlag,c.ES_Reginfo_GetCerDate,c.ES_Reginfo_ShangBiaoCount,c.ES_Reginfo_ShangBiaoFile,c.ES_Reginfo_ShangBiaoRegNum,c.ES_Reginfo_FileType,c.ES_Reginfo_FileTypeRewFlag,t.ES_RegCont_Name,s.SpeedReg_Name,m.ManageUser_ChinaName,p.ES_Reginfo_TotalPrice,p.ES_Payinfo_ProfitTotal,p.ES_Payinfo_Remark,p.ES_Reginfo_Make,sc.Company_Name ");
+            strSql.Append("select c.ES_Reginfo_ID,c.ES_Payinfo_CustomID,c.ES_Reginfo_CompName,c.ES_Reginfo_Type,c.ES_Reginfo_RegType,c.ES_Reginfo_SoftName,c.ES_Reginfo_ProductionName,c.ES_Reginfo_ProductionType,c.ES_Reginfo_Version,c.ES_Reginfo_SerialNum,c.ES_Reginfo_WorkingDate,c.ES_Reginfo_GovPrice,c.ES_Reginfo_GovBill,c.ES_Reginfo_SubDate,p.ES_Reginfo_TotalPrice,c.ES_Reginfo_CerDate,c.ES_Reginfo_Delfag,c.ES_Reginfo_Review,c.ES_Reginfo_ReviewID,c.ES_Reginfo_ReviewDate,c.ES_Reginfo_Remark,c.ES_Reginfo_Acceptance_Scanning,c.ES_Reginfo_Invoice_Scanning,c.ES_Reginfo_Certificate_Scanning,c.ES_Reginfo_ManageUser_ID,c.ES_Reginfo_EnteringDate,c.ES_Reginfo_CertificateNo,c.ES_Reginfo_MoneyFlag,c.ES_Reginfo_ReviseUserID,c.ES_Reginfo_ReviseUserID_Date,c.ES_Reginfo_FillUserID,c.ES_Reginfo_SampleFile,c.ES_Reginfo_OffsetFlag,c.ES_Reginfo_TestifyFlag,c.ES_Reginfo_ExpressFlag,c.ES_Reginfo_GetCerDate,c.ES_Reginfo_ShangBiaoCount,c.ES_Reginfo_ShangBiaoFile,c.ES_Reginfo_ShangBiaoRegNum,c.ES_Reginfo_FileType,c.ES_Reginfo_FileTypeRewFlag,t.ES_RegCont_Name,s.SpeedReg_Name,m.ManageUser_ChinaName,p.ES_Payinfo_ProfitTotal,p.ES_Payinfo_Remark,p.ES_Reginfo_Make,sc.Company_Name ");
             strSql.Append(" from ES_Company_Reginfo c");
             strSql.Append(" left join ES_RegCont t on t.ES_RegCont_ID=c.ES_Reginfo_RegType");
             strSql.Append(" left join ES_SpeedReg s on s.SpeedReg_ID=c.ES_Reginfo_WorkingDate");

@@ -344,14 +344,14 @@ namespace oa_manage.DAL
         }
 
         /// <summary>
-        /// 根据当前登录用户获得回执信息
+        /// 根据当前登录用户获得回执信息（userid为0时不限用户）
         /// </summary>
         public DataSet GetListByUserID(int userid)
         {
             StringBuilder strSql = new StringBuilder();
             strSql.Append("select ES_Receipt_Reginfo_id,ES_Receipt_ID,ES_Receipt_Reginfo_CopName,ES_Receipt_Reginfo_Sernum,ES_Receipt_Reginfo_Money,ES_Receipt_Reginfo_Type,ES_ReceiptType,ES_ReceiptUserID,ES_ReceiptInputDate,ES_Receipt_Reginfo_Count ");
             strSql.Append(" FROM ES_Receipt_Reginfo ");
-            strSql.Append(" where ES_ReceiptUserID=@ES_ReceiptUserID ");
+            strSql.Append(userid > 0 ? " where ES_ReceiptUserID=@ES_ReceiptUserID " : " where 1=1 ");
             strSql.Append(" order by ES_Receipt_Reginfo_id desc");
             SqlParameter[] parameters = {
 					new SqlParameter("@ES_ReceiptUserID", SqlDbType.Int,4)			};

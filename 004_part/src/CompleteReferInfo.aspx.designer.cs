@@ -1,0 +1,12 @@
+public partial class financemanage_CompleteReferInfo
+{
+    protected global::System.Web.UI.WebControls.Button Button1;
+    protected global::System.Web.UI.WebControls.DropDownList ddl_name;
+    protected global::System.Web.UI.WebControls.DropDownList ddl_shenhe;
+    protected global::System.Web.UI.WebControls.TextBox txt_statedate;
+    protected global::System.Web.UI.WebControls.TextBox txt_enddate;
+    protected global::System.Web.UI.WebControls.TextBox txt_getcersta;
+    protected global::System.Web.UI.WebControls.TextBox txt_getcerend;
+    protected global::System.Web.UI.WebControls.GridView GvList_Info;
+    protected global::System.Web.UI.WebControls.Label lab_info;
+}

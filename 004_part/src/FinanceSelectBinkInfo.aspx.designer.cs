@@ -1,0 +1,4 @@
+public partial class financemanage_FinanceSelectBinkInfo
+{
+    protected global::System.Web.UI.WebControls.Repeater key_list;
+}

@@ -1,0 +1,4 @@
+public partial class managecp_AddCompactFile
+{
+    protected global::System.Web.UI.WebControls.Button Button1;
+}

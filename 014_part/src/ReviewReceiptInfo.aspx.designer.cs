@@ -1,0 +1,4 @@
+public partial class managecp_ReviewReceiptInfo
+{
+    protected global::System.Web.UI.WebControls.Repeater rep_soft;
+}
