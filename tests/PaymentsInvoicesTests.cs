@@ -284,8 +284,11 @@ namespace Tests
             var fields = F("txt_devaddress0", "3000", "txt_lirun", "1200", "typenum", Agency.ToString(), "txt_yufujin", "0", "sel_zhanghu", Account.ToString(), "txt_yufudate", "2024-05-01",
                 "txt_weikuan", "3000", "sel_zhanghu2", Account.ToString(), "txt_weikuandate", "2024-06-01", "txt_devaddress3", "打款备注", "txt_review", "同意", "sel_year", "2024", "lirunyue", "6",
                 "txt_binkdate1", "2019-01-02", "sel_type1", Account.ToString(), "txt_key1", bank.ToString(), "txt_Sprice1", "2000", "Button1", "审核");
-            Assert.Contains("成功审核信息", site.PostBack(url, page, fields));
+            string landed;
+            Assert.Contains("成功审核信息", PostFiles(site, url, page, fields, out landed, new[] { "File1", "" }, new[] { "File2", tag + ".png" }));
             Assert.Equal("3", One("select ES_Reginfo_MoneyFlag from ES_Company_Reginfo where ES_Reginfo_ID=" + reg));
+            string voucher = One("select ES_Payinfo_FinishFile from ES_Company_Payinfo where ES_Company_Reginfo_ID=" + reg);
+            Assert.Equal(HttpStatusCode.OK, new HttpClient().GetAsync(Site.Root + "upload/OriginaFile/" + voucher).Result.StatusCode);
             Assert.Equal("1|同意|6|2024", One("select concat(ES_Payinfo_Review,'|',ES_Payinfo_ReviewText,'|',ES_Payinfo_ReportingMonth,'|',ES_Payinfo_ReportingYear) from ES_Company_Payinfo where ES_Company_Reginfo_ID=" + reg));
             Assert.Contains("\"ES_PlayMoney_Bank_RegInfo_UseValue\":\"2000\"", site.Get("financemanage/GetAllInfoJosn.aspx?type=getmoney&compid=" + reg));
 

@@ -169,6 +169,7 @@ public partial class financemanage_ReviewSoftMoney : System.Web.UI.Page
                         string UseFileName = Path.GetFileName(postedFile.FileName);
                         if (UseFileName != "")
                         {
+                            Directory.CreateDirectory(Server.MapPath(ManageFile + DateTime.UtcNow.ToString("yyyyMMdd")));
                             string FilePath = Server.MapPath(ManageFile) + DateTime.UtcNow.ToString("yyyyMMdd") + "\\" + UseFileName;
                             if (File.Exists(FilePath))
                             {
