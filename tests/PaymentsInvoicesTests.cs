@@ -187,6 +187,7 @@ namespace Tests
             Assert.Equal("1", One("select ES_Receipt_Reginfo_Type from ES_Receipt_Reginfo where ES_Receipt_Reginfo_Sernum='" + tag + "'"));
             Assert.Equal("2", One("select count(*) from ES_Receipt_File f join ES_Receipt_Reginfo r on r.ES_Receipt_ID=f.ES_Receipt_File_ReceiptID where r.ES_Receipt_Reginfo_Sernum='" + tag + "'"));
 
+            Assert.Contains("附件收款清单", site.Get("financemanage/FinanceReceiptList.aspx"));
             find = "financemanage/FinanceReceiptListJosn.aspx?type=find&ucompname=&usernum=" + tag + "B";
             Assert.Equal("1", Count(site, find, F("compname", "", "sernum", tag + "B")));
             string file = Regex.Match(Rows(site, find), "\"ES_Receipt_FileID\":\"(\\d+)\"").Groups[1].Value;
