@@ -223,7 +223,10 @@ namespace Tests
             Site admin = Site.LoggedIn();
             string tag = Tag();
             int reg = Registration(tag, Company("代理" + tag)), otherReg = Registration(tag + "b", Company("代理" + tag + "b"));
-            Db.Execute("insert into ES_PlayMoney_Bank (ES_PlayMoney_BankNum,ES_PlayMoney_BankFlag,ES_PlayMoney_BankInputCount) values (500,1,'" + tag + "'),(300,1,'" + tag + "'),(200,1,'" + tag + "')");
+            Db.Execute("insert into ES_Manage_Account (Account_Name,Account_ShowName) values ('" + tag + "','" + tag + "')");
+            string receipt = "(" + Scalar("select max(Account_ID) from ES_Manage_Account") + ",1,'2024-01-01',{0},1,'" + tag + "')";
+            Db.Execute("insert into ES_PlayMoney_Bank (ES_PlayMoney_AccountID,ES_PlayMoney_BankUserID,ES_PlayMoney_BankDate,ES_PlayMoney_BankNum,ES_PlayMoney_BankFlag,ES_PlayMoney_BankInputCount) values "
+                + string.Format(receipt, 500) + "," + string.Format(receipt, 300) + "," + string.Format(receipt, 200));
             int first = Scalar("select min(ES_PlayMoney_BankID) from ES_PlayMoney_Bank where ES_PlayMoney_BankInputCount='" + tag + "'");
             Db.Execute("insert into ES_PlayMoney_Bank_RegInfo_Maping (ES_PlayMoney_Bank_RegInfo_BinkID,ES_PlayMoney_Bank_RegInfo_RegID,ES_PlayMoney_Bank_RegInfo_UseValue) values ("
                 + first + "," + reg + ",500),(" + (first + 1) + "," + reg + ",300),(" + (first + 2) + "," + otherReg + ",200)");
