@@ -14,8 +14,9 @@ namespace Tests
         public void HomeFrameListsTodaysRegistrations()
         {
             string serial = Tag();
-            Db.Execute("insert into ES_Company_Reginfo (ES_Reginfo_SerialNum,ES_Reginfo_SoftName,ES_Reginfo_CompName,ES_Reginfo_ManageUser_ID,ES_Reginfo_Delfag,ES_Reginfo_EnteringDate) values ('"
-                + serial + "','首页软件" + serial + "','首页公司',1,1,now())");
+            Db.Execute("insert into ES_Company_Reginfo (ES_Reginfo_SerialNum,ES_Reginfo_SoftName,ES_Reginfo_CompName,ES_Reginfo_ManageUser_ID,ES_Reginfo_Delfag,ES_Reginfo_EnteringDate,"
+                + "ES_Reginfo_SubDate,ES_Reginfo_Review,ES_Reginfo_MoneyFlag,ES_Reginfo_TestifyFlag,ES_Reginfo_Type,ES_Reginfo_FileType) values ('"
+                + serial + "','首页软件" + serial + "','首页公司',1,1,now(),now(),0,0,0,1,1)");
 
             string frame = Site.LoggedIn().Get("control/mainfra.aspx");
 
@@ -29,9 +30,9 @@ namespace Tests
             string tag = Tag();
             int other = new oa_manage.BLL.ES_ManageUser().Add(new oa_manage.Model.ES_ManageUser { ManageUser_UserName = tag, ManageUser_Num = 0 });
             var bll = new oa_manage.BLL.ES_Company();
-            bll.Add(new oa_manage.Model.ES_Company { Company_Name = tag + "甲", ManageUser_ID = 1, Company_Delflag = 1 });
-            bll.Add(new oa_manage.Model.ES_Company { Company_Name = tag + "乙", ManageUser_ID = other, Company_Delflag = 1 });
-            bll.Add(new oa_manage.Model.ES_Company { Company_Name = tag + "丙", ManageUser_ID = 1, Company_Delflag = 0 });
+            bll.Add(new oa_manage.Model.ES_Company { Company_Name = tag + "甲", ManageUser_ID = 1, Company_Delflag = 1, Company_Type = 0, Company_verifyType = 0, Company_AddTime = DateTime.Now, Company_Reorder = 0 });
+            bll.Add(new oa_manage.Model.ES_Company { Company_Name = tag + "乙", ManageUser_ID = other, Company_Delflag = 1, Company_Type = 0, Company_verifyType = 0, Company_AddTime = DateTime.Now, Company_Reorder = 0 });
+            bll.Add(new oa_manage.Model.ES_Company { Company_Name = tag + "丙", ManageUser_ID = 1, Company_Delflag = 0, Company_Type = 0, Company_verifyType = 0, Company_AddTime = DateTime.Now, Company_Reorder = 0 });
 
             Assert.Equal(2, bll.FindByInfo(tag, 0, "", "").Tables[0].Rows.Count);
             DataTable mine = bll.FindByInfo(tag, 1, "", "").Tables[0];

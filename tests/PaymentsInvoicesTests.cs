@@ -19,7 +19,7 @@ namespace Tests
         // Reference rows no page of this part creates: an account, an agency (invoicing) company, a speed, a category, a kind, a material type.
         private static readonly int[] Refs = {
             Id("insert into ES_Manage_Account (Account_Name,Account_ShowName) values ('工行','工行基本户')"),
-            Id("insert into ES_System_Company (Company_Name,Company_Delflag) values ('代理公司甲',1)"),
+            Id("insert into ES_System_Company (Company_Name,Company_Delflag,Company_GeneralTaxpayer) values ('代理公司甲',1,1)"),
             Id("insert into ES_SpeedReg (SpeedReg_Name,SpeedReg_Price) values ('30个工作日',0)"),
             Id("insert into ES_RegCont (ES_RegCont_Name) values ('软件著作权')"),
             Id("insert into ES_RegType (ES_RegTypeName) values ('软件登记')"),
