@@ -37,9 +37,9 @@ namespace Tests
         private static int Reg(string tag, int user = 1, int customer = 0, int fileType = 0)
         {
             return Id("insert into ES_Company_Reginfo (ES_Payinfo_CustomID,ES_Reginfo_CompName,ES_Reginfo_Type,ES_Reginfo_RegType,ES_Reginfo_SoftName,ES_Reginfo_Version,ES_Reginfo_SerialNum,"
-                + "ES_Reginfo_WorkingDate,ES_Reginfo_GovPrice,ES_Reginfo_GovBill,ES_Reginfo_SubDate,ES_Reginfo_Delfag,ES_Reginfo_Review,ES_Reginfo_ManageUser_ID,ES_Reginfo_EnteringDate,"
+                + "ES_Reginfo_WorkingDate,ES_Reginfo_GovPrice,ES_Reginfo_GovBill,ES_Reginfo_SubDate,ES_Reginfo_CerDate,ES_Reginfo_Delfag,ES_Reginfo_Review,ES_Reginfo_ManageUser_ID,ES_Reginfo_EnteringDate,"
                 + "ES_Reginfo_MoneyFlag,ES_Reginfo_FileType,ES_Reginfo_FileTypeRewFlag,ES_Reginfo_TestifyFlag,ES_Reginfo_FillUserID,ES_Reginfo_ReviseUserID) values ("
-                + customer + ",'著作权人" + tag + "'," + Refs[4] + "," + Refs[3] + ",'软件" + tag + "','V1.0','" + tag + "'," + Refs[2] + ",300,'官费抬头','2024-03-05',1,1,"
+                + customer + ",'著作权人" + tag + "'," + Refs[4] + "," + Refs[3] + ",'软件" + tag + "','V1.0','" + tag + "'," + Refs[2] + ",300,'官费抬头','2024-03-05','2024-04-05',1,1,"
                 + user + ",now(),0," + (fileType == 0 ? Refs[5] : fileType) + ",0,0," + user + "," + user + ")");
         }
 
