@@ -138,6 +138,7 @@ namespace Tests
             Assert.Contains("value=\"" + code + "S0\"", page);
             admin.PostBack("module/AddColumns.aspx?id=" + id, page, new Dictionary<string, string> { { "M_PageCode", code + "S0" }, { "M_CName", "栏目" + name }, { "M_Directory", "../module/X.aspx" }, { "M_IsSystem", "0" }, { "M_Close", "0" }, { "Button1", "添加" } });
             Assert.Contains("添加新栏目成功", admin.LastUrl);
+            Assert.Contains("value=\"" + code + "S1\"", admin.Get("module/AddColumns.aspx?id=" + id));
 
             string list = EditRow(admin, "module/ColumnsList.aspx?id=" + id, 0, new Dictionary<string, string> { { "txt_name", "改" + name }, { "txt_path", "../module/Y.aspx" } });
             Assert.Contains("改" + name, list);

@@ -107,7 +107,7 @@ public partial class module_AddColumns : System.Web.UI.Page
                 else
                 {
 
-                    string code = id1.Substring(3, id1.Length - 3);
+                    string code = id1.Substring(id1.IndexOf('S') + 1);
                     num = Convert.ToInt32(code) + 1;
                 }
                 modulecode = model.Module_PageCode.Trim() + "S" + num;
