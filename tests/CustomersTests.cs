@@ -2,7 +2,6 @@ using System;
 using System.Collections.Generic;
 using System.Linq;
 using System.Net;
-using System.Net.Http;
 using System.Text.RegularExpressions;
 using Xunit;
 
@@ -64,15 +63,10 @@ namespace Tests
             try
             {
                 string page = site.Get("managecp/AddComp.aspx");
-                var form = new MultipartFormDataContent();
-                foreach (Match m in Regex.Matches(page, "<input type=\"hidden\" name=\"(__[A-Z]+)\" id=\"__[A-Z]+\" value=\"([^\"]*)\""))
-                    form.Add(new StringContent(WebUtility.HtmlDecode(m.Groups[2].Value)), m.Groups[1].Value);
                 var fields = Fields(page);
                 fields["txt_cname"] = company; fields["txt_legal"] = "张三"; fields["txt_establish"] = "2010-01-02"; fields["ddl_comptype"] = "1"; fields["btn_submit"] = "保存";
-                foreach (var f in fields) form.Add(new StringContent(f.Value), f.Key);
-                form.Add(new ByteArrayContent(new byte[] { 71, 73, 70, 56, 57, 97 }), "scan", "scan.gif");
-                var client = new HttpClient(new HttpClientHandler { CookieContainer = site.Cookies }) { BaseAddress = new Uri(Site.Root) };
-                Assert.Contains("z=yes", client.PostAsync("managecp/AddComp.aspx", form).Result.RequestMessage.RequestUri.ToString());
+                site.PostBackFiles("managecp/AddComp.aspx", page, fields, new byte[] { 71, 73, 70, 56, 57, 97 }, "scan=scan.gif");
+                Assert.Contains("z=yes", site.LastUrl);
             }
             finally
             {

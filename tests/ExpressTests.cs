@@ -43,14 +43,7 @@ namespace Tests
         /// <summary>Posts addexpresslist's form with the scan in FileUpload1 and the upload button pressed; returns the page.</summary>
         private static string Upload(Site site, string url, string page)
         {
-            MultipartFormDataContent form = new MultipartFormDataContent();
-            foreach (Match m in Regex.Matches(page, "<input type=\"hidden\" name=\"(__[A-Z]+)\" id=\"__[A-Z]+\" value=\"([^\"]*)\""))
-                form.Add(new StringContent(WebUtility.HtmlDecode(m.Groups[2].Value)), m.Groups[1].Value);
-            form.Add(new StringContent("1"), "typenum");
-            form.Add(new StringContent("btnUpFile"), "btnUpFile");
-            form.Add(new ByteArrayContent(Png()), "FileUpload1", "scan.png");
-            HttpClient client = new HttpClient(new HttpClientHandler { CookieContainer = site.Cookies }) { BaseAddress = new Uri(Site.Root) };
-            return client.PostAsync(url, form).Result.Content.ReadAsStringAsync().Result;
+            return site.PostBackFiles(url, page, new Dictionary<string, string> { { "typenum", "1" }, { "btnUpFile", "btnUpFile" } }, Png(), "FileUpload1=scan.png");
         }
 
         private static string AddWaybill(Site admin, string number, string scan)

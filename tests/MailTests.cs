@@ -2,8 +2,6 @@ using System;
 using System.Collections.Generic;
 using System.IO;
 using System.Linq;
-using System.Net;
-using System.Net.Http;
 using System.Text;
 using System.Text.RegularExpressions;
 using Xunit;
@@ -44,21 +42,13 @@ namespace Tests
             return Db.Scalar("select ES_SendMailInfo_ID from ES_SendMailInfo where ES_SendMailInfo_Mail='" + mail + "'").ToString();
         }
 
-        /// <summary>Posts mailtemplet.aspx's form as multipart (title, editor text, an optional attachment); returns the address reached.</summary>
+        /// <summary>Posts mailtemplet.aspx's form (title, editor text, an optional attachment); returns the address reached.</summary>
         private static string SaveTemplate(Site site, string url, string title, string body, string fileName, string content)
         {
-            string page = site.Get(url);
-            var form = new MultipartFormDataContent();
-            foreach (Match m in Regex.Matches(page, "<input type=\"hidden\" name=\"(__[A-Z]+)\" id=\"__[A-Z]+\" value=\"([^\"]*)\""))
-                form.Add(new StringContent(WebUtility.HtmlDecode(m.Groups[2].Value)), m.Groups[1].Value);
-            form.Add(new StringContent(title), "txt_title");
-            form.Add(new StringContent(body), "FCKeditor1");
-            form.Add(new StringContent("保存"), "btn_submit");
-            if (fileName != null) form.Add(new ByteArrayContent(Encoding.UTF8.GetBytes(content)), "txt_file", fileName);
-            using (var client = new HttpClient(new HttpClientHandler { CookieContainer = site.Cookies }) { BaseAddress = new Uri(Site.Root) })
-            {
-                return client.PostAsync(url, form).Result.RequestMessage.RequestUri.ToString();
-            }
+            var fields = new Dictionary<string, string> { { "txt_title", title }, { "FCKeditor1", body }, { "btn_submit", "保存" } };
+            if (fileName == null) site.PostBackFiles(url, site.Get(url), fields, null);
+            else site.PostBackFiles(url, site.Get(url), fields, Encoding.UTF8.GetBytes(content), "txt_file=" + fileName);
+            return site.LastUrl;
         }
 
         private static string AddTemplate(Site site, string tag)

@@ -3,19 +3,13 @@ using System.Collections.Generic;
 using System.Net.Http;
 using System.Text;
 using Xunit;
+using static Tests.Forms;
 
 namespace Tests
 {
     /// <summary>The pages that fetch the outside sites, answered by the stand-in stubs/OutsideSites (records.json).</summary>
     public class OutsideSitesTests
     {
-        private static Dictionary<string, string> F(params string[] kv)
-        {
-            var d = new Dictionary<string, string>();
-            for (int i = 0; i < kv.Length; i += 2) d[kv[i]] = kv[i + 1];
-            return d;
-        }
-
         private static string GatherSerial(Site site, int serial)
         {
             return site.Post("getinfo/getsoftinfojson.aspx", F("starnum", serial.ToString(), "page", "0"));

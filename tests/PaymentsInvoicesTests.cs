@@ -6,6 +6,8 @@ using System.Net;
 using System.Net.Http;
 using System.Text.RegularExpressions;
 using Xunit;
+using static Tests.Db;
+using static Tests.Forms;
 
 namespace Tests
 {
@@ -13,7 +15,6 @@ namespace Tests
     public class PaymentsInvoicesTests
     {
         private static string Tag() { return "P" + Guid.NewGuid().ToString("N").Substring(0, 8); }
-        private static int Id(string insert) { return Convert.ToInt32(Db.Scalar(insert + "; select @@IDENTITY")); }
         private static string One(string sql) { return Convert.ToString(Db.Scalar(sql)); }
 
         // Reference rows no page of this part creates: an account, an agency (invoicing) company, a speed, a category, a kind, a material type.
@@ -55,50 +56,6 @@ namespace Tests
 
         private static readonly byte[] Png = Convert.FromBase64String("iVBORw0KGgoAAAANSUhEUgAAAAEAAAABCAYAAAAfFcSJAAAADUlEQVR42mP8z8BQDwAEhQGAhKmMIQAAAABJRU5ErkJggg==");
 
-        private static HttpClient Client(Site site)
-        {
-            return new HttpClient(new HttpClientHandler { CookieContainer = site.Cookies }) { BaseAddress = new Uri(Site.Root) };
-        }
-
-        private static string Text(HttpResponseMessage response, out string url)
-        {
-            url = WebUtility.UrlDecode(response.RequestMessage.RequestUri.ToString());
-            if (!url.Any(c => c > 255)) url = System.Text.Encoding.UTF8.GetString(System.Text.Encoding.GetEncoding(28591).GetBytes(url));
-            return response.Content.ReadAsStringAsync().Result;
-        }
-
-        /// <summary>A page opened from a link, with the Referer a browser sends.</summary>
-        private static string GetFrom(Site site, string url, string referer)
-        {
-            var request = new HttpRequestMessage(HttpMethod.Get, url);
-            request.Headers.Referrer = new Uri(Site.Root + referer);
-            string ignored;
-            return Text(Client(site).SendAsync(request).Result, out ignored);
-        }
-
-        /// <summary>Posts a page's multipart form back with its hidden fields, the fields and the files (name, file name); returns the page, sets url.</summary>
-        private static string PostFiles(Site site, string url, string page, Dictionary<string, string> fields, out string landed, params string[][] files)
-        {
-            var form = new MultipartFormDataContent();
-            foreach (Match m in Regex.Matches(page, "<input type=\"hidden\" name=\"(__[A-Z]+)\" id=\"__[A-Z]+\" value=\"([^\"]*)\""))
-                form.Add(new StringContent(WebUtility.HtmlDecode(m.Groups[2].Value)), m.Groups[1].Value);
-            foreach (var f in fields) form.Add(new StringContent(f.Value), f.Key);
-            foreach (string[] f in files)
-            {
-                var content = new ByteArrayContent(f[1] == "" ? new byte[0] : Png);
-                content.Headers.ContentType = new System.Net.Http.Headers.MediaTypeHeaderValue(f[1] == "" ? "application/octet-stream" : "image/png");
-                form.Add(content, f[0], f[1] == "" ? "\"\"" : f[1]);
-            }
-            return Text(Client(site).PostAsync(url, form).Result, out landed);
-        }
-
-        private static Dictionary<string, string> F(params string[] pairs)
-        {
-            var d = new Dictionary<string, string>();
-            for (int i = 0; i < pairs.Length; i += 2) d[pairs[i]] = pairs[i + 1];
-            return d;
-        }
-
         private static string Count(Site site, string url, Dictionary<string, string> filter = null)
         {
             var d = new Dictionary<string, string>(filter ?? new Dictionary<string, string>());
@@ -117,18 +74,18 @@ namespace Tests
             Site site = Site.LoggedIn();
             string tag = Tag();
             int reg = Reg(tag);
-            string url = "managecp/AddSoftMoney.aspx?id=" + reg, landed;
+            string url = "managecp/AddSoftMoney.aspx?id=" + reg;
             var fields = F("txt_devaddress0", "3000", "txt_lirun", "1200", "typenum", Agency.ToString(), "txt_yufujin", "1000", "sel_zhanghu", Account.ToString(),
                 "txt_yufudate", "2024-05-01", "txt_weikuan", "", "sel_zhanghu2", "0", "txt_weikuandate", "", "txt_devaddress3", "预付一千", "Button1", "保存");
-            PostFiles(site, url, site.Get(url), fields, out landed, new[] { "yufufile", tag + ".png" }, new[] { "weikuanfile", "" });
-            Assert.Contains("成功添加费用信息", landed);
+            site.PostBackFiles(url, site.Get(url), fields, Png, "yufufile=" + tag + ".png", "weikuanfile=");
+            Assert.Contains("成功添加费用信息", site.LastUrl);
             Assert.Equal("1", One("select ES_Reginfo_MoneyFlag from ES_Company_Reginfo where ES_Reginfo_ID=" + reg));
 
             string page = site.Get(url);
             Assert.Contains("/" + tag + ".png", page);
             fields["txt_weikuan"] = "2000"; fields["sel_zhanghu2"] = Account.ToString(); fields["txt_weikuandate"] = "2024-06-01"; fields["txt_devaddress3"] = "尾款两千";
-            PostFiles(site, url, page, fields, out landed, new[] { "yufufile", "" }, new[] { "weikuanfile", "" });
-            Assert.Contains("成功修改费用信息", landed);
+            site.PostBackFiles(url, page, fields, Png, "yufufile=", "weikuanfile=");
+            Assert.Contains("成功修改费用信息", site.LastUrl);
             Assert.Equal("2", One("select ES_Reginfo_MoneyFlag from ES_Company_Reginfo where ES_Reginfo_ID=" + reg));
             Assert.Equal("2000.00|" + tag + ".png|1", One("select concat(ES_Payinfo_FinishNum,'|',substring_index(ES_Payinfo_PrepaidFile,'/',-1),'|',ES_Payinfo_ManageUser_ID) from ES_Company_Payinfo where ES_Company_Reginfo_ID=" + reg));
         }
@@ -167,7 +124,7 @@ namespace Tests
         public void FinanceIssuesTheInvoiceAndCorrectsOneOfItsFiles()
         {
             Site site = Site.LoggedIn();
-            string tag = Tag(), landed;
+            string tag = Tag();
             int reg = Reg(tag);
             Pay(reg, tag, 3000, 1000, "2024-06-01");
             Db.Execute("insert into ES_Receipt_Reginfo (ES_Receipt_Reginfo_CopName,ES_Receipt_Reginfo_Sernum,ES_Receipt_Reginfo_Money,ES_Receipt_Reginfo_Type,ES_ReceiptType,ES_ReceiptUserID,ES_ReceiptInputDate) values ('抬头"
@@ -180,10 +137,9 @@ namespace Tests
             string url = "financemanage/FinanceAddReceipt.aspx?sernum='" + tag + "'";
             string page = site.Get(url);
             Assert.Matches("合计</td><td>&nbsp;</td><td>3000</td>", page);
-            PostFiles(site, url, page, F("txt_taitou", "抬头" + tag, "typenum", Agency.ToString(), "txt_count", "已开", "txt_piaodate0", "2024-07-01", "txt_jiner0", "1000", "txt_piaohao0", tag + "A",
-                "txt_piaodate1", "2024-07-02", "txt_jiner1", "2000", "txt_piaohao1", tag + "B", "Button1", "保存"), out landed,
-                new[] { "fapiao0", "a" + tag + ".png" }, new[] { "fapiao1", "b" + tag + ".png" }, new[] { "fapiao2", "" });
-            Assert.Contains("成功添加发票信息", landed);
+            site.PostBackFiles(url, page, F("txt_taitou", "抬头" + tag, "typenum", Agency.ToString(), "txt_count", "已开", "txt_piaodate0", "2024-07-01", "txt_jiner0", "1000", "txt_piaohao0", tag + "A",
+                "txt_piaodate1", "2024-07-02", "txt_jiner1", "2000", "txt_piaohao1", tag + "B", "Button1", "保存"), Png, "fapiao0=" + "a" + tag + ".png", "fapiao1=" + "b" + tag + ".png", "fapiao2=");
+            Assert.Contains("成功添加发票信息", site.LastUrl);
             Assert.Equal("1", One("select ES_Receipt_Reginfo_Type from ES_Receipt_Reginfo where ES_Receipt_Reginfo_Sernum='" + tag + "'"));
             Assert.Equal("2", One("select count(*) from ES_Receipt_File f join ES_Receipt_Reginfo r on r.ES_Receipt_ID=f.ES_Receipt_File_ReceiptID where r.ES_Receipt_Reginfo_Sernum='" + tag + "'"));
 
@@ -194,9 +150,9 @@ namespace Tests
             url = "financemanage/FinanceReviewReceInfo.aspx?id=" + file;
             page = site.Get(url);
             Assert.Contains("value=\"抬头" + tag + "\"", page);
-            PostFiles(site, url, page, F("txt_piaohao", tag + "C", "txt_jiner", "2100", "txt_piaodate", "2024-07-03", "txt_taitou", "抬头" + tag, "typenum", Agency.ToString(),
-                "txt_count", "已开", "Button1", "保存"), out landed, new[] { "fapiao", "" });
-            Assert.Contains("更新发票内容成功", landed);
+            site.PostBackFiles(url, page, F("txt_piaohao", tag + "C", "txt_jiner", "2100", "txt_piaodate", "2024-07-03", "txt_taitou", "抬头" + tag, "typenum", Agency.ToString(),
+                "txt_count", "已开", "Button1", "保存"), Png, "fapiao=");
+            Assert.Contains("更新发票内容成功", site.LastUrl);
             Assert.Equal(tag + "C|2100.00|b" + tag + ".png", One("select concat(ES_Receipt_FileNum,'|',ES_Receipt_FileMoney,'|',substring_index(ES_Receipt_FileImg,'/',-1)) from ES_Receipt_File where ES_Receipt_FileID=" + file));
             Assert.Contains(tag + "C", site.Get("managecp/ReviewReceiptInfo.aspx?sernum=" + tag));
 
@@ -208,7 +164,7 @@ namespace Tests
         public void ContractIsAddedScannedListedAndReviewed()
         {
             Site site = Site.LoggedIn();
-            string tag = Tag(), landed;
+            string tag = Tag();
             string url = "managecp/AddCompact.aspx";
             var fields = F("txt_sernum", tag, "typenum", Agency.ToString(), "sel_fapiao", "1", "txt_compname", "客户" + tag, "txt_signum", "8000", "txt_regdate", "2024-03-01", "txt_remark", "备注", "Button2", "保存");
             site.PostBack(url, site.Get(url), fields);
@@ -220,8 +176,8 @@ namespace Tests
             Assert.Contains("成功修改合同信息", site.LastUrl);
 
             url = "managecp/AddCompactFile.aspx?id=" + id;
-            PostFiles(site, url, site.Get(url), F("Button1", "上传"), out landed, new[] { "file1", tag + ".png" }, new[] { "file2", "" }, new[] { "file3", "" });
-            Assert.Contains("成功上传合同扫描件", landed);
+            site.PostBackFiles(url, site.Get(url), F("Button1", "上传"), Png, "file1=" + tag + ".png", "file2=", "file3=");
+            Assert.Contains("成功上传合同扫描件", site.LastUrl);
             Assert.EndsWith("/" + tag + ".png", One("select ES_Compact_File_Srcinfo from ES_Compact_File where ES_Compact_File_CompactID=" + id));
 
             Assert.Contains("合同列表", site.Get("managecp/CompactList.aspx"));
@@ -242,16 +198,14 @@ namespace Tests
         public void BankReceiptIsEnteredCorrectedListedAndTraced()
         {
             Site site = Site.LoggedIn();
-            string tag = Tag(), landed;
+            string tag = Tag();
             string url = "financemanage/FinanceAddBinkInfo.aspx";
-            PostFiles(site, url, site.Get(url), F("txt_jiner", "5000", "txt_moneydate", "2023-02-03", "typenum", Account.ToString(), "txt_count", tag, "Button1", "保存"), out landed,
-                new[] { "binkfile", tag + ".png" });
-            Assert.Contains("成功添加银行打款信息", landed);
+            site.PostBackFiles(url, site.Get(url), F("txt_jiner", "5000", "txt_moneydate", "2023-02-03", "typenum", Account.ToString(), "txt_count", tag, "Button1", "保存"), Png, "binkfile=" + tag + ".png");
+            Assert.Contains("成功添加银行打款信息", site.LastUrl);
             string id = One("select ES_PlayMoney_BankID from ES_PlayMoney_Bank where ES_PlayMoney_BankInputCount='" + tag + "'");
             url = "financemanage/FinanceAddBinkInfo.aspx?id=" + id;
-            PostFiles(site, url, site.Get(url), F("txt_jiner", "5200", "txt_moneydate", "2023-02-03", "typenum", Account.ToString(), "txt_count", tag, "Button1", "保存"), out landed,
-                new[] { "binkfile", "" });
-            Assert.Contains("成功修改银行打款信息", landed);
+            site.PostBackFiles(url, site.Get(url), F("txt_jiner", "5200", "txt_moneydate", "2023-02-03", "typenum", Account.ToString(), "txt_count", tag, "Button1", "保存"), Png, "binkfile=");
+            Assert.Contains("成功修改银行打款信息", site.LastUrl);
             Assert.Equal("5200.00|" + tag + ".png", One("select concat(ES_PlayMoney_BankNum,'|',substring_index(ES_PlayMoney_BankFile,'/',-1)) from ES_PlayMoney_Bank where ES_PlayMoney_BankID=" + id));
 
             Assert.Contains("工行基本户", site.Get("financemanage/FinanceBinkInfoList.aspx"));
@@ -280,13 +234,12 @@ namespace Tests
             Assert.Contains("工行基本户", site.Get("financemanage/GetAllInfoJosn.aspx?type=getacc&accid=" + Account));
 
             string url = "financemanage/ReviewSoftMoney.aspx?id=" + reg;
-            string page = GetFrom(site, url, "financemanage/FinanceCompSoftInfoList.aspx");
+            string page = site.Get(url, "financemanage/FinanceCompSoftInfoList.aspx");
             Assert.Contains("系统计算利润额为：2600", page);
             var fields = F("txt_devaddress0", "3000", "txt_lirun", "1200", "typenum", Agency.ToString(), "txt_yufujin", "0", "sel_zhanghu", Account.ToString(), "txt_yufudate", "2024-05-01",
                 "txt_weikuan", "3000", "sel_zhanghu2", Account.ToString(), "txt_weikuandate", "2024-06-01", "txt_devaddress3", "打款备注", "txt_review", "同意", "sel_year", "2024", "lirunyue", "6",
                 "txt_binkdate1", "2019-01-02", "sel_type1", Account.ToString(), "txt_key1", bank.ToString(), "txt_Sprice1", "2000", "Button1", "审核");
-            string landed;
-            Assert.Contains("成功审核信息", PostFiles(site, url, page, fields, out landed, new[] { "File1", "" }, new[] { "File2", tag + ".png" }));
+            Assert.Contains("成功审核信息", site.PostBackFiles(url, page, fields, Png, "File1=", "File2=" + tag + ".png"));
             Assert.Equal("3", One("select ES_Reginfo_MoneyFlag from ES_Company_Reginfo where ES_Reginfo_ID=" + reg));
             string voucher = One("select ES_Payinfo_FinishFile from ES_Company_Payinfo where ES_Company_Reginfo_ID=" + reg);
             Assert.Equal(HttpStatusCode.OK, new HttpClient().GetAsync(Site.Root + "upload/OriginaFile/" + voucher).Result.StatusCode);

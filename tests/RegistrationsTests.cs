@@ -2,25 +2,16 @@ using System;
 using System.Collections.Generic;
 using System.Linq;
 using System.Net;
-using System.Net.Http;
-using System.Net.Http.Headers;
 using System.Text.RegularExpressions;
 using Xunit;
+using static Tests.Db;
+using static Tests.Forms;
 
 namespace Tests
 {
     public class RegistrationsTests
     {
         private static string Tag() { return "R" + Guid.NewGuid().ToString("N").Substring(0, 8); }
-
-        private static Dictionary<string, string> F(params string[] kv)
-        {
-            var d = new Dictionary<string, string>();
-            for (int i = 0; i < kv.Length; i += 2) d[kv[i]] = kv[i + 1];
-            return d;
-        }
-
-        private static int Id(string insert) { return Convert.ToInt32(Db.Scalar(insert + ";select @@IDENTITY")); }
 
         /// <summary>A salesperson in the admin's role (so the pages' permission checks pass); logs in with "pw".</summary>
         private static int NewUser(string name)
@@ -57,37 +48,6 @@ namespace Tests
         }
 
         private static readonly byte[] Gif = Convert.FromBase64String("R0lGODlhAQABAIAAAAAAAP///yH5BAEAAAAALAAAAAABAAEAAAICRAEAOw==");
-
-        /// <summary>A request the Site helper does not make: a Referer header, or a multipart form with files ("File1=a.gif"; an empty name is an empty box).</summary>
-        private static string Send(Site site, string url, HttpContent body, string referer = null)
-        {
-            using (var client = new HttpClient(new HttpClientHandler { CookieContainer = site.Cookies }) { BaseAddress = new Uri(Site.Root) })
-            {
-                var request = new HttpRequestMessage(body == null ? HttpMethod.Get : HttpMethod.Post, url) { Content = body };
-                if (referer != null) request.Headers.Referrer = new Uri(Site.Root + referer);
-                HttpResponseMessage response = client.SendAsync(request).Result;
-                string at = WebUtility.UrlDecode(response.RequestMessage.RequestUri.ToString());
-                site.LastUrl = at.Any(c => c > 255) ? at : System.Text.Encoding.UTF8.GetString(System.Text.Encoding.GetEncoding(28591).GetBytes(at));
-                return response.Content.ReadAsStringAsync().Result;
-            }
-        }
-
-        private static string Upload(Site site, string url, string page, Dictionary<string, string> fields, string[] files, string referer = null)
-        {
-            var form = new MultipartFormDataContent();
-            foreach (Match m in Regex.Matches(page, "<input type=\"hidden\" name=\"(__[A-Z]+)\" id=\"__[A-Z]+\" value=\"([^\"]*)\""))
-                if (!fields.ContainsKey(m.Groups[1].Value)) form.Add(new StringContent(WebUtility.HtmlDecode(m.Groups[2].Value)), m.Groups[1].Value);
-            foreach (var f in fields) form.Add(new StringContent(f.Value), f.Key);
-            foreach (string file in files)
-            {
-                string[] nf = file.Split('=');
-                var part = new ByteArrayContent(nf[1] == "" ? new byte[0] : Gif);
-                part.Headers.ContentType = new MediaTypeHeaderValue(nf[1] == "" ? "application/octet-stream" : "image/gif");
-                part.Headers.ContentDisposition = new ContentDispositionHeaderValue("form-data") { Name = "\"" + nf[0] + "\"", FileName = "\"" + nf[1] + "\"" };
-                form.Add(part);
-            }
-            return Send(site, url, form, referer);
-        }
 
         private static string Col(int id, string column)
         {
@@ -157,13 +117,12 @@ namespace Tests
             }
 
             string url = "managecp/ReviewSoft.aspx?id=" + id;
-            string page = Send(admin, url, null, "managecp/ReviewSoftInfoList.aspx");
+            string page = admin.Get(url, "managecp/ReviewSoftInfoList.aspx");
             Assert.Contains("名称" + tag, page);
-            string done = Upload(admin, url, page, F("txt_devaddress0", "权利人" + tag, "txt_devaddress1", "名称" + tag, "txt_devaddress5", "V1.1", "txt_devaddress2", tag,
+            string done = admin.PostBackFiles(url, page, F("txt_devaddress0", "权利人" + tag, "txt_devaddress1", "名称" + tag, "txt_devaddress5", "V1.1", "txt_devaddress2", tag,
                 "txt_devaddress3", "200", "txt_devaddress4", "发票抬头", "txt_establish", "2026-03-02", "txt_chuzheng", "2026-03-12", "txt_tmcount", "",
                 "txt_typenum", "1", "txt_selecttype", other[0].ToString(), "txt_gongzuori", other[1].ToString(), "filetype", cs[2].ToString(),
-                "zuopin", "文字作品", "ddl_shangbiaotype", "商品商标", "txt_cont", "资料已核对", "Button1", "审核通过"),
-                new[] { "File1=shouli" + tag + ".gif", "File2=", "File3=", "File4=" }, "managecp/ReviewSoftInfoList.aspx");
+                "zuopin", "文字作品", "ddl_shangbiaotype", "商品商标", "txt_cont", "资料已核对", "Button1", "审核通过"), Gif, "File1=shouli" + tag + ".gif", "File2=", "File3=", "File4=");
             Assert.Contains("成功审核信息", done);
             Assert.Equal("1|1|资料已核对|" + other[0] + "|" + other[1] + "|200.00|V1.1",
                 string.Join("|", new[] { "Review", "ReviewID", "Remark", "RegType", "WorkingDate", "GovPrice", "Version" }.Select(k => Col(id, "ES_Reginfo_" + k))));
@@ -219,11 +178,11 @@ namespace Tests
             string url = "managecp/AddCertificate.aspx?id=" + a;
             string page = admin.Get(url);
             Assert.Contains("名称" + tag + "A", page);
-            Upload(admin, url, page, F("txt_regnum", "SR" + tag, "btn_submit", "保存"), new[] { "File1=cert" + tag + ".gif", "File2=sample" + tag + ".gif" });
+            admin.PostBackFiles(url, page, F("txt_regnum", "SR" + tag, "btn_submit", "保存"), Gif, "File1=cert" + tag + ".gif", "File2=sample" + tag + ".gif");
             Assert.Contains("更新证书扫描件成功", admin.LastUrl);
             page = admin.Get(url);
             Assert.Contains("value=\"SR" + tag + "\"", page);
-            Upload(admin, url, page, F("txt_regnum", "SR" + tag, "btn_submit", "保存"), new[] { "File1=", "File2=" });
+            admin.PostBackFiles(url, page, F("txt_regnum", "SR" + tag, "btn_submit", "保存"), Gif, "File1=", "File2=");
             Assert.Contains("更新证书扫描件成功", admin.LastUrl);
             Assert.Equal("SR" + tag + "|7", Col(a, "ES_Reginfo_CertificateNo") + "|" + Col(a, "ES_Reginfo_TestifyFlag"));
             Assert.EndsWith("/cert" + tag + ".gif", Col(a, "ES_Reginfo_Certificate_Scanning"));
@@ -305,7 +264,7 @@ namespace Tests
             string url = "managecp/AddShangBiaoRegnum.aspx?id=" + id;
             string page = site.Get(url);
             Assert.Contains("名称" + tag, page);
-            Upload(site, url, page, F("txt_tmnum", "TM" + tag, "zhuangtai", "5", "btn_submit", "保存"), new[] { "File1=first" + tag + ".gif", "File2=second" + tag + ".gif", "File3=" });
+            site.PostBackFiles(url, page, F("txt_tmnum", "TM" + tag, "zhuangtai", "5", "btn_submit", "保存"), Gif, "File1=first" + tag + ".gif", "File2=second" + tag + ".gif", "File3=");
             Assert.Contains("成功添加商标收文信息", site.LastUrl);
             Assert.Equal("TM" + tag + "|5", Col(id, "ES_Reginfo_CertificateNo") + "|" + Col(id, "ES_Reginfo_TestifyFlag"));
 

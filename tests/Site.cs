@@ -3,6 +3,7 @@ using System.Collections.Generic;
 using System.Linq;
 using System.Net;
 using System.Net.Http;
+using System.Net.Http.Headers;
 using System.Text.RegularExpressions;
 using oa_manage.DBUtility;
 
@@ -47,6 +48,14 @@ namespace Tests
             return Read(client.GetAsync(url).Result);
         }
 
+        /// <summary>A page opened from a link on another page, with the Referer a browser sends.</summary>
+        public string Get(string url, string referer)
+        {
+            HttpRequestMessage request = new HttpRequestMessage(HttpMethod.Get, url);
+            request.Headers.Referrer = new Uri(Root + referer);
+            return Read(client.SendAsync(request).Result);
+        }
+
         public string Post(string url, IDictionary<string, string> fields)
         {
             string body = string.Join("&", fields.Select(f => WebUtility.UrlEncode(f.Key) + "=" + WebUtility.UrlEncode(f.Value)));
@@ -73,13 +82,35 @@ namespace Tests
         /// <summary>Posts the form of a page back with its hidden fields (__VIEWSTATE …) and the given fields.</summary>
         public string PostBack(string url, string page, IDictionary<string, string> fields)
         {
+            return Post(url, Form(page, fields));
+        }
+
+        /// <summary>Posts the form of a page back as multipart/form-data, as a browser does a form with file boxes:
+        /// its hidden fields, the given fields, and each file box as "box=file name" with the given content (an empty file name is an empty box).</summary>
+        public string PostBackFiles(string url, string page, IDictionary<string, string> fields, byte[] content, params string[] files)
+        {
+            MultipartFormDataContent form = new MultipartFormDataContent();
+            foreach (var f in Form(page, fields)) form.Add(new StringContent(f.Value), f.Key);
+            foreach (string file in files)
+            {
+                string box = file.Substring(0, file.IndexOf('=')), name = file.Substring(file.IndexOf('=') + 1);
+                ByteArrayContent part = new ByteArrayContent(name == "" ? new byte[0] : content);
+                part.Headers.ContentType = new MediaTypeHeaderValue(name == "" ? "application/octet-stream" : System.Web.MimeMapping.GetMimeMapping(name));
+                part.Headers.ContentDisposition = new ContentDispositionHeaderValue("form-data") { Name = "\"" + box + "\"", FileName = "\"" + name + "\"" };
+                form.Add(part);
+            }
+            return Read(client.PostAsync(url, form).Result);
+        }
+
+        private static Dictionary<string, string> Form(string page, IDictionary<string, string> fields)
+        {
             Dictionary<string, string> all = new Dictionary<string, string>();
             foreach (Match m in Regex.Matches(page, "<input type=\"hidden\" name=\"(__[A-Z]+)\" id=\"__[A-Z]+\" value=\"([^\"]*)\""))
             {
                 all[m.Groups[1].Value] = WebUtility.HtmlDecode(m.Groups[2].Value);
             }
             foreach (var f in fields) all[f.Key] = f.Value;
-            return Post(url, all);
+            return all;
         }
     }
 
@@ -87,5 +118,18 @@ namespace Tests
     {
         public static int Execute(string sql) { return DbHelperSQL.ExecuteSql(sql); }
         public static object Scalar(string sql) { return DbHelperSQL.GetSingle(sql); }
+        /// <summary>Runs an insert and returns the new row's id.</summary>
+        public static int Id(string insert) { return Convert.ToInt32(DbHelperSQL.GetSingle(insert + ";select @@IDENTITY")); }
+    }
+
+    public static class Forms
+    {
+        /// <summary>Form fields from name, value pairs.</summary>
+        public static Dictionary<string, string> F(params string[] pairs)
+        {
+            Dictionary<string, string> fields = new Dictionary<string, string>();
+            for (int i = 0; i < pairs.Length; i += 2) fields[pairs[i]] = pairs[i + 1];
+            return fields;
+        }
     }
 }

@@ -3,7 +3,6 @@ using System.Collections.Generic;
 using System.Data;
 using System.Linq;
 using System.Net;
-using System.Net.Http;
 using System.Text.RegularExpressions;
 using Xunit;
 
@@ -36,21 +35,6 @@ namespace Tests
                     : WebUtility.HtmlDecode(m.Groups[1].Value == "input" ? value.Groups[1].Value : m.Groups[3].Value);
             }
             return admin.PostBackEvent(url, edit, update, "", fields);
-        }
-
-        /// <summary>Posts a page's form as multipart/form-data with one file (none when fileName is null), in the site's session; returns the address reached.</summary>
-        private static string PostWithFile(Site site, string url, string page, Dictionary<string, string> fields, string fileName, byte[] file)
-        {
-            var form = new MultipartFormDataContent();
-            foreach (Match m in Regex.Matches(page, "<input type=\"hidden\" name=\"(__[A-Z]+)\" id=\"__[A-Z]+\" value=\"([^\"]*)\""))
-                form.Add(new StringContent(WebUtility.HtmlDecode(m.Groups[2].Value)), m.Groups[1].Value);
-            foreach (var f in fields) form.Add(new StringContent(f.Value), f.Key);
-            if (fileName != null) form.Add(new ByteArrayContent(file), "scan", fileName);
-            using (var client = new HttpClient(new HttpClientHandler { CookieContainer = site.Cookies }) { BaseAddress = new Uri(Site.Root) })
-            {
-                string address = client.PostAsync(url, form).Result.RequestMessage.RequestUri.ToString();
-                return System.Text.Encoding.UTF8.GetString(System.Text.Encoding.GetEncoding(28591).GetBytes(WebUtility.UrlDecode(address)));
-            }
         }
 
         private static int Scalar(string sql) { return Convert.ToInt32(Db.Scalar(sql)); }
@@ -90,7 +74,8 @@ namespace Tests
                 { "txt_cname", "开票" + tag }, { "txt_legal", "张三" }, { "txt_address", "北京" }, { "txt_establish", "2010-01-01" }, { "txt_capital", "100" },
                 { "txt_regnum", "R1" }, { "ddl_comptype", "1" }, { "txt_cnote", "" }, { "txt_devname", "李四" }, { "txt_devphone", "138" }, { "txt_devtel", "" },
                 { "txt_devaddress", "海淀" }, { "btn_submit", "保存" } };
-            Assert.Contains("成功添加企业信息", PostWithFile(admin, "systemmanage/AddCompInfo.aspx", admin.Get("systemmanage/AddCompInfo.aspx"), fields, "license.png", System.Text.Encoding.UTF8.GetBytes("scan" + tag)));
+            admin.PostBackFiles("systemmanage/AddCompInfo.aspx", admin.Get("systemmanage/AddCompInfo.aspx"), fields, System.Text.Encoding.UTF8.GetBytes("scan" + tag), "scan=license.png");
+            Assert.Contains("成功添加企业信息", admin.LastUrl);
             Match row = Regex.Match(admin.Get("systemmanage/CompInfoList.aspx"), "开票" + tag + "</td>.*?是一般纳税人.*?href='/(upload/ManageFile/开票" + tag + "/license.png)'.*?AddCompInfo.aspx\\?id=(\\d+)", RegexOptions.Singleline);
             Assert.Equal("scan" + tag, admin.Get(row.Groups[1].Value));
 
@@ -99,7 +84,8 @@ namespace Tests
             Assert.Contains("value=\"开票" + tag + "\"", form);
             fields["ddl_comptype"] = "0";
             fields["txt_devname"] = "王五";
-            Assert.Contains("成功修改企业信息", PostWithFile(admin, url, form, fields, null, null));
+            admin.PostBackFiles(url, form, fields, null);
+            Assert.Contains("成功修改企业信息", admin.LastUrl);
             Assert.Contains("不是一般纳税人", admin.Get("systemmanage/CompInfoList.aspx"));
             Assert.Equal("开票" + tag + "/license.png", Db.Scalar("select Company_Scanning from ES_System_Company where Company_Delivery_Name='王五' and Company_Name='开票" + tag + "'"));
         }
