@@ -130,10 +130,8 @@ run_tests() {
   cp ~/.nuget/packages/xunit.runner.console/2.9.3/tools/net48/{xunit.console.exe,xunit.runner.reporters.net452.dll,xunit.runner.utility.net452.dll} tests/bin/
   cp tests/bin/tests.dll.config tests/bin/xunit.console.exe.config
   mono tests/bin/xunit.console.exe tests/bin/tests.dll -noshadow -noappdomain | tee "$RUN/tests.log"
-  local passed failed
-  passed=$(grep -oE "Total: [0-9]+, Errors: [0-9]+, Failed: [0-9]+, Skipped: [0-9]+" "$RUN/tests.log" | tail -1)
-  total=$(sed -E 's/Total: ([0-9]+).*/\1/' <<<"$passed"); errors=$(sed -E 's/.*Errors: ([0-9]+).*/\1/' <<<"$passed")
-  failed=$(sed -E 's/.*Failed: ([0-9]+).*/\1/' <<<"$passed"); skipped=$(sed -E 's/.*Skipped: ([0-9]+).*/\1/' <<<"$passed")
+  local total errors failed skipped
+  read -r total errors failed skipped <<<"$(grep -oE "Total: [0-9]+, Errors: [0-9]+, Failed: [0-9]+, Skipped: [0-9]+" "$RUN/tests.log" | tail -1 | grep -oE "[0-9]+" | tr '\n' ' ')"
   echo "$((total - failed - skipped)) passed, $((failed + errors)) failed"
   [ "$failed" = 0 ] && [ "$errors" = 0 ] && [ "$total" -gt 0 ]
 }

@@ -65,11 +65,6 @@ namespace oa_manage.DBUtility
             return obj == null ? 1 : int.Parse(obj.ToString());
         }
 
-        public static bool Exists(string strSql)
-        {
-            return Exists(strSql, null);
-        }
-
         public static bool Exists(string strSql, params SqlParameter[] cmdParms)
         {
             object obj = GetSingle(strSql, cmdParms);

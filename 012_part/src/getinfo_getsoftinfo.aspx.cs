@@ -6,7 +6,6 @@ using System.Web.UI;
 using System.Web.UI.WebControls;
 using System.Web.UI.WebControls.WebParts;
 using System.Web.UI.HtmlControls;
-//using oa_manage.Model;
 using oa_manage.BLL;
 using System.Data.SqlClient;
 using System.Data.Odbc;
