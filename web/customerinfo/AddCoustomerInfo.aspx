@@ -4,6 +4,7 @@
 <head>
     <meta charset="utf-8" />
     <title>领取客户</title>
+    <script type="text/javascript" src="../js/reginfo.js"></script>
     <script type="text/javascript">
         function $(id) { return document.getElementById(id); }
         function trim(v) { return v.replace(/^\s+|\s+$/g, ""); }
@@ -14,6 +15,21 @@
             if (badDate("txt_nextdate")) { alert("请正确填写下次通话时间，例如 2020-01-02 10:00！"); return false; }
             if (trim($("txtbox_count").value) == "") { alert("请填写通话内容！"); return false; }
             return true;
+        }
+        function findSoft() {
+            var xhr = new XMLHttpRequest();
+            xhr.open("POST", "findsoftjosn.aspx", true);
+            xhr.setRequestHeader("Content-Type", "application/x-www-form-urlencoded");
+            xhr.onreadystatechange = function () {
+                if (xhr.readyState != 4) return;
+                var rows = eval("(" + xhr.responseText + ")");
+                if (rows[0].SoftID == "0") { $("softlist").innerHTML = "该公司没有登记的软件。"; return; }
+                var out = ['<table border="1" cellspacing="0" cellpadding="3"><tr><th>登记号</th><th>软件名称</th><th>版本号</th><th>首次发表日期</th><th>登记日期</th></tr>'];
+                for (var i = 0; i < rows.length; i++)
+                    out.push("<tr><td>" + html(rows[i].SoftID) + "</td><td>" + html(rows[i].SoftName) + "</td><td>" + html(rows[i].Verson) + "</td><td>" + html(rows[i].FirstDate) + "</td><td>" + html(rows[i].SuessDate) + "</td></tr>");
+                $("softlist").innerHTML = out.join("") + "</table>";
+            };
+            xhr.send("softcopy=" + encodeURIComponent($("txt_compname").value));
         }
     </script>
 </head>
@@ -31,6 +47,8 @@
             <tr><td>手机：</td><td><asp:TextBox ID="txt_compinfo_phone" runat="server"></asp:TextBox></td></tr>
             <tr><td>邮箱：</td><td><asp:TextBox ID="txt_compinfo_email" runat="server" Columns="40"></asp:TextBox></td></tr>
         </table>
+        <p><input type="button" value="查询已登记软件" onclick="findSoft();" /></p>
+        <div id="softlist"></div>
         <h4>本次通话</h4>
         <table border="1" cellspacing="0" cellpadding="3">
             <tr><td>通话人：</td><td><asp:TextBox ID="txt_telname" runat="server" ReadOnly="true"></asp:TextBox></td></tr>
