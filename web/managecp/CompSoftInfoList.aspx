@@ -37,6 +37,16 @@
             };
             xhr.send('');
         }
+        function upstate(sernum) {
+            var xhr = new XMLHttpRequest();
+            xhr.open('GET', 'GetRegTypeJosn.aspx?type=upstate&sernum=' + encodeURIComponent(sernum), true);
+            xhr.onreadystatechange = function () {
+                if (xhr.readyState != 4) return;
+                alert(JSON.parse(xhr.responseText)[0].stateflag);
+                list.reload();
+            };
+            xhr.send(null);
+        }
         var columns = [
             { title: '流水号', field: 'ES_Reginfo_SerialNum' }, { title: '著作权人', field: 'ES_Reginfo_CompName' }, { title: '名称', field: 'ES_Reginfo_SoftName' },
             { title: '类型', render: function (r) { return regTypeName(r.ES_Reginfo_Type); } },
@@ -51,14 +61,15 @@
                     ? '<a href="ShowshangbiaoInfo.aspx?id=' + id + '" target="_blank">详情</a> <a href="AddShangBiaoRegnum.aspx?id=' + id + '">商标号</a>'
                     : '<a href="ShowSoftInfo.aspx?id=' + id + '" target="_blank">详情</a> <a href="AddCertificate.aspx?id=' + id + '">证书</a>';
                 return a + ' <a href="AddSoftMoney.aspx?id=' + id + '">缴费</a> <a href="NewEditComp.aspx?id=' + id + '" target="_blank">修改申请</a>'
-                    + ' <a href="javascript:void(0)" onclick="invoice(\'' + sn + '\')">申请发票</a> <a href="stateselect.aspx?sernum=' + encodeURIComponent(r.ES_Reginfo_SerialNum) + '" target="_blank">查询状态</a>';
+                    + ' <a href="javascript:void(0)" onclick="invoice(\'' + sn + '\')">申请发票</a> <a href="stateselect.aspx?sernum=' + encodeURIComponent(r.ES_Reginfo_SerialNum) + '" target="_blank">查询状态</a>'
+                    + ' <a href="javascript:void(0)" onclick="upstate(\'' + sn + '\')">更新状态</a>';
             } }];
         function find() {
             var f = filters(), q = [];
             for (var k in f) q.push('u' + k + '=' + encodeURIComponent(f[k]));
-            listTable({ url: 'CompSoftInfoListJosn.aspx?type=find&' + q.join('&'), target: 'list', perPage: 10, fields: filters, columns: columns });
+            list = listTable({ url: 'CompSoftInfoListJosn.aspx?type=find&' + q.join('&'), target: 'list', perPage: 10, fields: filters, columns: columns });
         }
-        listTable({ url: 'CompSoftInfoListJosn.aspx', target: 'list', perPage: 10, columns: columns });
+        var list = listTable({ url: 'CompSoftInfoListJosn.aspx', target: 'list', perPage: 10, columns: columns });
     </script>
 </body>
 </html>
