@@ -26,13 +26,14 @@
                     { title: "价格类型", render: function (row) { return row.Company_Type == "1" ? "老合作价格" : "新合作价格"; } },
                     { title: "录入日期", field: "AddTime" },
                     { title: "审核状态", render: function (row) { return row.Company_verifyType == "1" ? "已审核" : "未审核"; } },
-                    { title: "登记数", field: "regcount" },
+                    { title: "登记数", render: function (row) { return '<a href="CompSoftInfoListByID.aspx?compid=' + parseInt(row.Company_ID, 10) + '">' + parseInt(row.regcount, 10) + '</a>'; } },
                     { title: "操作", render: function (row) {
                         var id = parseInt(row.Company_ID, 10);
                         return '<a href="javascript:void(0)" onclick="window.open(\'ShowComp.aspx?id=' + id + '\')">查看</a> '
                             + '<a href="AddComp.aspx?id=' + id + '">修改</a> '
                             + '<a href="javascript:void(0)" onclick="toTop(' + id + ')">置顶</a> '
-                            + '<a href="../express/expuserlist.aspx?id=' + id + '">快递收件人</a>';
+                            + '<a href="../express/expuserlist.aspx?id=' + id + '">快递收件人</a> '
+                            + '<a href="StatisticsInfoBycompAndReg.aspx?compid=' + id + '">统计</a>';
                     } }
                 ]
             });
