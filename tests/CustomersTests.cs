@@ -154,6 +154,8 @@ namespace Tests
             Submit(admin, "managecp/ReviewComp.aspx?id=" + id, new Dictionary<string, string> { { "txt_legal", "更正法人" }, { "txt_count", "更正法人" }, { "btn_submit", "审核通过" } });
             Assert.Contains("成功审核企业信息", admin.LastUrl);
             Assert.Equal("更正法人|1|1", Db.Scalar("select concat(Company_Legal,'|',Company_verifyType,'|',Company_verifyNameID) from ES_Company where Company_ID=" + id));
+            admin.Post("managecp/ReviewCompInfoListJosn.aspx?type=yanmore", new Dictionary<string, string> { { "ids", id.ToString() } });
+            Assert.Equal("1", Db.Scalar("select Company_verifyNameID from ES_Company where Company_ID=" + id).ToString());
         }
 
         [Fact]

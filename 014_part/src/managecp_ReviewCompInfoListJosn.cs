@@ -28,6 +28,8 @@ public partial class managecp_ReviewCompInfoListJosn : System.Web.UI.Page
 
             }
             string type = Request.QueryString["type"];
+            DataSet muds = userbll.GetUserInfoByUserName(Session["username"].ToString());
+            userid = int.Parse(muds.Tables[0].Rows[0]["ManageUser_ID"].ToString());
             if (type == "all")
             {
                 this.GetInfoList();
