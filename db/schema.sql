@@ -791,7 +791,7 @@ INSERT INTO ES_Module (Module_ID,Module_ParentID,Module_PageCode,Module_Name,Mod
 (27,12,'M3S14','按客户统计','../managecp/StatisticsInfoByComp.aspx',0,0,4),
 (28,12,'M3S15','按数量统计','../managecp/StatisticsInfoByNum.aspx',0,0,3),
 (29,12,'M3S16','按金额统计','../managecp/StatisticsInfoBySum.aspx',0,0,2),
-(30,12,'M3S17','按客户与类别统计','../managecp/StatisticsInfoBycompAndReg.aspx',0,0,1),
+(30,12,'M3S17','按客户与类别统计','../managecp/StatisticsInfoBycompAndReg.aspx',0,1,1),
 (31,0,'M4','财务管理','',0,0,2),
 (32,31,'M4S0','款项审核列表','../financemanage/FinanceCompSoftInfoList.aspx',0,0,23),
 (33,31,'M4S1','客户登记款项','../financemanage/FinanceCompSoftInfoListByID.aspx',0,1,22),
@@ -883,7 +883,7 @@ INSERT INTO ES_Manage_Role_Module_Maping (ManageRole_ID,Module_PageCode,ManagePe
 -- Menu modules (and the admin role's permissions on them) that each later part of the site adds, in its own block:
 
 
--- Modules of issue 5 (customer companies and prospective customers): Module_ID 100-149; page codes managecp M3S20-S29, customerinfo M5S10-S19, sendmail M6S0-S9.
+-- Modules of customer companies and prospective customers: Module_ID 100-149; page codes managecp M3S20-S29, customerinfo M5S10-S19, sendmail M6S0-S9.
 INSERT INTO ES_Module (Module_ID,Module_ParentID,Module_PageCode,Module_Name,Module_Directory,Module_IsSystem,Module_Close,Module_OrderLevel) VALUES
 (100,12,'M3S20','添加客户','../managecp/AddComp.aspx',0,0,19),
 (101,55,'M5S10','我的工作台','../control/mainfra2.aspx',0,0,5),
@@ -896,7 +896,7 @@ INSERT INTO ES_Manage_Role_Module_Maping (ManageRole_ID,Module_PageCode,ManagePe
 (1,'M6S0','510');
 
 
--- Modules of issue 6 (registrations): Module_ID 150-199; page codes managecp M3S30-S59.
+-- Modules of registrations: Module_ID 150-199; page codes managecp M3S30-S59.
 INSERT INTO ES_Module (Module_ID,Module_ParentID,Module_PageCode,Module_Name,Module_Directory,Module_IsSystem,Module_Close,Module_OrderLevel) VALUES
 (150,12,'M3S30','登记审核列表','../managecp/ReviewSoftInfoList.aspx',0,0,8),
 (151,12,'M3S31','登记审核简表','../managecp/SelReviewSoftInfoList.aspx',0,0,7),
@@ -920,7 +920,7 @@ INSERT INTO ES_Manage_Role_Module_Maping (ManageRole_ID,Module_PageCode,ManagePe
 UPDATE ES_ManageRole SET ManageRole_PageType='1',ManageRole_PagePermissions='1,2,3,4,5,6,7,9' WHERE ManageRole_ID=1;
 
 
--- Modules of issue 7 (payments, invoices, bank receipts and contracts): Module_ID 200-259; page codes managecp M3S60-S69, financemanage M4S30-S59.
+-- Modules of payments, invoices, bank receipts and contracts: Module_ID 200-259; page codes managecp M3S60-S69, financemanage M4S30-S59.
 INSERT INTO ES_Module (Module_ID,Module_ParentID,Module_PageCode,Module_Name,Module_Directory,Module_IsSystem,Module_Close,Module_OrderLevel) VALUES
 (200,12,'M3S60','我的发票申请','../managecp/ReceiptInfoList.aspx',0,0,0),
 (201,12,'M3S61','登记开票情况','../managecp/FindSoftReceiptInfo.aspx',0,0,0),
@@ -933,7 +933,7 @@ INSERT INTO ES_Manage_Role_Module_Maping (ManageRole_ID,Module_PageCode,ManagePe
 (1,'M3S60','510'),(1,'M3S61','510'),(1,'M3S62','510'),(1,'M4S30','510'),(1,'M4S31','510'),(1,'M4S32','510'),(1,'M4S33','510');
 
 
--- Modules of issue 8 (mail): Module_ID 260-299; page codes sendmail M6S10-S29.
+-- Modules of mail: Module_ID 260-299; page codes sendmail M6S10-S29.
 INSERT INTO ES_Module (Module_ID,Module_ParentID,Module_PageCode,Module_Name,Module_Directory,Module_IsSystem,Module_Close,Module_OrderLevel) VALUES
 (260,90,'M6S10','发件邮箱列表','../sendmail/mailinfolist.aspx',0,0,29),
 (261,90,'M6S11','添加发件邮箱','../sendmail/setmailinfo.aspx',0,0,28),
@@ -945,7 +945,7 @@ INSERT INTO ES_Manage_Role_Module_Maping (ManageRole_ID,Module_PageCode,ManagePe
 (1,'M6S10','510'),(1,'M6S11','510'),(1,'M6S12','510'),(1,'M6S13','510'),(1,'M6S14','510'),(1,'M6S15','510');
 
 
--- Modules of issue 9 (express): Module_ID 300-329; page codes express M7S0-S19.
+-- Modules of express: Module_ID 300-329; page codes express M7S0-S19.
 INSERT INTO ES_Module (Module_ID,Module_ParentID,Module_PageCode,Module_Name,Module_Directory,Module_IsSystem,Module_Close,Module_OrderLevel) VALUES
 (300,91,'M7S0','快递单列表','../express/experesslist.aspx',0,0,2),
 (301,91,'M7S1','添加快递单号','../express/addexpresslist.aspx',0,0,1);
@@ -954,7 +954,7 @@ INSERT INTO ES_Manage_Role_Module_Maping (ManageRole_ID,Module_PageCode,ManagePe
 (1,'M7S1','510');
 
 
--- Modules of issue 10 (system settings): Module_ID 330-369; page codes systemmanage M8S0-S29.
+-- Modules of system settings: Module_ID 330-369; page codes systemmanage M8S0-S29.
 INSERT INTO ES_Module (Module_ID,Module_ParentID,Module_PageCode,Module_Name,Module_Directory,Module_IsSystem,Module_Close,Module_OrderLevel) VALUES
 (330,92,'M8S0','公司账户','../systemmanage/AccountList.aspx',0,0,9),
 (331,92,'M8S1','开票公司列表','../systemmanage/CompInfoList.aspx',0,0,8),
@@ -977,7 +977,7 @@ INSERT INTO ES_Manage_Role_Module_Maping (ManageRole_ID,Module_PageCode,ManagePe
 (1,'M8S8','510');
 
 
--- Modules of issue 11 (outside sites): Module_ID 370-399; page codes managecp M3S70-S79, customerinfo M5S20-S29, getinfo M9S0-S19.
+-- Modules of outside-site lookups: Module_ID 370-399; page codes managecp M3S70-S79, customerinfo M5S20-S29, getinfo M9S0-S19.
 INSERT INTO ES_Module (Module_ID,Module_ParentID,Module_PageCode,Module_Name,Module_Directory,Module_IsSystem,Module_Close,Module_OrderLevel) VALUES
 (370,93,'M9S0','作品登记采集','../getinfo/getcerinfo.aspx',0,0,5),
 (371,93,'M9S1','软件登记采集','../getinfo/getsoftinfo.aspx',0,0,4),
