@@ -38,7 +38,7 @@ public class UserModelRole
         System.Text.RegularExpressions.Match m = r.Match(PagePath);
         if (m.Success)
         {
-            PagePath = "../" + PagePath.Replace(ReplaceStr, "");
+            PagePath = PagePath.Replace(ReplaceStr, "");
         }
         //获取模块名称
         string ModeName = modbll.GetClassListByModulePath(PagePath);
