@@ -36,6 +36,11 @@ public partial class manageuser_ChangePwd : System.Web.UI.Page
     }
     protected void btn_submit_Click(object sender, EventArgs e)
     {
+        if (Session["username"] == null)
+        {
+            Response.Write("<script>parent.location.href='../login.aspx';</script>");
+            return;
+        }
         ds = userbll.GetUserInfoByUserName(Session["username"].ToString());
         string oldpwd = txt_oldpwd.Value.Trim();
         string dbpwd = ds.Tables[0].Rows[0]["ManageUser_Password"].ToString();
