@@ -47,6 +47,17 @@ public partial class manageuser_EditUserInfo : System.Web.UI.Page
     }
     protected void Button1_Click(object sender, EventArgs e)
     {
+        if (Session["username"] == null)
+        {
+            Response.Write("<script>parent.location.href='../Login.aspx';</script>");
+            return;
+        }
+        if (umr.GetPermissionsValue(oa_manage.DBUtility.StringHelper.GetScriptName, Session["username"].ToString()) == 0)
+        {
+            Response.Write("<script language=javascript>alert('没有权限查看本页面！！！');</script>");
+            Response.Write("<script>parent.location.href='../index.aspx';</script>");
+            return;
+        }
         int userid = Convert.ToInt32(Request.QueryString["userid"]);
         if (U_BirthDay.Text.Trim() != "")
         {
@@ -54,7 +65,7 @@ public partial class manageuser_EditUserInfo : System.Web.UI.Page
         }
         userinfo.ManageUser_ChinaName = U_CName.Text.Trim();
        
-        userinfo.ManageUser_Type = 0;
+        userinfo.ManageUser_Type = userbll.GetModel(userid).ManageUser_Type;
         userinfo.ManageUser_HomeTel = U_HomeTel.Text.Trim();
         userinfo.ManageUser_IDCard = U_IDCard.Text.Trim();
         userinfo.ManageUser_MobileNo = U_MobileNo.Text.Trim();
