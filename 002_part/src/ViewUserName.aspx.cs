@@ -146,7 +146,7 @@ public partial class manageuser_ViewUserName : System.Web.UI.Page
                         {
                             userStatus = "正常登陆";
                         }
-                        str += "{'id':'" + dt.Rows[i]["ManageUser_ID"].ToString() + "','Name':'" + dt.Rows[i]["ManageUser_UserName"].ToString() + "','RealName':'" + dt.Rows[i]["ManageUser_ChinaName"].ToString() + "','Pwd':'" + dt.Rows[i]["ManageUser_Password"].ToString() + "','UserType':'" + userType + "','UserStatus':'" + userStatus + "','LoginNum':'" + dt.Rows[i]["ManageUser_Num"].ToString() + "','Phone':'" + dt.Rows[i]["ManageUser_MobileNo"].ToString() + "','EndDate':'" + dt.Rows[i]["ManageUser_LastDateTime"].ToString() + "'},";
+                        str += "{'id':'" + dt.Rows[i]["ManageUser_ID"].ToString() + "','Name':'" + System.Web.HttpUtility.JavaScriptStringEncode(dt.Rows[i]["ManageUser_UserName"].ToString()) + "','RealName':'" + System.Web.HttpUtility.JavaScriptStringEncode(dt.Rows[i]["ManageUser_ChinaName"].ToString()) + "','Pwd':'" + dt.Rows[i]["ManageUser_Password"].ToString() + "','UserType':'" + userType + "','UserStatus':'" + userStatus + "','LoginNum':'" + dt.Rows[i]["ManageUser_Num"].ToString() + "','Phone':'" + dt.Rows[i]["ManageUser_MobileNo"].ToString() + "','EndDate':'" + dt.Rows[i]["ManageUser_LastDateTime"].ToString() + "'},";
                     }
                     str = str.Substring(0, str.Length - 1);
                     str += "]";
@@ -182,7 +182,7 @@ public partial class manageuser_ViewUserName : System.Web.UI.Page
                         {
                             userStatus = "正常登陆";
                         }
-                        str += "{'id':'" + dt.Rows[i]["ManageUser_ID"].ToString() + "','Name':'" + dt.Rows[i]["ManageUser_UserName"].ToString() + "','RealName':'" + dt.Rows[i]["ManageUser_ChinaName"].ToString() + "','Pwd':'" + dt.Rows[i]["ManageUser_Password"].ToString() + "','UserType':'" + userType + "','UserStatus':'" + userStatus + "','LoginNum':'" + dt.Rows[i]["ManageUser_Num"].ToString() + "','Phone':'" + dt.Rows[i]["ManageUser_MobileNo"].ToString() + "','EndDate':'" + dt.Rows[i]["ManageUser_LastDateTime"].ToString() + "'},";
+                        str += "{'id':'" + dt.Rows[i]["ManageUser_ID"].ToString() + "','Name':'" + System.Web.HttpUtility.JavaScriptStringEncode(dt.Rows[i]["ManageUser_UserName"].ToString()) + "','RealName':'" + System.Web.HttpUtility.JavaScriptStringEncode(dt.Rows[i]["ManageUser_ChinaName"].ToString()) + "','Pwd':'" + dt.Rows[i]["ManageUser_Password"].ToString() + "','UserType':'" + userType + "','UserStatus':'" + userStatus + "','LoginNum':'" + dt.Rows[i]["ManageUser_Num"].ToString() + "','Phone':'" + dt.Rows[i]["ManageUser_MobileNo"].ToString() + "','EndDate':'" + dt.Rows[i]["ManageUser_LastDateTime"].ToString() + "'},";
                     }
                     if (str.EndsWith(","))
                     {
@@ -209,7 +209,7 @@ public partial class manageuser_ViewUserName : System.Web.UI.Page
             int id = Convert.ToInt32(Request.Form["id"]);
             user = bll.GetModel(id);
             string str = "[";
-            str += "{'id':'" + user.ManageUser_ID + "','name':'" + user.ManageUser_UserName + "','rolename':'" + user.ManageUser_ChinaName + "','pwd':'" + user.ManageUser_Password + "','tel':'" + user.ManageUser_MobileNo + "','email':'" + user.ManageUser_Email + "','bir':'" + user.ManageUser_Birthday + "'}";
+            str += "{'id':'" + user.ManageUser_ID + "','name':'" + System.Web.HttpUtility.JavaScriptStringEncode(user.ManageUser_UserName) + "','rolename':'" + System.Web.HttpUtility.JavaScriptStringEncode(user.ManageUser_ChinaName) + "','pwd':'" + user.ManageUser_Password + "','tel':'" + user.ManageUser_MobileNo + "','email':'" + user.ManageUser_Email + "','bir':'" + user.ManageUser_Birthday + "'}";
 
             str += "]";
             Response.Write(str);
@@ -303,7 +303,7 @@ public partial class manageuser_ViewUserName : System.Web.UI.Page
                         {
                             userStatus = "正常登陆";
                         }
-                        str += "{'id':'" + dt.Rows[i]["ManageUser_ID"].ToString() + "','Name':'" + dt.Rows[i]["ManageUser_UserName"].ToString() + "','RealName':'" + dt.Rows[i]["ManageUser_ChinaName"].ToString() + "','Pwd':'" + dt.Rows[i]["ManageUser_Password"].ToString() + "','UserType':'" + userType + "','UserStatus':'" + userStatus + "','LoginNum':'" + dt.Rows[i]["ManageUser_Num"].ToString() + "','Phone':'" + dt.Rows[i]["ManageUser_MobileNo"].ToString() + "','EndDate':'" + dt.Rows[i]["ManageUser_LastDateTime"].ToString() + "'},";
+                        str += "{'id':'" + dt.Rows[i]["ManageUser_ID"].ToString() + "','Name':'" + System.Web.HttpUtility.JavaScriptStringEncode(dt.Rows[i]["ManageUser_UserName"].ToString()) + "','RealName':'" + System.Web.HttpUtility.JavaScriptStringEncode(dt.Rows[i]["ManageUser_ChinaName"].ToString()) + "','Pwd':'" + dt.Rows[i]["ManageUser_Password"].ToString() + "','UserType':'" + userType + "','UserStatus':'" + userStatus + "','LoginNum':'" + dt.Rows[i]["ManageUser_Num"].ToString() + "','Phone':'" + dt.Rows[i]["ManageUser_MobileNo"].ToString() + "','EndDate':'" + dt.Rows[i]["ManageUser_LastDateTime"].ToString() + "'},";
                     }
                     if (str.EndsWith(","))
                     {
