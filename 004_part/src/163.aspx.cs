@@ -24,6 +24,7 @@ public partial class financemanage_FinanceReviewGroprice : System.Web.UI.Page
             if (Session["username"] == null)
             {
                 Response.Write("<script>parent.location.href='../login.aspx';</script>");
+                Response.End();
                 return;
             }
             int a = umr.GetPermissionsValue(oa_manage.DBUtility.StringHelper.GetScriptName, Session["username"].ToString());
@@ -31,6 +32,7 @@ public partial class financemanage_FinanceReviewGroprice : System.Web.UI.Page
             {
                 Response.Write("<script language=javascript>alert('没有权限查看本页面！！！');</script>");
                 Response.Write("<script>parent.location.href='../index.aspx';</script>");
+                Response.End();
             }
         }
     }
@@ -50,6 +52,19 @@ public partial class financemanage_FinanceReviewGroprice : System.Web.UI.Page
     }
     protected void Button1_Click(object sender, EventArgs e)
     {
+        if (Session["username"] == null)
+        {
+            Response.Write("<script>parent.location.href='../login.aspx';</script>");
+            Response.End();
+            return;
+        }
+        if (umr.GetPermissionsValue(oa_manage.DBUtility.StringHelper.GetScriptName, Session["username"].ToString()) == 0)
+        {
+            Response.Write("<script language=javascript>alert('没有权限查看本页面！！！');</script>");
+            Response.Write("<script>parent.location.href='../index.aspx';</script>");
+            Response.End();
+            return;
+        }
         int reviewtype=1;
         string sername = txt_sernum.Text.Trim();
         string jiaoname = txt_jiaoma.Text.Trim();
