@@ -50,6 +50,17 @@ public partial class financemanage_CompactReview : System.Web.UI.Page
     }
     protected void Button2_Click(object sender, EventArgs e)
     {
+        if (Session["username"] == null)
+        {
+            Response.Write("<script>parent.location.href='../login.aspx';</script>");
+            return;
+        }
+        if (umr.GetPermissionsValue(StringHelper.GetScriptName, Session["username"].ToString()) == 0)
+        {
+            Response.Write("<script language=javascript>alert('没有权限查看本页面！！！');</script>");
+            Response.Write("<script>parent.location.href='../index.aspx';</script>");
+            return;
+        }
         oa_manage.Model.ES_Compact comeol = new oa_manage.Model.ES_Compact();
         oa_manage.BLL.ES_Compact combll = new oa_manage.BLL.ES_Compact();
         DataSet userdt = userbll.GetUserInfoByUserName(Session["username"].ToString());
