@@ -290,6 +290,9 @@ public partial class financemanage_script_CompleteBusinessInfo : System.Web.UI.P
         model.ES_Performance_RewUserID = int.Parse(dsN.Tables[0].Rows[0]["ManageUser_ID"].ToString());
         model.ES_Performance_UserID = userid;
         model.ES_Performance_Year = year;
+        lab_packnum.Text = "0";
+        lab_count.Text = "0";
+        Button1_Click(sender, e);
         model.ES_Performance_PackNum = Convert.ToInt32(lab_packnum.Text.Trim());
         model.ES_Performance_Amount = Convert.ToInt32(lab_count.Text.Trim());
         if (month > 0)
