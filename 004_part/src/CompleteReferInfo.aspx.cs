@@ -19,7 +19,7 @@ public partial class financemanage_CompleteReferInfo : System.Web.UI.Page
     {
         Button1.Attributes.Add("onclick", "return checktxt();");
 
-        Button1.Attributes.Add("onclick", "this.disabled=true;" + ClientScript.GetPostBackEventReference(Button1, ""));
+        Button1.Attributes.Add("onclick", "if(!checktxt()) return false;this.disabled=true;" + ClientScript.GetPostBackEventReference(Button1, ""));
         GvList_Info.Attributes.Add("style", "word-break:keep-all;word-wrap:normal");
         GvList_Info.Attributes.Add("style", "word-break:break-all;word-wrap:break-word");
 
@@ -69,7 +69,23 @@ public partial class financemanage_CompleteReferInfo : System.Web.UI.Page
     UserModelRole umr = new UserModelRole();
     protected void Button1_Click(object sender, EventArgs e)
     {
-
+        if (Session["username"] == null)
+        {
+            Response.Write("<script>parent.location.href='../login.aspx';</script>");
+            return;
+        }
+        if (umr.GetPermissionsValue(StringHelper.GetScriptName, Session["username"].ToString()) == 0)
+        {
+            Response.Write("<script language=javascript>alert('没有权限查看本页面！！！');</script>");
+            Response.Write("<script>parent.location.href='../index.aspx';</script>");
+            return;
+        }
+        if (string.IsNullOrEmpty(ddl_name.SelectedValue))
+        {
+            lab_info.Visible = true;
+            lab_info.Text = "请选择提交人员！！！";
+            return;
+        }
         int username = Convert.ToInt32(ddl_name.SelectedValue);
         string strattdateup = txt_statedate.Text.Trim().ToString();
         string strattdatedown = txt_enddate.Text.Trim().ToString();
