@@ -17,7 +17,7 @@ public partial class financemanage_CompleteRegStatistics : System.Web.UI.Page
     {
         Button1.Attributes.Add("onclick", "return checktxt();");
 
-        Button1.Attributes.Add("onclick", "this.disabled=true;" + ClientScript.GetPostBackEventReference(Button1, ""));
+        Button1.Attributes.Add("onclick", "if(!checktxt()) return false;this.disabled=true;" + ClientScript.GetPostBackEventReference(Button1, ""));
         GvList_Info.Attributes.Add("style", "word-break:keep-all;word-wrap:normal");
         GvList_Info.Attributes.Add("style", "word-break:break-all;word-wrap:break-word");
 
@@ -77,6 +77,12 @@ public partial class financemanage_CompleteRegStatistics : System.Web.UI.Page
     {
         string strattdateup = txt_statedate.Text.Trim().ToString();
         string strattdatedown = txt_enddate.Text.Trim().ToString();
+        if (string.IsNullOrEmpty(ddl_name.SelectedValue))
+        {
+            lab_info.Visible = true;
+            lab_info.Text = "请选择登记的种类！！！";
+            return;
+        }
         int regtyid = Convert.ToInt32(ddl_name.SelectedValue);
         int regstateid = Convert.ToInt32(ddl_regtype.SelectedValue);
         oa_manage.BLL.ES_Company_Reginfo info = new oa_manage.BLL.ES_Company_Reginfo();
