@@ -51,6 +51,11 @@ public partial class financemanage_FinanceAddBinkInfo : System.Web.UI.Page
         oa_manage.BLL.ES_PlayMoney_Bank bll = new oa_manage.BLL.ES_PlayMoney_Bank();
         oa_manage.Model.ES_PlayMoney_Bank model = new oa_manage.Model.ES_PlayMoney_Bank();
         oa_manage.BLL.ES_ManageUser usbll = new oa_manage.BLL.ES_ManageUser();
+        if (Session["username"] == null)
+        {
+            Response.Write("<script>parent.location.href='../Login.aspx';</script>");
+            return;
+        }
         DataSet uds = usbll.GetUserInfoByUserName(Session["username"].ToString());
         model.ES_PlayMoney_BankUserID = int.Parse(uds.Tables[0].Rows[0]["ManageUser_ID"].ToString());
         model.ES_PlayMoney_BankNum = Convert.ToDecimal(txt_jiner.Text.Trim());
@@ -71,8 +76,8 @@ public partial class financemanage_FinanceAddBinkInfo : System.Web.UI.Page
                     int size = file.ContentLength;
                     if (size >= 3 * 1024000)
                     {
-                        System.Web.HttpContext.Current.Response.Write("<script language=javascript>alert(上传的图片不能大于3Mb);window.location='" + Request.RawUrl + "'</script>");
-                        break;
+                        System.Web.HttpContext.Current.Response.Write("<script language=javascript>alert('上传的图片不能大于3Mb');window.location='" + Request.RawUrl + "'</script>");
+                        return;
                     }
                     if (!System.IO.Directory.Exists(System.Web.HttpContext.Current.Server.MapPath(ManageFile + DateTime.UtcNow.ToString("yyyyMMdd"))))
                     {
@@ -81,22 +86,31 @@ public partial class financemanage_FinanceAddBinkInfo : System.Web.UI.Page
                     string NewFileName = System.IO.Path.GetFileName(file.FileName);//文件名
                     if (NewFileName != "")
                     {
+                        string ext = System.IO.Path.GetExtension(NewFileName).ToLower();
+                        if (Array.IndexOf(new string[] { ".jpg", ".jpeg", ".png", ".gif", ".bmp" }, ext) < 0)
+                        {
+                            System.Web.HttpContext.Current.Response.Write("<script language=javascript>alert('只能上传图片文件');window.location='" + Request.RawUrl + "'</script>");
+                            return;
+                        }
                         string DirBase = Server.MapPath(ManageFile);
                         string FullName = DirBase + DateTime.UtcNow.ToString("yyyyMMdd") + "\\" + NewFileName;
-                        if (System.IO.File.Exists(FullName))//照片名相同时删除之前的照片
+                        if (System.IO.File.Exists(FullName))//照片名相同时另取文件名，不删除之前的照片
                         {
-                            System.IO.File.Delete(FullName);
+                            NewFileName = Guid.NewGuid().ToString("N") + "_" + NewFileName;
+                            FullName = DirBase + DateTime.UtcNow.ToString("yyyyMMdd") + "\\" + NewFileName;
                         }
                         file.SaveAs(FullName);
                     }
-                    if (System.IO.Path.GetFileName(files[0].FileName) != "")
-                        model.ES_PlayMoney_BankFile = DateTime.UtcNow.ToString("yyyyMMdd") + "/" + System.IO.Path.GetFileName(files[0].FileName);
+                    if (i == 0 && System.IO.Path.GetFileName(files[0].FileName) != "")
+                        model.ES_PlayMoney_BankFile = DateTime.UtcNow.ToString("yyyyMMdd") + "/" + NewFileName;
                 }
             }
         }
         catch (Exception ex)
         {
             string eee = ex.Message;
+            Response.Write("<script language=javascript>alert('上传文件失败');window.location='" + Request.RawUrl + "'</script>");
+            return;
         }
 
         if (Request.QueryString["id"] != null)//修改
@@ -150,7 +164,7 @@ public partial class financemanage_FinanceAddBinkInfo : System.Web.UI.Page
         oa_manage.Model.ES_PlayMoney_Bank model = new oa_manage.Model.ES_PlayMoney_Bank();
         model = bll.GetModel(binkid);
         txt_count.Text=model.ES_PlayMoney_BankInputCount;
-        txt_jiner.Text= Convert.ToInt32(model.ES_PlayMoney_BankNum).ToString();
+        txt_jiner.Text= Convert.ToDecimal(model.ES_PlayMoney_BankNum).ToString();
         txt_moneydate.Text=Convert.ToDateTime(model.ES_PlayMoney_BankDate).ToString("yyyy-MM-dd");
         typenum.Items.FindByValue(model.ES_PlayMoney_AccountID.ToString()).Selected=true;
     }
