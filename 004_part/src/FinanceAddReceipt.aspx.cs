@@ -27,21 +27,22 @@ public partial class financemanage_FinanceAddReceipt : System.Web.UI.Page
     {
         Button1.Attributes.Add("onclick", "return checktxt();");
         GridView1.Attributes.Add("style", "table-layout:fixed");
+        if (Session["username"] == null)
+        {
+            Response.Write("<script>parent.location.href='../Login.aspx';</script>");
+            Response.End();
+            return;
+        }
+        int npage = umr.GetPermissionsValue(StringHelper.GetScriptName, Session["username"].ToString());
+        if (npage == 0)
+        {
+            Response.Write("<script language=javascript>alert('没有权限查看本页面！！！');</script>");
+            Response.Write("<script>parent.location.href='../index.aspx';</script>");
+            Response.End();
+            return;
+        }
         if (!IsPostBack)
         {
-            if (Session["username"] == null)
-            {
-                Response.Write("<script>parent.location.href='../Login.aspx';</script>");
-                return;
-            }
-            int npage = umr.GetPermissionsValue(StringHelper.GetScriptName, Session["username"].ToString());
-            if (npage == 0)
-            {
-                Response.Write("<script language=javascript>alert('没有权限查看本页面！！！');</script>");
-                Response.Write("<script>parent.location.href='../index.aspx';</script>");
-                return;
-            }
-
             BindSoftInfo();
             DdlMenu_bind();
         }
@@ -121,6 +122,22 @@ public partial class financemanage_FinanceAddReceipt : System.Web.UI.Page
 
         receipmod.ES_ReceiptRewID = int.Parse(dassuser.Tables[0].Rows[0]["ManageUser_ID"].ToString());
 
+        HttpFileCollection checkFiles = HttpContext.Current.Request.Files;
+        for (int i = 0; i < checkFiles.Count; i++)
+        {
+            if (checkFiles[i].ContentLength >= 2048000)
+            {
+                Response.Write("<script language=javascript>alert('上传的图片不能大于2Mb');window.location='" + Request.RawUrl + "'</script>");
+                return;
+            }
+            string checkName = string.IsNullOrEmpty(checkFiles[i].FileName) ? "" : Path.GetFileName(checkFiles[i].FileName);
+            if (checkName != "" && Array.IndexOf(new string[] { ".jpg", ".jpeg", ".png", ".gif", ".bmp" }, Path.GetExtension(checkName).ToLower()) < 0)
+            {
+                Response.Write("<script language=javascript>alert('只能上传图片文件');</script>");
+                return;
+            }
+        }
+
         int reci_id = receipt.AddOne(receipmod);
         if (reci_id > 0)
         {
@@ -160,7 +177,8 @@ public partial class financemanage_FinanceAddReceipt : System.Web.UI.Page
                             string sFilePath = Server.MapPath(ManageFile) + DateTime.UtcNow.ToString("yyyyMMdd") + "\\" + fileName;
                             if (System.IO.File.Exists(sFilePath))
                             {
-                                System.IO.File.Delete(sFilePath);
+                                fileName = Guid.NewGuid().ToString("N") + "_" + fileName;
+                                sFilePath = Server.MapPath(ManageFile) + DateTime.UtcNow.ToString("yyyyMMdd") + "\\" + fileName;
                             }
                             postedfile.SaveAs(sFilePath);
                         }
@@ -171,7 +189,7 @@ public partial class financemanage_FinanceAddReceipt : System.Web.UI.Page
                             mod.ES_Receipt_FileDate = Convert.ToDateTime(((TextBox)form1.FindControl("txt_piaodate" + i)).Text.ToString());
                             mod.ES_Receipt_FileMoney = Convert.ToDecimal(((TextBox)form1.FindControl("txt_jiner" + i)).Text.ToString());
                             mod.ES_Receipt_FileNum = ((TextBox)form1.FindControl("txt_piaohao" + i)).Text.ToString();
-                            mod.ES_Receipt_FileImg = DateTime.UtcNow.ToString("yyyyMMdd") + "/" + Path.GetFileName(uploadFiles[i].FileName);
+                            mod.ES_Receipt_FileImg = DateTime.UtcNow.ToString("yyyyMMdd") + "/" + fileName;
                             oa_manage.BLL.ES_Receipt_File bli = new oa_manage.BLL.ES_Receipt_File();
                             bli.Add(mod);
                         }
@@ -181,6 +199,8 @@ public partial class financemanage_FinanceAddReceipt : System.Web.UI.Page
             catch (Exception ex)
             {
                 string ss = ex.Message;
+                Response.Write("<script>alert('填报发票内容失败，请稍后再试！！！');</script>");
+                return;
             }
             string sernum="";
             string serid=Request.QueryString["sernum"];
