@@ -19,6 +19,11 @@ public partial class financemanage_FinanceReviewBinkInfo : System.Web.UI.Page
         if (!IsPostBack)
         {
 
+            if (Session["username"] == null)
+            {
+                Response.Write("<script>parent.location.href='../login.aspx';</script>");
+                return;
+            }
             int flag = umr.GetPermissionsValue(StringHelper.GetScriptName, Session["username"].ToString());
             if (flag == 0)
             {
