@@ -17,6 +17,11 @@ public partial class financemanage_FinanceSelectBinkInfo : System.Web.UI.Page
     {
         if (!IsPostBack)
         {
+            if (Session["username"] == null)
+            {
+                Response.Write("<script>parent.location.href='../login.aspx';</script>");
+                return;
+            }
             int maxflag = umr.GetPermissionsValue(oa_manage.DBUtility.StringHelper.GetScriptName, Session["username"].ToString());
             if (maxflag == 0)
             {
