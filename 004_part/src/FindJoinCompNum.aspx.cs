@@ -71,8 +71,14 @@ public partial class financemanage_FindJoinCompNum : System.Web.UI.Page
     {
         oa_manage.BLL.ES_Company bll = new oa_manage.BLL.ES_Company();
         string compname = "";//公司名称
-        // The placeholder item has an empty value, so Convert.ToInt32 throws if no salesperson is
+        // The placeholder item has an empty value, so the search stops here if no salesperson is
         // chosen.
+        if (string.IsNullOrEmpty(ddl_name.SelectedValue))
+        {
+            lab_info.Visible = true;
+            lab_info.Text = "请选择业务人员！！！";
+            return;
+        }
         int UserID = Convert.ToInt32(ddl_name.SelectedValue);//业务员
         string statedate = "";
         string enddate = "";
