@@ -23,13 +23,14 @@ public partial class managecp_FindSoftReceiptInfo : System.Web.UI.Page
 
         GvList_Info.Attributes.Add("style", "word-break:keep-all;word-wrap:normal");
         GvList_Info.Attributes.Add("style", "word-break:break-all;word-wrap:break-word");
+        if (Session["username"] == null)
+        {
+            Response.Write("<script>parent.location.href='../login.aspx';</script>");
+            Response.End();
+            return;
+        }
         if (!IsPostBack)
         {
-            if (Session["username"] == null)
-            {
-                Response.Write("<script>parent.location.href='../login.aspx';</script>");
-                return;
-            }
         }
     }
     protected void Button1_Click(object sender, EventArgs e)
