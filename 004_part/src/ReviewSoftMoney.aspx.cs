@@ -66,7 +66,7 @@ public partial class financemanage_ReviewSoftMoney : System.Web.UI.Page
                }
                else
                {
-                   lab_url.Text = Request.UrlReferrer.ToString();
+                   lab_url.Text = Request.UrlReferrer != null ? Request.UrlReferrer.ToString() : "";
                    Bind();
                    BindCompInfo();
                    BindAccInfo();
@@ -91,6 +91,17 @@ public partial class financemanage_ReviewSoftMoney : System.Web.UI.Page
     }
     protected void Button1_Click(object sender, EventArgs e)
     {
+        if (Session["username"] == null)
+        {
+            Response.Write("<script>parent.location.href='../login.aspx';</script>");
+            return;
+        }
+        if (umr.GetPermissionsValue(StringHelper.GetScriptName, Session["username"].ToString()) == 0)
+        {
+            Response.Write("<script language=javascript>alert('没有权限查看本页面！！！');</script>");
+            Response.Write("<script>parent.location.href='../index.aspx';</script>");
+            return;
+        }
         if (txt_devaddress3.Text.Trim() != "")
         {
             int compid = 0;
@@ -155,6 +166,15 @@ public partial class financemanage_ReviewSoftMoney : System.Web.UI.Page
             }
             monmol.ES_Payinfo_Remark = txt_devaddress3.Text;
             HttpFileCollection files = HttpContext.Current.Request.Files;
+            for (int j = 0; j < files.Count; j++)
+            {
+                string checkName = Path.GetFileName(files[j].FileName);
+                if (checkName != "" && Array.IndexOf(new string[] { ".jpg", ".jpeg", ".png", ".gif", ".bmp" }, Path.GetExtension(checkName).ToLower()) < 0)
+                {
+                    Response.Write("<script language=javascript>alert('只能上传图片文件');</script>");
+                    return;
+                }
+            }
             try
             {
 
@@ -173,18 +193,19 @@ public partial class financemanage_ReviewSoftMoney : System.Web.UI.Page
                             string FilePath = Server.MapPath(ManageFile) + DateTime.UtcNow.ToString("yyyyMMdd") + "\\" + UseFileName;
                             if (File.Exists(FilePath))
                             {
-                                File.Delete(FilePath);
+                                UseFileName = Guid.NewGuid().ToString("N") + "_" + UseFileName;
+                                FilePath = Server.MapPath(ManageFile) + DateTime.UtcNow.ToString("yyyyMMdd") + "\\" + UseFileName;
                             }
                             postedFile.SaveAs(FilePath);
                         }
 
-                        if (Path.GetFileName(files[0].FileName) != "")
+                        if (i == 0 && UseFileName != "")
                         {
-                            monmol.ES_Payinfo_PrepaidFile = DateTime.UtcNow.ToString("yyyyMMdd") + "/" + Path.GetFileName(files[0].FileName);
+                            monmol.ES_Payinfo_PrepaidFile = DateTime.UtcNow.ToString("yyyyMMdd") + "/" + UseFileName;
                         }
-                        if (Path.GetFileName(files[1].FileName) != "")
+                        if (i == 1 && UseFileName != "")
                         {
-                            monmol.ES_Payinfo_FinishFile = DateTime.UtcNow.ToString("yyyyMMdd") + "/" + Path.GetFileName(files[1].FileName);
+                            monmol.ES_Payinfo_FinishFile = DateTime.UtcNow.ToString("yyyyMMdd") + "/" + UseFileName;
                         }
                         #endregion
                     }
@@ -195,6 +216,8 @@ public partial class financemanage_ReviewSoftMoney : System.Web.UI.Page
             catch (Exception ex)
             {
                 string msg = ex.Message;
+                Response.Write("<script>alert('上传文件失败');</script>");
+                return;
             }
 
 
@@ -355,7 +378,7 @@ public partial class financemanage_ReviewSoftMoney : System.Web.UI.Page
             if (flag1 > 0)
             {
                 string str;
-                str = "alert('成功审核信息！');window.location.href='" + lab_url.Text.ToString() + "';";
+                str = "alert('成功审核信息！');window.location.href='" + HttpUtility.JavaScriptStringEncode(lab_url.Text.ToString()) + "';";
                 this.Page.ClientScript.RegisterStartupScript(this.GetType(), "myscript", str, true);
             }
             else
@@ -576,8 +599,8 @@ public partial class financemanage_ReviewSoftMoney : System.Web.UI.Page
     public void BindMoneyInfo(int compid)
     {
         mondel = monbll.GetModelBycompid(compid);
-        txt_devaddress0.Text = Convert.ToInt32(mondel.ES_Reginfo_TotalPrice).ToString();
-        txt_lirun.Text = Convert.ToInt32(mondel.ES_Payinfo_ProfitTotal).ToString();
+        txt_devaddress0.Text = Convert.ToDecimal(mondel.ES_Reginfo_TotalPrice).ToString();
+        txt_lirun.Text = Convert.ToDecimal(mondel.ES_Payinfo_ProfitTotal).ToString();
         if (mondel.ES_Payinfo_PrepaidNum != 0 || mondel.ES_Payinfo_PrepaidNum != null)
         {
             txt_yufujin.Text = Convert.ToInt32(mondel.ES_Payinfo_PrepaidNum).ToString();
@@ -632,12 +655,12 @@ public partial class financemanage_ReviewSoftMoney : System.Web.UI.Page
         {
             if (Convert.ToInt32(typenum.Items[typenum.SelectedIndex].Value) == 0)
             {
-                int sysmon = Convert.ToInt32(txt_devaddress0.Text) - Convert.ToInt32(guanfei) - Convert.ToInt32(feiyonger) - Convert.ToInt32(fileprice);
+                int sysmon = Convert.ToInt32(Convert.ToDecimal(txt_devaddress0.Text)) - Convert.ToInt32(guanfei) - Convert.ToInt32(feiyonger) - Convert.ToInt32(fileprice);
                 sysmoney.InnerText = "系统计算利润额为：" + sysmon.ToString();
             }
             else
             {
-                int sysmon = Convert.ToInt32(txt_devaddress0.Text) - Convert.ToInt32(guanfei) - Convert.ToInt32(feiyonger) - Convert.ToInt32(fileprice);
+                int sysmon = Convert.ToInt32(Convert.ToDecimal(txt_devaddress0.Text)) - Convert.ToInt32(guanfei) - Convert.ToInt32(feiyonger) - Convert.ToInt32(fileprice);
                 sysmoney.InnerText = "系统计算利润额为：" + sysmon.ToString();
             }
         }
