@@ -139,9 +139,11 @@ public partial class getinfo_getsoftinfojson : System.Web.UI.Page
     {
 
         HttpWebRequest res = (HttpWebRequest)WebRequest.Create(url);      //获取web请求
-        HttpWebResponse ret = (HttpWebResponse)res.GetResponse();       //接收web响应
-        StreamReader s = new StreamReader(ret.GetResponseStream(), System.Text.Encoding.GetEncoding(pagecodeing));        //读入响应流给一个流读取器，因为.net使用UTF—8作为其默认编码，所以要指定页面编码输入
-        return s.ReadToEnd();  //返回流读取器中存储的字符串
+        using (HttpWebResponse ret = (HttpWebResponse)res.GetResponse())       //接收web响应
+        using (StreamReader s = new StreamReader(ret.GetResponseStream(), System.Text.Encoding.GetEncoding(pagecodeing)))        //读入响应流给一个流读取器，因为.net使用UTF—8作为其默认编码，所以要指定页面编码输入
+        {
+            return s.ReadToEnd();  //返回流读取器中存储的字符串
+        }
     }
     public ArrayList GetRegValue(string HtmlCode, string RegexString, string GroupKey, bool RightToLeft)
     {
