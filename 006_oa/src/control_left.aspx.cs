@@ -23,7 +23,8 @@ public partial class control_left : System.Web.UI.Page
             DataSet ds = UT.GetUserInfoByUserName(username);
             DataTable dt = new DataTable();
             dt = ds.Tables[0];
-            cname = dt.Rows[0]["ManageUser_ChinaName"].ToString();
+            if (dt.Rows.Count > 0)
+                cname = dt.Rows[0]["ManageUser_ChinaName"].ToString();
             if (username == "")
             {
                 Response.Write("<script>parent.location.href='../login.aspx';</script>");
