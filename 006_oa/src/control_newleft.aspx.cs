@@ -24,15 +24,16 @@ public partial class control_newleft : System.Web.UI.Page
     {
         oa_manage.DBUtility.SetCookie SetCookie = new oa_manage.DBUtility.SetCookie();
         string username = SetCookie.getCookie("name");
+        if (string.IsNullOrEmpty(username))
+        {
+            Response.Write("<script>parent.location.href='../login.aspx';</script>");
+            return;
+        }
         oa_manage.BLL.ES_ManageUser UT = new oa_manage.BLL.ES_ManageUser();
         DataSet ds = UT.GetUserInfoByUserName(username);
         DataTable dts = new DataTable();
         dts = ds.Tables[0];
         cname = dts.Rows[0]["ManageUser_ChinaName"].ToString();
-        if (username == "")
-        {
-            Response.Write("<script>parent.location.href='../login.aspx';</script>");
-        }
         BindMenu();
     }
     private void BindMenu()
@@ -50,7 +51,7 @@ public partial class control_newleft : System.Web.UI.Page
         String ModuleID = Convert.ToString(rowView["Module_ID"]);
         List<oa_manage.Model.ES_Module> modlist = new List<oa_manage.Model.ES_Module>();
         System.Collections.ArrayList pagelist = new System.Collections.ArrayList();
-        DataSet dsuser = userbll.GetUserInfoByUserName(Session["username"].ToString());
+        DataSet dsuser = userbll.GetUserInfoByUserName(new oa_manage.DBUtility.SetCookie().getCookie("name"));
         int userid = Convert.ToInt32(dsuser.Tables[0].Rows[0]["ManageUser_ID"].ToString());
         modlist = bll.GetModelList("Module_ParentID=" + ModuleID + " and Module_Close=0 order by Module_OrderLevel desc");
         DataSet dsurm = urmbll.GetList("ManageUser_ID=" + dsuser.Tables[0].Rows[0]["ManageUser_ID"].ToString() + "");
