@@ -39,6 +39,11 @@ public partial class sendmail_addnewcallinfo : System.Web.UI.Page
     #region 添加
     protected void btn_submit_Click(object sender, EventArgs e)
     {
+        if (Session["username"] == null)
+        {
+            Response.Write("<script>parent.location.href='../login.aspx';</script>");
+            return;
+        }
         oa_manage.BLL.ES_ManageUser user = new oa_manage.BLL.ES_ManageUser();
         DataSet uds = user.GetUserInfoByUserName(Session["username"].ToString());
         int userid = int.Parse(uds.Tables[0].Rows[0]["ManageUser_ID"].ToString());
