@@ -53,6 +53,11 @@ public class sendmail_mailtemplet : System.Web.UI.Page
     }
     protected void btn_submit_Click(object sender, EventArgs e)
     {
+        if (Session["username"] == null)
+        {
+            Response.Write("<script>parent.location.href='../login.aspx';</script>");
+            return;
+        }
         DataSet ds = userbll.GetUserInfoByUserName(Session["username"].ToString());
         mod.MailTemp_Title = txt_title.Value.Trim();
         mod.MailTemp_Count = FCKeditor1.Value;
@@ -69,11 +74,14 @@ public class sendmail_mailtemplet : System.Web.UI.Page
                     Directory.CreateDirectory(System.Web.HttpContext.Current.Server.MapPath(ManageFile + System.DateTime.UtcNow.ToString("yyyyMMdd")));
                 }
                 string filename = Path.GetFileName(postedFile.FileName);
-                if (filename != "")
+                if (filename != "" && !IsServerExecutable(filename))
                 {
                     string strPhysicalPath = Server.MapPath(ManageFile) + System.DateTime.UtcNow.ToString("yyyyMMdd") + "\\" + filename;
                     if (File.Exists(strPhysicalPath))
-                        File.Delete(strPhysicalPath);
+                    {
+                        filename = Guid.NewGuid().ToString("N") + "_" + filename;
+                        strPhysicalPath = Server.MapPath(ManageFile) + System.DateTime.UtcNow.ToString("yyyyMMdd") + "\\" + filename;
+                    }
                     postedFile.SaveAs(strPhysicalPath);
                     NewFile = System.DateTime.UtcNow.ToString("yyyyMMdd") + "/" + filename;
                 }
@@ -105,6 +113,12 @@ public class sendmail_mailtemplet : System.Web.UI.Page
             int sfid = Int32.Parse(Request.QueryString["id"].ToString());
             if (sfid != 0)
             {
+                oa_manage.Model.ES_MailTemp old = bll.GetModel(sfid);
+                if (old == null || old.MailTemp_UserID != mod.MailTemp_UserID)
+                {
+                    Response.Redirect("../Message.aspx?message=修改邮件模板失败！&z=no&oldurl=mailtemp", false);
+                    return;
+                }
                 mod.MailTemp_ID = Int32.Parse(Request.QueryString["id"].ToString());
                 bool N = bll.Update(mod);
                 if (N)
@@ -118,6 +132,14 @@ public class sendmail_mailtemplet : System.Web.UI.Page
             }
         }
     }
+    private static readonly string[] ServerExecutableExtensions = { ".aspx", ".asp", ".ashx", ".asmx", ".ascx", ".asax", ".axd", ".asa", ".cer", ".cdx", ".config", ".cs", ".vb", ".cshtml", ".vbhtml", ".svc", ".soap", ".rem", ".master", ".shtml", ".shtm", ".stm", ".php", ".jsp", ".exe", ".dll", ".bat", ".cmd" };
+
+    private static bool IsServerExecutable(string filename)
+    {
+        string ext = Path.GetExtension(filename.TrimEnd('.', ' ')).ToLowerInvariant();
+        return Array.IndexOf(ServerExecutableExtensions, ext) >= 0;
+    }
+
     protected void Button1_Click(object sender, EventArgs e)
     {
         Response.Redirect("mailtemplist.aspx");
@@ -147,7 +169,7 @@ public class sendmail_mailtemplet : System.Web.UI.Page
             eachfilepart = _reqFiles.Split('/');
             string _fileName = eachfilepart[1];
             string filepaths = ManageFile + files;
-            downloadfiles = "<a href=" + filepaths + ">" + _fileName + "</a>\r\n";
+            downloadfiles = "<a href=\"" + HttpUtility.HtmlAttributeEncode(filepaths) + "\">" + HttpUtility.HtmlEncode(_fileName) + "</a>\r\n";
         }
         return downloadfiles;
     }
