@@ -73,6 +73,11 @@ public class sendmail_sendmailinfo : System.Web.UI.Page
     //提交
     protected void btn_submit_Click(object sender, EventArgs e)
     {
+        if (Session["username"] == null)
+        {
+            Response.Write("<script>parent.location.href='../login.aspx';</script>");
+            return;
+        }
         DataSet ds=userbll.GetUserInfoByUserName(Session["username"].ToString());
        
         mailmod.ES_SendMailInfo_Mail = txt_mail.Value.Trim();
@@ -89,7 +94,7 @@ public class sendmail_sendmailinfo : System.Web.UI.Page
         if (Request.QueryString["id"] == null)
         {
             //新增
-            int setid = int.Parse(Request.QueryString["setid"].ToString());
+            int setid = Convert.ToInt32(ddl_email.Items[ddl_email.SelectedIndex].Value);
             mailmod.ES_SetMailInfo_ID = setid;
             mailmod.ES_SendMailInfo_SendFlag = 1;
             int h = mailbll.Add(mailmod);
