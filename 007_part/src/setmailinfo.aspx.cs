@@ -62,6 +62,11 @@ public class sendmail_setmailinfo : System.Web.UI.Page
     protected void btn_submit_Click(object sender, EventArgs e)
     {
 
+        if (Session["username"] == null)
+        {
+            Response.Write("<script>parent.location.href='../login.aspx';</script>");
+            return;
+        }
        DataSet ds=userbll.GetUserInfoByUserName(Session["username"].ToString());
        
         mailmod.ES_SetMailInfo_Address = txt_mail.Value.Trim();
@@ -125,6 +130,12 @@ public class sendmail_setmailinfo : System.Web.UI.Page
     {
         mailmod = new oa_manage.Model.ES_SetMailInfo();
         mailmod = mailbll.GetModel(int.Parse(Request.QueryString["id"].ToString()));
+        DataSet ds = userbll.GetUserInfoByUserName(Session["username"].ToString());
+        if (mailmod.ES_SetMailInfo_UserID != int.Parse(ds.Tables[0].Rows[0]["ManageUser_ID"].ToString()))
+        {
+            Response.Redirect("mailinfolist.aspx", false);
+            return;
+        }
         txt_mail.Value = mailmod.ES_SetMailInfo_Address.ToString();
 
         //绑定客户类型
