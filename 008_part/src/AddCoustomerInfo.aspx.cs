@@ -108,6 +108,17 @@ public partial class customerinfo_AddCoustomerInfo : System.Web.UI.Page
     protected void btn_submit_Click(object sender, EventArgs e)
     {
 
+        if (Session["username"] == null)
+        {
+            Response.Write("<script>parent.location.href='../login.aspx';</script>");
+            return;
+        }
+        if (umr.GetPermissionsValue(oa_manage.DBUtility.StringHelper.GetScriptName, Session["username"].ToString()) == 0)//没有权限
+        {
+            Response.Write("<script language=javascript>alert('没有权限查看本页面！！！');</script>");
+            Response.Write("<script>parent.location.href='../index.aspx';</script>");
+            return;
+        }
         int ids = int.Parse(Request.QueryString["id"].ToString());
         oa_manage.BLL.ES_ManageUser mubll = new oa_manage.BLL.ES_ManageUser();
         DataSet muds = mubll.GetUserInfoByUserName(Session["username"].ToString());
