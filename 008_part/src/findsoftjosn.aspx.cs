@@ -89,11 +89,12 @@ public partial class customerinfo_findsoftjosn : System.Web.UI.Page
     {
 
         System.Net.HttpWebRequest wReq = (System.Net.HttpWebRequest)System.Net.WebRequest.Create(url);
-        System.Net.HttpWebResponse wResp = (System.Net.HttpWebResponse)wReq.GetResponse();
-        System.IO.Stream s = wResp.GetResponseStream();
-
-        System.IO.StreamReader sr = new System.IO.StreamReader(s, System.Text.Encoding.GetEncoding(pagecodeing));
-        return sr.ReadToEnd();
+        using (System.Net.HttpWebResponse wResp = (System.Net.HttpWebResponse)wReq.GetResponse())
+        using (System.IO.Stream s = wResp.GetResponseStream())
+        using (System.IO.StreamReader sr = new System.IO.StreamReader(s, System.Text.Encoding.GetEncoding(pagecodeing)))
+        {
+            return sr.ReadToEnd();
+        }
     }
     /// <summary> 
     /// 抓取需要的内容 
