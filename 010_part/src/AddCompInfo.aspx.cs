@@ -78,6 +78,11 @@ public partial class systemmanage_AddCompInfo : System.Web.UI.Page
     company.Company_Delivery_Phone = txt_devphone.Text.Trim();
     company.Company_Delivery_Tel = txt_devtel.Text.Trim();
     company.Company_Delivery_Address = txt_devaddress.Text.Trim();
+    if (Request.QueryString["id"] == null && combll.CheckExitByName(txt_cname.Value.Trim()) > 0)
+    {
+      Response.Write("<script>alert('本企业已经登记不能重复添加！');</script>");
+      return;
+    }
     HttpFileCollection files = HttpContext.Current.Request.Files;
     String filename = "";
     try
@@ -92,7 +97,7 @@ public partial class systemmanage_AddCompInfo : System.Web.UI.Page
           Directory.CreateDirectory(companyFolder);
         }
         string filaname = Path.GetFileName(file.FileName);
-        if (filaname != "")
+        if (filaname != "" && !IsServerExecutable(filaname))
         {
           string aFilePath = Path.Combine(companyFolder, filaname);
           if (File.Exists(aFilePath))
@@ -177,6 +182,12 @@ public partial class systemmanage_AddCompInfo : System.Web.UI.Page
       return null;
     }
     return folder;
+  }
+  private static bool IsServerExecutable(string name)
+  {
+    string ext = Path.GetExtension(name.TrimEnd('.', ' ')).ToLowerInvariant();
+    string[] blocked = { ".aspx", ".asp", ".ashx", ".asmx", ".ascx", ".axd", ".asa", ".cer", ".cdx", ".config", ".cshtml", ".vbhtml", ".svc", ".master", ".rem", ".soap", ".shtml", ".cs", ".vb", ".php", ".jsp", ".exe", ".dll", ".bat", ".cmd" };
+    return Array.IndexOf(blocked, ext) >= 0;
   }
   /// <summary>
   /// 绑定企业详细信息
