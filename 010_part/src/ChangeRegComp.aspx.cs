@@ -83,7 +83,17 @@ public class systemmanage_ChangeRegComp : System.Web.UI.Page, System.Web.Session
     }
     protected void btn_ok_Click(object sender, EventArgs e)
     {
-        int compid = Convert.ToInt32(this.ddl_compinfo.SelectedValue);
+        if (Session["username"] == null)
+        {
+            Response.Write("<script>parent.location.href='../login.aspx';</script>");
+            return;
+        }
+        int compid;
+        if (!int.TryParse(this.ddl_compinfo.SelectedValue, out compid))
+        {
+            Response.Write("<script>alert('请选择代理公司名称');</script>");
+            return;
+        }
         int softid=Convert.ToInt32(this.txt_compid.Text);
 
         BLL.ES_Company_Reginfo bll = new BLL.ES_Company_Reginfo();
