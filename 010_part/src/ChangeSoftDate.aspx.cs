@@ -113,6 +113,11 @@ public class systemmanage_ChangeSoftDate : System.Web.UI.Page, System.Web.Sessio
     }
     protected void btn_ok_Click(object sender, EventArgs e)
     {
+        if (Session["username"] == null)
+        {
+            Response.Write("<script>parent.location.href='../login.aspx';</script>");
+            return;
+        }
         string sernum = Request.QueryString["sernum"].ToString();
 
         string subdate = this.txt_subdate.Text;
@@ -144,6 +149,11 @@ public class systemmanage_ChangeSoftDate : System.Web.UI.Page, System.Web.Sessio
     }
     protected void btn_userok_Click(object sender, EventArgs e)
     {
+        if (Session["username"] == null)
+        {
+            Response.Write("<script>parent.location.href='../login.aspx';</script>");
+            return;
+        }
         string sernum = Request.QueryString["sernum"].ToString();
 
         int userid = Convert.ToInt32(this.ddl_name.SelectedValue);
