@@ -83,6 +83,11 @@ public class systemmanage_EffectList : System.Web.UI.Page, System.Web.SessionSta
     
     protected void Button1_Click(object sender, EventArgs e)
     {
+        if (Session["username"] == null)
+        {
+            Response.Write("<script>parent.location.href='../login.aspx';</script>");
+            return;
+        }
         try
         {
             effect.effects_Grade = this.E_Gread.Text.Trim();
@@ -123,7 +128,11 @@ public class systemmanage_EffectList : System.Web.UI.Page, System.Web.SessionSta
     }
     protected void modulelist_RowUpdating(object sender, GridViewUpdateEventArgs e)
     {
-
+        if (Session["username"] == null)
+        {
+            Response.Write("<script>parent.location.href='../login.aspx';</script>");
+            return;
+        }
         try
         {
             GridViewRow gg = modulelist.Rows[e.RowIndex];
