@@ -56,13 +56,14 @@ public class systemmanage_RegTypeList : System.Web.UI.Page, System.Web.SessionSt
     public string loginfo = "";
     protected void Page_Load(object sender, EventArgs e)
     {
+        if (Session["username"] == null)
+        {
+            Response.Write("<script>parent.location.href='../login.aspx';</script>");
+            Response.End();
+            return;
+        }
         if (!this.IsPostBack)
         {
-            if (Session["username"] == null)
-            {
-                Response.Write("<script>parent.location.href='../login.aspx';</script>");
-                return;
-            }
             BingGrid();
         }
     }
