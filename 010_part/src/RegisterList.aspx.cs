@@ -41,13 +41,14 @@ public class systemmanage_RegisterList : System.Web.UI.Page, System.Web.SessionS
     public string loginfo = "";
     protected void Page_Load(object sender, EventArgs e)
     {
+        if (Session["username"] == null)
+        {
+            Response.Write("<script>parent.location.href='../login.aspx';</script>");
+            Response.End();
+            return;
+        }
         if (!this.IsPostBack)
         {
-            if (Session["username"] == null)
-            {
-                Response.Write("<script>parent.location.href='../login.aspx';</script>");
-                return;
-            }
             BingGrid();
             BindRegType();
         }
