@@ -19,13 +19,14 @@ public partial class systemmanage_SpeedRegList : System.Web.UI.Page
     public String speedtype = "";
     protected void Page_Load(object sender, EventArgs e)
     {
+        if (Session["username"] == null)
+        {
+            Response.Write("<script>parent.location.href='../login.aspx';</script>");
+            Response.End();
+            return;
+        }
         if (!IsPostBack)
         {
-            if (Session["username"] == null)
-            {
-                Response.Write("<script>parent.location.href='../login.aspx';</script>");
-                return;
-            }
             BingGrid();
 
             //绑定绩效分类
