@@ -37,6 +37,11 @@ public partial class express_addexpresslist : System.Web.UI.Page
     {
         Model.ES_Express_Information expressmodel = new Model.ES_Express_Information();
         BLL.ES_Express_Information expressbll = new BLL.ES_Express_Information();
+        if (Session["username"] == null)
+        {
+            Response.Write("<script>parent.location.href='../login.aspx';</script>");
+            return;
+        }
         DataSet usds = userbll.GetUserInfoByUserName(Session["username"].ToString());
         //添加快递信息
         if (Request.QueryString["id"] == null)
@@ -294,6 +299,7 @@ public partial class express_addexpresslist : System.Web.UI.Page
             byte[] imgArray = new byte[fileLen];
             //将文件放置指定的字节数组当中.
             fu.PostedFile.InputStream.Read(imgArray, 0, fileLen);
+            fu.PostedFile.InputStream.Position = 0;
             //创建一个内存流，该内存流基于字节数组而创建的.
             System.IO.MemoryStream ms = new System.IO.MemoryStream(imgArray);
             //创建一个二进制阅读器，该阅读器将基于这个内存流来读取数据.
