@@ -54,6 +54,11 @@ public partial class express_addexpuser : System.Web.UI.Page
     //添加或者修改客户收件人信息
     protected void Button1_Click(object sender, EventArgs e)
     {
+        if (Session["username"] == null)
+        {
+            Response.Write("<script>parent.location.href='../login.aspx';</script>");
+            return;
+        }
         DataSet usds = userbll.GetUserInfoByUserName(Session["username"].ToString());
 
         Model.ES_Express_Recipient exmodel = new Model.ES_Express_Recipient();
