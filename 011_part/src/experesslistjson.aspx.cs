@@ -148,7 +148,7 @@ public partial class express_experesslistjson : System.Web.UI.Page
                 string strwhere = "e.Express_ID";
                 bool strdayc = false;
                 string _PKT = "e";
-                string _StrWhere = "1=1 ";
+                string _StrWhere = "1=1 and e.Express_UserID=m.ManageUser_ID ";
 
                 //过滤
                 if (exptype != 0)
