@@ -15,6 +15,11 @@ public partial class ceshi : System.Web.UI.Page
     protected void Page_Load(object sender, EventArgs e)
     {
 
+        if (Session["username"] == null)
+        {
+            Response.Write("<script>parent.location.href='../login.aspx';</script>");
+            Response.End();
+        }
         if (!IsPostBack)
         {
             UpCompRecord();
