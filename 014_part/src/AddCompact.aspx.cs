@@ -42,6 +42,11 @@ public partial class managecp_AddCompact : System.Web.UI.Page
     {
         oa_manage.Model.ES_Compact model = new oa_manage.Model.ES_Compact();
         ES_Compact bll = new ES_Compact();
+        if (Session["username"] == null)
+        {
+            Response.Write("<script>parent.location.href='../login.aspx';</script>");
+            return;
+        }
         DataSet userds = userbll.GetUserInfoByUserName(Session["username"].ToString());
 
 
@@ -60,6 +65,12 @@ public partial class managecp_AddCompact : System.Web.UI.Page
             int id = Convert.ToInt32(Request.QueryString["id"].ToString());
             if (id != 0)
             {
+                DataSet owner = bll.GetModelByID(id);
+                if (owner.Tables.Count == 0 || owner.Tables[0].Rows.Count == 0 || owner.Tables[0].Rows[0]["ES_Compact_UserID"].ToString() != model.ES_Compact_UserID.ToString())
+                {
+                    Response.Redirect("../Message.aspx?message=修改登记合同失败!&z=no&oldurl=hetong", false);
+                    return;
+                }
                 model.ES_Compact_ID = id;
                 bool result = bll.UpdateInfoByid(model);
                 if (result)
