@@ -21,6 +21,7 @@ public partial class managecp_AddCompactFile : System.Web.UI.Page
     public string remark = "";
     public string sernum = "";
     public string retdate = "";
+    private static readonly string[] BlockedExt = { ".aspx", ".asp", ".asa", ".ascx", ".ashx", ".asmx", ".axd", ".cdx", ".cer", ".config", ".cs", ".cshtml", ".vb", ".vbhtml", ".master", ".rem", ".soap", ".svc", ".shtml", ".shtm", ".stm", ".php", ".jsp", ".exe", ".dll", ".bat", ".cmd" };
     protected void Page_Load(object sender, EventArgs e)
     {
         Button1.Attributes.Add("onclick", "return checktxt();");
@@ -58,6 +59,11 @@ public partial class managecp_AddCompactFile : System.Web.UI.Page
     }
     protected void Button1_Click(object sender, EventArgs e)
     {
+        if (Session["username"] == null)
+        {
+            Response.Write("<script>parent.location.href='../login.aspx';</script>");
+            return;
+        }
         int sum = 0;
         int MaxSize = 500;
         if (Request.QueryString["id"] != null)
@@ -84,10 +90,15 @@ public partial class managecp_AddCompactFile : System.Web.UI.Page
                                 System.IO.Directory.CreateDirectory(HttpContext.Current.Server.MapPath(ManageFile + DatePath));//不存在文件夹则创建文件夹
                             }
                             string filename = System.IO.Path.GetFileName(file.FileName);
-                            string Files = Server.MapPath(ManageFile) + DatePath + "\\" + filename;
-                            if (System.IO.File.Exists(Files))       //存在即删除  
+                            if (Array.IndexOf(BlockedExt, System.IO.Path.GetExtension(filename.TrimEnd('.', ' ')).ToLowerInvariant()) >= 0)
                             {
-                                System.IO.File.Delete(Files);
+                                continue;
+                            }
+                            string Files = Server.MapPath(ManageFile) + DatePath + "\\" + filename;
+                            if (System.IO.File.Exists(Files))       //同名文件已存在则另取文件名
+                            {
+                                filename = Guid.NewGuid().ToString("N") + "_" + filename;
+                                Files = Server.MapPath(ManageFile) + DatePath + "\\" + filename;
                             }
                             file.SaveAs(Files);
                             sea = DatePath + "/" + filename + "";
