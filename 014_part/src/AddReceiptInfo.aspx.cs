@@ -96,6 +96,11 @@ public partial class managecp_AddReceiptInfo : System.Web.UI.Page
     }
     protected void Button1_Click(object sender, EventArgs e)
     {
+        if (Session["username"] == null)
+        {
+            Response.Write("<script>parent.location.href='../login.aspx';</script>");
+            return;
+        }
         DataSet dsuser = userbll.GetUserInfoByUserName(Session["username"].ToString());
         mod.ES_ReceiptUserID=int.Parse(dsuser.Tables[0].Rows[0]["ManageUser_ID"].ToString());
         mod.ES_Receipt_Reginfo_CopName=txt_taitou.Text.Trim();
