@@ -93,6 +93,11 @@ public partial class managecp_AddSelectInfo : System.Web.UI.Page
         mod.ES_PollingSoftPwd = txt_devpwd.Text.Trim();
         mod.ES_PollingSoftSeltype = ddl_type.SelectedValue.ToString();
         mod.ES_PollingSoftRewFlg = 0;
+        if (Session["username"] == null)
+        {
+            Response.Write("<script>parent.location.href='../login.aspx';</script>");
+            return;
+        }
         DataSet userds = userbll.GetUserInfoByUserName(Session["username"].ToString());
         mod.ES_PollingSoftSubname = int.Parse(userds.Tables[0].Rows[0]["ManageUser_ID"].ToString());
 
@@ -145,35 +150,42 @@ public partial class managecp_AddSelectInfo : System.Web.UI.Page
         if (mod.ES_PollingSoftQuery == "")
         {
             Response.Write("<script>alert('查询号不能为空！')</script>");
+            return;
         }
         if (mod.ES_PollingSoftRegnum == "")
         {
             Response.Write("<script>alert('登记号不能为空！')</script>");
+            return;
 
         }
         if (mod.ES_PollingSoftCompname == "")
         {
             Response.Write("<script>alert('著作权人名称不能为空！')</script>");
+            return;
 
         }
         if (mod.ES_PollingSoftName == "")
         {
             Response.Write("<script>alert('软件名称不能为空！')</script>");
+            return;
 
         }
         if (mod.ES_PollingSoftSelDate.ToString() == "")
         {
             Response.Write("<script>alert('查询时间不能为空！')</script>");
+            return;
 
         }
         if (mod.ES_PollingSoftUsername == "")
         {
             Response.Write("<script>alert('网络用户名不能为空！')</script>");
+            return;
 
         }
         if (mod.ES_PollingSoftPwd == "")
         {
             Response.Write("<script>alert('网络密码不能为空！')</script>");
+            return;
 
         }
 
