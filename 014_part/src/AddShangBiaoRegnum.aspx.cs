@@ -83,7 +83,7 @@ public partial class managecp_AddShangBiaoRegnum : System.Web.UI.Page
                     string dosFilePath = ShangBiaoManageFile + ds_Time.Tables[0].Rows[i]["ES_ShangBiao_ReciveFile_Imgsrc"].ToString();
                     int idss = Convert.ToInt32(ds_Time.Tables[0].Rows[i]["ES_ShangBiao_ReciveFile_ID"]);
                     shagnbiaofile += "<tr><td width='11%' height='524'>商标收文：</td>";
-                    shagnbiaofile += "<td width='25%' align='left' valign='middle'><img id=" + idss + " src=" + dosFilePath + " width='500' height='700'></td>";
+                    shagnbiaofile += "<td width='25%' align='left' valign='middle'><img id='" + idss + "' src='" + HttpUtility.HtmlAttributeEncode(dosFilePath) + "' width='500' height='700'></td>";
                     shagnbiaofile += "<td width='64%' align='left' valign='middle'><input type='button' name='button' value='删除' onclick='deltmimg(" + idss + ")'></td></tr>";
                 }
             }
@@ -142,13 +142,14 @@ public partial class managecp_AddShangBiaoRegnum : System.Web.UI.Page
                             String fn3 = Server.MapPath(ShangBiaoManageFile) + DateTime.UtcNow.ToString("yyyyMMdd") + "\\" + filename;
                             if (File.Exists(fn3))
                             {
-                                File.Delete(fn3);
+                                filename = Guid.NewGuid().ToString("N") + "_" + filename;
+                                fn3 = Server.MapPath(ShangBiaoManageFile) + DateTime.UtcNow.ToString("yyyyMMdd") + "\\" + filename;
                             }
                             file.SaveAs(fn3);
                         }
                         if (Path.GetFileName(files[i].FileName) != "")
                         {
-                            mod.ES_ShangBiao_ReciveFile_Imgsrc = DateTime.UtcNow.ToString("yyyyMMdd") + "/" + Path.GetFileName(files[i].FileName);
+                            mod.ES_ShangBiao_ReciveFile_Imgsrc = DateTime.UtcNow.ToString("yyyyMMdd") + "/" + filename;
                             yuzhishuju = dal.Add(mod);
                         }
                     }
@@ -174,6 +175,7 @@ public partial class managecp_AddShangBiaoRegnum : System.Web.UI.Page
         catch (Exception ex)
         {
             string mess = ex.Message;
+            Response.Redirect("../Message.aspx?message=添加商标收文信息失败!&z=yes", false);
         }
 
     }
