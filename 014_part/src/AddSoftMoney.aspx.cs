@@ -69,6 +69,11 @@ public partial class managecp_AddSoftMoney : System.Web.UI.Page
 
     protected void Button1_Click(object sender, EventArgs e)
     {
+        if (Session["username"] == null)
+        {
+            Response.Write("<script>parent.location.href='../login.aspx';</script>");
+            return;
+        }
         if (txt_devaddress3.Text.Trim() != "")
         {
             int compid = 0;
@@ -150,7 +155,7 @@ public partial class managecp_AddSoftMoney : System.Web.UI.Page
                         if (filesize >= 1024 * 1000 * 3)
                         {
                             System.Web.HttpContext.Current.Response.Write("<script language=javascript>alert('上传的图片不能大于3Mb');window.location='" + Request.RawUrl + "'</script>");
-                            break;
+                            return;
                         }
                         if (!System.IO.Directory.Exists(System.Web.HttpContext.Current.Server.MapPath(ManageFile + System.DateTime.UtcNow.ToString("yyyyMMdd"))))
                         {
@@ -163,23 +168,24 @@ public partial class managecp_AddSoftMoney : System.Web.UI.Page
                             if (!IsImageFile(file, fileFName))
                             {
                                 System.Web.HttpContext.Current.Response.Write("<script language=javascript>alert('上传的文件必须是图片');window.location='" + Request.RawUrl + "'</script>");
-                                break;
+                                return;
                             }
                             string filepath = Server.MapPath(ManageFile) + System.DateTime.UtcNow.ToString("yyyyMMdd") + "\\" + fileFName;
                             if (File.Exists(filepath))
                             {
-                                File.Delete(filepath);
+                                fileFName = Guid.NewGuid().ToString("N") + "_" + fileFName;
+                                filepath = Server.MapPath(ManageFile) + System.DateTime.UtcNow.ToString("yyyyMMdd") + "\\" + fileFName;
                             }
                             file.SaveAs(filepath);
                         }
 
-                        if (Path.GetFileName(files[0].FileName) != "")
+                        if (i == 0 && fileFName != "")
                         {
-                            monmod.ES_Payinfo_PrepaidFile = (System.DateTime.UtcNow.ToString("yyyyMMdd") + "/" + Path.GetFileName(files[0].FileName));
+                            monmod.ES_Payinfo_PrepaidFile = (System.DateTime.UtcNow.ToString("yyyyMMdd") + "/" + fileFName);
                         }
-                        if (Path.GetFileName(files[1].FileName) != "")
+                        if (i == 1 && fileFName != "")
                         {
-                            monmod.ES_Payinfo_FinishFile = (System.DateTime.UtcNow.ToString("yyyyMMdd") + "/" + Path.GetFileName(files[1].FileName));
+                            monmod.ES_Payinfo_FinishFile = (System.DateTime.UtcNow.ToString("yyyyMMdd") + "/" + fileFName);
                         }
                     }
 
@@ -193,6 +199,32 @@ public partial class managecp_AddSoftMoney : System.Web.UI.Page
             int RecordCount = monbll.GetRecordCount(strWhere);
             if (RecordCount > 0)
             {
+                oa_manage.Model.ES_Company_Payinfo oldmod = monbll.GetModelBycompid(compid);
+                string oldNumber = (oldmod.ES_Payinfo_RunningNumber ?? "").Replace("'", "''");
+                DataSet lockds = bll.GetList(1, "ES_Reginfo_SerialNum='" + oldNumber + "' ", "ES_Reginfo_ID");
+                if (lockds.Tables[0].Rows.Count > 0 && Convert.ToInt32(lockds.Tables[0].Rows[0]["ES_Reginfo_Review"]) > 0)
+                {
+                    int lockflag = Convert.ToInt32(lockds.Tables[0].Rows[0]["ES_Reginfo_MoneyFlag"]);
+                    if (lockflag == 1 || lockflag == 2)
+                    {
+                        monmod.ES_Reginfo_TotalPrice = oldmod.ES_Reginfo_TotalPrice;
+                        monmod.ES_Payinfo_ProfitTotal = oldmod.ES_Payinfo_ProfitTotal;
+                    }
+                    if (lockflag == 1)
+                    {
+                        monmod.ES_Payinfo_PrepaidNum = oldmod.ES_Payinfo_PrepaidNum;
+                        monmod.ES_Payinfo_PrepaidDate = oldmod.ES_Payinfo_PrepaidDate;
+                        monmod.ES_Payinfo_PrepaidBuying = oldmod.ES_Payinfo_PrepaidBuying;
+                        monmod.ES_Payinfo_PrepaidAccount = oldmod.ES_Payinfo_PrepaidAccount;
+                    }
+                    if (lockflag == 2)
+                    {
+                        monmod.ES_Payinfo_FinishNum = oldmod.ES_Payinfo_FinishNum;
+                        monmod.ES_Payinfo_FinishDate = oldmod.ES_Payinfo_FinishDate;
+                        monmod.ES_Payinfo_FinishBuying = oldmod.ES_Payinfo_FinishBuying;
+                        monmod.ES_Payinfo_FinishAccount = oldmod.ES_Payinfo_FinishAccount;
+                    }
+                }
                 bool ok = mongbll.UpdateByCompid(monmod);
                 oa_manage.BLL.ES_Company_Reginfo regbll = new oa_manage.BLL.ES_Company_Reginfo();
                 if (txt_weikuan.Text != "" & txt_weikuandate.Text != "")
@@ -377,8 +409,8 @@ public partial class managecp_AddSoftMoney : System.Web.UI.Page
     {
         mondel = monbll.GetModelBycompid(compid);
 
-        txt_devaddress0.Text = Convert.ToInt32(mondel.ES_Reginfo_TotalPrice).ToString();
-        txt_lirun.Text = Convert.ToInt32(mondel.ES_Payinfo_ProfitTotal).ToString();
+        txt_devaddress0.Text = Convert.ToDecimal(mondel.ES_Reginfo_TotalPrice).ToString();
+        txt_lirun.Text = Convert.ToDecimal(mondel.ES_Payinfo_ProfitTotal).ToString();
         if (mondel.ES_Payinfo_PrepaidNum != 0 || mondel.ES_Payinfo_PrepaidNum != null)
         {
             if (Convert.ToInt32(mondel.ES_Payinfo_PrepaidNum) == 0)
