@@ -37,12 +37,15 @@ public partial class managecp_AddTrademarkInfo : System.Web.UI.Page
             string pagecode = GetPage(url, "utf-8");
             int firstIndex = pagecode.IndexOf("<body");
             int lastIndex = pagecode.IndexOf("</body>");
+            if (firstIndex >= 0 && lastIndex > firstIndex)
+            {
             string fill = pagecode.Substring(firstIndex, lastIndex - firstIndex);
             int sdf = fill.IndexOf("<CENTER>");
             int sdflast = fill.LastIndexOf("</CENTER>");
             string hax2 = fill.Substring(sdf, sdflast - sdf);
             string hax3 = Regex.Replace(hax2, @"(?is)<a[^>]*?href=(['""\s]?)(?<href>[^'""\s]*)\1[^>]*?>", string.Empty); 
             Label1.Text = hax3;
+            }
 
 
 
@@ -52,6 +55,8 @@ public partial class managecp_AddTrademarkInfo : System.Web.UI.Page
             string pagecode2 = GetPage(url2, "utf-8");
             int firstIndex2 = pagecode2.IndexOf("<body");
             int lastIndex2 = pagecode2.IndexOf("</body>");
+            if (firstIndex2 >= 0 && lastIndex2 > firstIndex2)
+            {
             string fill2 = pagecode2.Substring(firstIndex2, lastIndex2 - firstIndex2);
             int sdf2 = fill2.IndexOf("<CENTER>");
             int sdflast2 = fill2.LastIndexOf("</CENTER>");
@@ -59,6 +64,7 @@ public partial class managecp_AddTrademarkInfo : System.Web.UI.Page
             string hax22 = fill2.Substring(sdf2, sdflast2 - sdf2);
             string hax32 = Regex.Replace(hax22, @"(?is)<a[^>]*?href=(['""\s]?)(?<href>[^'""\s]*)\1[^>]*?>", string.Empty);
             Label2.Text = hax32;
+            }
         
 
     }
@@ -69,10 +75,11 @@ public partial class managecp_AddTrademarkInfo : System.Web.UI.Page
     private string GetPage(string url, string pagecodeing)
     {
         HttpWebRequest request = (HttpWebRequest)WebRequest.Create(url);
-        HttpWebResponse response = (HttpWebResponse)request.GetResponse();
-
-        StreamReader stream = new StreamReader(response.GetResponseStream(), Encoding.GetEncoding(pagecodeing));
-        return stream.ReadToEnd();
+        using (HttpWebResponse response = (HttpWebResponse)request.GetResponse())
+        using (StreamReader stream = new StreamReader(response.GetResponseStream(), Encoding.GetEncoding(pagecodeing)))
+        {
+            return stream.ReadToEnd();
+        }
     }
     #endregion
     #region 应用正则表达式，截取信息
