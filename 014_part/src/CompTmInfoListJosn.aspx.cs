@@ -70,7 +70,7 @@ public partial class managecp_CompTmInfoListJosn : System.Web.UI.Page
             for (int i = 0; i < dt.Rows.Count; i++)
             {
                 dt.Rows[i]["Subdate"] = Convert.ToDateTime(dt.Rows[i]["ES_Reginfo_SubDate"]).ToString("yyyy-MM-dd");
-                dt.Rows[i]["Cerdate"] = Convert.ToDateTime(dt.Rows[i]["ES_Reginfo_CerDate"]).ToString("yyyy-MM-dd");
+                dt.Rows[i]["Cerdate"] = dt.Rows[i]["ES_Reginfo_CerDate"] == DBNull.Value ? "" : Convert.ToDateTime(dt.Rows[i]["ES_Reginfo_CerDate"]).ToString("yyyy-MM-dd");
             }
             string jsonString = oa_manage.DBUtility.DateToJosn.DateTableToJson(dt);
             Response.Write(jsonString);
@@ -177,7 +177,7 @@ public partial class managecp_CompTmInfoListJosn : System.Web.UI.Page
                     for (int i = 0; i < dt.Rows.Count; i++)
                     {
                         dt.Rows[i]["Subdate"] = Convert.ToDateTime(dt.Rows[i]["ES_Reginfo_SubDate"]).ToString("yyyy-MM-dd");
-                        dt.Rows[i]["Cerdate"] = Convert.ToDateTime(dt.Rows[i]["ES_Reginfo_CerDate"]).ToString("yyyy-MM-dd");
+                        dt.Rows[i]["Cerdate"] = dt.Rows[i]["ES_Reginfo_CerDate"] == DBNull.Value ? "" : Convert.ToDateTime(dt.Rows[i]["ES_Reginfo_CerDate"]).ToString("yyyy-MM-dd");
                         
                     }
                     string jsonString = oa_manage.DBUtility.DateToJosn.DateTableToJson(dt);
