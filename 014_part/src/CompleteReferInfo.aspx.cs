@@ -16,7 +16,7 @@ public partial class managecp_CompleteReferInfo : System.Web.UI.Page
     {
         this.Button1.Attributes.Add("onclick", "return checktxt();");
         //添加按钮点击处理
-        this.Button1.Attributes.Add("onclick", "this.disabled=true;" + this.ClientScript.GetPostBackEventReference(this.Button1, ""));
+        this.Button1.Attributes.Add("onclick", "if(!checktxt()) return false;this.disabled=true;" + this.ClientScript.GetPostBackEventReference(this.Button1, ""));
 
        //自动换行
         GvList_Info.Attributes.Add("style", "word-break:keep-all;word-wrap:normal");
@@ -90,7 +90,7 @@ public partial class managecp_CompleteReferInfo : System.Web.UI.Page
             }
 
         }
-        // When nothing matches, the grid is not rebound and only the notice is shown.
+        // When nothing matches, the grid is bound to the empty table and the notice is shown.
         if (dt.Rows.Count > 0)
         {
             this.lab_info.Visible = false;
@@ -101,6 +101,8 @@ public partial class managecp_CompleteReferInfo : System.Web.UI.Page
         {
             this.lab_info.Visible = true;
             this.lab_info.Text = "没有查询到数据，请重新选择！！！";
+            this.GvList_Info.DataSource = dt;
+            GvList_Info.DataBind();
         }
 
     }
