@@ -66,6 +66,17 @@ public partial class managecp_ReviewComp : System.Web.UI.Page
     /// <param name="e"></param>
     protected void btn_submit_Click(object sender, EventArgs e)
     {
+        if (Session["username"] == null)
+        {
+            Response.Write("<script>parent.location.href='../login.aspx';</script>");
+            return;
+        }
+        if (umr.GetPermissionsValue(StringHelper.GetScriptName, Session["username"].ToString()) == 0)
+        {
+            Response.Write("<script language=javascript>alert('没有权限查看本页面！！！');</script>");
+            Response.Write("<script>parent.location.href='../index.aspx';</script>");
+            return;
+        }
         DataSet userds = userbll.GetUserInfoByUserName(Session["username"].ToString());
         comMol.Company_Name = txt_cname.Value.Trim();
         comMol.Company_Legal = txt_legal.Text.Trim();
