@@ -41,6 +41,17 @@ public partial class managecp_ReviewInfoByReferUser : System.Web.UI.Page
     }
     protected void Button1_Click(object sender, EventArgs e)
     {
+        if (Session["username"] == null)
+        {
+            Response.Write("<script>parent.location.href='../login.aspx';</script>");
+            return;
+        }
+        if (umr.GetPermissionsValue(StringHelper.GetScriptName, Session["username"].ToString()) == 0)
+        {
+            Response.Write("<script language=javascript>alert('没有权限查看本页面！！！');</script>");
+            Response.Write("<script>parent.location.href='../index.aspx';</script>");
+            return;
+        }
         oa_manage.BLL.ES_ManageUser b2 = new oa_manage.BLL.ES_ManageUser();
         DataSet ds = b2.GetUserInfoByUserName(Session["username"].ToString());
         int userid = Convert.ToInt32(ds.Tables[0].Rows[0]["ManageUser_ID"]);
@@ -52,6 +63,11 @@ public partial class managecp_ReviewInfoByReferUser : System.Web.UI.Page
         DataSet compinfo = bll.GetCompInfoBySernum(regnum);
         DataTable dt = new DataTable();
         dt = compinfo.Tables[0];
+        if (dt.Rows.Count == 0)
+        {
+            Response.Write("<script language=javascript>alert('此流水号不存在，请重新输入流水号！！！');</script>");
+            return;
+        }
         if (dt.Rows[0]["ES_Reginfo_ReviseUserID"].ToString() != "")
         {
             Response.Write("<script language=javascript>alert('此流水号已经被认领，请重新输入流水号！！！');</script>");
