@@ -75,6 +75,11 @@ public partial class managecp_ReviewSelectInfo : System.Web.UI.Page
         mod = new oa_manage.Model.ES_PollingSoft();
         mod.ES_PollingSoftRewFlg = 1;
         //1、先拿取当前用户的ID
+        if (Session["username"] == null)
+        {
+            Response.Write("<script>parent.location.href='../login.aspx';</script>");
+            return;
+        }
         DataSet ds1 = userbll.GetUserInfoByUserName(Session["username"].ToString());
         mod.ES_PollingSoftRewUser = int.Parse(ds1.Tables[0].Rows[0]["ManageUser_ID"].ToString());
         mod.ES_PollingSoftRewDate = DateTime.Now;
