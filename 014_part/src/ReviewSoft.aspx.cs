@@ -42,7 +42,7 @@ public partial class managecp_ReviewSoft : System.Web.UI.Page
                 Response.Write("<script>parent.location.href='../index.aspx';</script>");
                 return;
             }
-            lab_url.Text = Request.UrlReferrer.ToString();
+            lab_url.Text = Request.UrlReferrer != null ? Request.UrlReferrer.ToString() : "";
             if (Request.QueryString["id"] != null)
             {
                 id = Convert.ToInt32(Request.QueryString["id"].ToString());
@@ -203,8 +203,8 @@ public partial class managecp_ReviewSoft : System.Web.UI.Page
                     Int32 filesize = postedFile.ContentLength;
                     if (filesize >= 3072000)
                     {
-                        System.Web.HttpContext.Current.Response.Write("<script language=javascript>alert(上传的图片不能大于3Mb);window.location='" + Request.RawUrl + "'</script>");
-                        break;
+                        System.Web.HttpContext.Current.Response.Write("<script language=javascript>alert('上传的图片不能大于3Mb');window.location='" + Request.RawUrl + "'</script>");
+                        return;
                     }
                     if (!System.IO.Directory.Exists(System.Web.HttpContext.Current.Server.MapPath(ManageFile + DateTime.UtcNow.ToString("yyyyMMdd"))))
                     {
@@ -216,26 +216,27 @@ public partial class managecp_ReviewSoft : System.Web.UI.Page
                         string destPath = Server.MapPath(ManageFile) + DateTime.UtcNow.ToString("yyyyMMdd") + "\\" + fileName;
                         if (System.IO.File.Exists(destPath))
                         {
-                            System.IO.File.Delete(destPath);
+                            fileName = Guid.NewGuid().ToString("N") + "_" + fileName;
+                            destPath = Server.MapPath(ManageFile) + DateTime.UtcNow.ToString("yyyyMMdd") + "\\" + fileName;
                         }
 
                         postedFile.SaveAs(destPath);
                     }
-                    if (System.IO.Path.GetFileName(files[0].FileName) != "")
+                    if (i == 0 && fileName != "")
                     {
-                        model.ES_Reginfo_Acceptance_Scanning = DateTime.UtcNow.ToString("yyyyMMdd") + "/" + System.IO.Path.GetFileName(files[0].FileName);
+                        model.ES_Reginfo_Acceptance_Scanning = DateTime.UtcNow.ToString("yyyyMMdd") + "/" + fileName;
                     }
-                    if (System.IO.Path.GetFileName(files[1].FileName) != "")
+                    if (i == 1 && fileName != "")
                     {
-                        model.ES_Reginfo_Invoice_Scanning = DateTime.UtcNow.ToString("yyyyMMdd") + "/" + System.IO.Path.GetFileName(files[1].FileName);
+                        model.ES_Reginfo_Invoice_Scanning = DateTime.UtcNow.ToString("yyyyMMdd") + "/" + fileName;
                     }
-                    if (System.IO.Path.GetFileName(files[2].FileName) != "")
+                    if (i == 2 && fileName != "")
                     {
-                        model.ES_Reginfo_Certificate_Scanning = DateTime.UtcNow.ToString("yyyyMMdd") + "/" + System.IO.Path.GetFileName(files[2].FileName);
+                        model.ES_Reginfo_Certificate_Scanning = DateTime.UtcNow.ToString("yyyyMMdd") + "/" + fileName;
                     }
-                    if (System.IO.Path.GetFileName(files[3].FileName) != "")
+                    if (i == 3 && fileName != "")
                     {
-                        model.ES_Reginfo_ShangBiaoFile = DateTime.UtcNow.ToString("yyyyMMdd") + "/" + System.IO.Path.GetFileName(files[3].FileName);
+                        model.ES_Reginfo_ShangBiaoFile = DateTime.UtcNow.ToString("yyyyMMdd") + "/" + fileName;
                     }
                 }
             }
@@ -260,7 +261,7 @@ public partial class managecp_ReviewSoft : System.Web.UI.Page
                         result = bll.RewUpdateByID(spregid, model);
                         if (result)
                         {
-                            string str = "alert('成功审核信息！');window.location.href='" + lab_url.Text + "';";
+                            string str = "alert('成功审核信息！');window.location.href='" + System.Web.HttpUtility.JavaScriptStringEncode(lab_url.Text) + "';";
                             this.Page.ClientScript.RegisterStartupScript(this.GetType(), "myscript", str, true);
                         }
                     }
