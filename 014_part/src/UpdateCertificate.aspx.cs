@@ -29,6 +29,11 @@ public partial class managecp_UpdateCertificate : System.Web.UI.Page
     }
     protected void Button1_Click(object sender, EventArgs e)
     {
+        if (Session["username"] == null)
+        {
+            Response.Write("<script>parent.location.href='../login.aspx';</script>");
+            return;
+        }
         oa_manage.BLL.ES_Company_Reginfo regbll = new oa_manage.BLL.ES_Company_Reginfo();
         DataSet ds = regbll.GetSoftInfoBySernumOnTijiao(txt_sernum.Text.Trim());
         DataTable dt = new DataTable();
