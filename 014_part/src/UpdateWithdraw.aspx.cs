@@ -47,6 +47,11 @@ public partial class managecp_UpdateWithdraw : System.Web.UI.Page
                 txt_sernum.Focus();
                 return;
             }
+            if (Session["username"] == null)
+            {
+                Response.Write("<script>parent.location.href='../login.aspx';</script>");
+                return;
+            }
             bool flag = bll.UpdateSoftCerBySernum(dt.Rows[0]["ES_Reginfo_SerialNum"].ToString(), 2, date);
             if (flag)
             {
