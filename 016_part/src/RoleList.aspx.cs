@@ -19,25 +19,26 @@ public partial class rolemanage_RoleList : System.Web.UI.Page
     protected void Page_Load(object sender, EventArgs e)
     {
         Button1.Attributes.Add("onclick", "return check();");
-        if (!IsPostBack)
+        if (Session["username"] == null)
         {
-            if (Session["username"] == null)
+            Response.Write("<script>parent.location.href='../Login.aspx';</script>");
+            Response.End();
+            return;
+        }
+        UserModelRole userRole = new UserModelRole();
+        int PaternTypeValue = userRole.GetUserTypeValue(Session["username"].ToString().Trim());
+        if (PaternTypeValue == 1)
+        {
+            int i = userRole.GetPermissionsValue(StringHelper.GetScriptName,
+                Session["username"].ToString().Trim());
+            if ((i & 2) != 2)
             {
-                Response.Write("<script>parent.location.href='../Login.aspx';</script>");
+                Response.Redirect("../Message.aspx?message=您没有权限查看本页面，请联系管理员！&z=what", true);
                 return;
             }
-            UserModelRole userRole = new UserModelRole();
-            int PaternTypeValue = userRole.GetUserTypeValue(Session["username"].ToString().Trim());
-            if (PaternTypeValue == 1)
-            {
-                int i = userRole.GetPermissionsValue(StringHelper.GetScriptName,
-                    Session["username"].ToString().Trim());
-                if ((i & 2) != 2)
-                {
-                    Response.Redirect("../Message.aspx?message=您没有权限查看本页面，请联系管理员！&z=what", false);
-                    return;
-                }
-            }
+        }
+        if (!IsPostBack)
+        {
             BingGrid();
         }
     }
