@@ -143,6 +143,22 @@ public partial class rolemanage_RolePermissionEdit : System.Web.UI.Page
     }
     protected void Button1_Click(object sender, EventArgs e)
     {
+        if (Session["username"] == null)
+        {
+            Response.Write("<script>parent.location.href='../Login.aspx';</script>");
+            return;
+        }
+        UserModelRole userRole = new UserModelRole();
+        if (userRole.GetUserTypeValue(Session["username"].ToString().Trim()) == 1)
+        {
+            int perm = userRole.GetPermissionsValue(StringHelper.GetScriptName,
+                Session["username"].ToString().Trim());
+            if ((perm & 2) != 2)
+            {
+                Response.Redirect("../Message.aspx?message=您没有权限查看本页面，请联系管理员！&z=what", false);
+                return;
+            }
+        }
         try
         {
             int RoleID = Convert.ToInt32(Request.QueryString["roleid"]);
