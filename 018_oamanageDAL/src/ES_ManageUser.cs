@@ -236,6 +236,10 @@ namespace oa_manage.DAL
                     model.ManageUser_GroupID = int.Parse(ds.Tables[0].Rows[0]["ManageUser_GroupID"].ToString());
                 }
                 model.ManageUser_Email = ds.Tables[0].Rows[0]["ManageUser_Email"].ToString();
+                if (ds.Tables[0].Rows[0]["ManageUser_Type"].ToString() != "")
+                {
+                    model.ManageUser_Type = int.Parse(ds.Tables[0].Rows[0]["ManageUser_Type"].ToString());
+                }
                 if (ds.Tables[0].Rows[0]["ManageUser_Status"].ToString() != "")
                 {
                     model.ManageUser_Status = int.Parse(ds.Tables[0].Rows[0]["ManageUser_Status"].ToString());
