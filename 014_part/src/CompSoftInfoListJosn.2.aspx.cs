@@ -86,7 +86,7 @@ public partial class managecp_CompSoftInfoListByIDJosn : System.Web.UI.Page
                 for (int i = 0; i < dt.Rows.Count; i++)
                 {
                     dt.Rows[i]["SubDate"] = Convert.ToDateTime(dt.Rows[i]["ES_Reginfo_SubDate"]).ToString("yyyy-MM-dd");
-                    dt.Rows[i]["CerDate"] = Convert.ToDateTime(dt.Rows[i]["ES_Reginfo_CerDate"]).ToString("yyyy-MM-dd");
+                    dt.Rows[i]["CerDate"] = dt.Rows[i]["ES_Reginfo_CerDate"] == DBNull.Value ? "" : Convert.ToDateTime(dt.Rows[i]["ES_Reginfo_CerDate"]).ToString("yyyy-MM-dd");
                     if (dt.Rows[i]["ES_Reginfo_GetCerDate"].ToString() != "")
                     {
                         dt.Rows[i]["GetCerdate"] = Convert.ToDateTime(dt.Rows[i]["ES_Reginfo_GetCerDate"]).ToString("yyyy-MM-dd");
@@ -207,7 +207,7 @@ public partial class managecp_CompSoftInfoListByIDJosn : System.Web.UI.Page
                     for (int i = 0; i < dt.Rows.Count; i++)
                     {
                         dt.Rows[i]["SubDate"] = Convert.ToDateTime(dt.Rows[i]["ES_Reginfo_SubDate"]).ToString("yyyy-MM-dd");
-                        dt.Rows[i]["CerDate"] = Convert.ToDateTime(dt.Rows[i]["ES_Reginfo_CerDate"]).ToString("yyyy-MM-dd");
+                        dt.Rows[i]["CerDate"] = dt.Rows[i]["ES_Reginfo_CerDate"] == DBNull.Value ? "" : Convert.ToDateTime(dt.Rows[i]["ES_Reginfo_CerDate"]).ToString("yyyy-MM-dd");
                         if (dt.Rows[i]["ES_Reginfo_GetCerDate"].ToString() != "")
                         {
                             dt.Rows[i]["GetCerdate"] = Convert.ToDateTime(dt.Rows[i]["ES_Reginfo_GetCerDate"]).ToString("yyyy-MM-dd");

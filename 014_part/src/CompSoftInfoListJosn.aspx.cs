@@ -103,7 +103,7 @@ public partial class managecp_CompSoftInfoListJosn :System.Web.UI.Page
                 for(int i=0;i<dt.Rows.Count;i++)
                 {
                 dt.Rows[i]["Subdate"] = Convert.ToDateTime(dt.Rows[i]["ES_Reginfo_SubDate"]).ToString("yyyy-MM-dd");
-                dt.Rows[i]["Cerdate"] = Convert.ToDateTime(dt.Rows[i]["ES_Reginfo_CerDate"]).ToString("yyyy-MM-dd");
+                dt.Rows[i]["Cerdate"] = dt.Rows[i]["ES_Reginfo_CerDate"] == DBNull.Value ? "" : Convert.ToDateTime(dt.Rows[i]["ES_Reginfo_CerDate"]).ToString("yyyy-MM-dd");
                     if (dt.Rows[i]["ES_Reginfo_GetCerDate"].ToString() != "")
                     {
                         dt.Rows[i]["GetCerdate"] = Convert.ToDateTime(dt.Rows[i]["ES_Reginfo_GetCerDate"]).ToString("yyyy-MM-dd");
@@ -246,7 +246,7 @@ public partial class managecp_CompSoftInfoListJosn :System.Web.UI.Page
                     for (int i = 0; i < dt.Rows.Count; i++)
                     {
                         dt.Rows[i]["Subdate"] = Convert.ToDateTime(dt.Rows[i]["ES_Reginfo_SubDate"]).ToString("yyyy-MM-dd");
-                        dt.Rows[i]["Cerdate"] = Convert.ToDateTime(dt.Rows[i]["ES_Reginfo_CerDate"]).ToString("yyyy-MM-dd");
+                        dt.Rows[i]["Cerdate"] = dt.Rows[i]["ES_Reginfo_CerDate"] == DBNull.Value ? "" : Convert.ToDateTime(dt.Rows[i]["ES_Reginfo_CerDate"]).ToString("yyyy-MM-dd");
                         if (dt.Rows[i]["ES_Reginfo_GetCerDate"].ToString() != "")
                         {
                             dt.Rows[i]["GetCerdate"] = Convert.ToDateTime(dt.Rows[i]["ES_Reginfo_GetCerDate"]).ToString("yyyy-MM-dd");
