@@ -19,7 +19,7 @@ public partial class managecp_CompleteMaterialInfo : System.Web.UI.Page
     protected void Page_Load(object sender, EventArgs e)
     {
         Button1.Attributes.Add("onclick", "return checktxt();");
-        Button1.Attributes.Add("onclick", "this.disabled=true;" + ClientScript.GetPostBackEventReference(Button1, "")); 
+        Button1.Attributes.Add("onclick", "if(!checktxt()) return false;this.disabled=true;" + ClientScript.GetPostBackEventReference(Button1, "")); 
         GvList_Info.Attributes.Add("style", "word-break:keep-all;word-wrap:normal");//超出表格边框，而不换行
         GvList_Info.Attributes.Add("style", "word-break:break-all;word-wrap:break-word");//自动换行显示
         if (!IsPostBack)
@@ -86,6 +86,8 @@ public partial class managecp_CompleteMaterialInfo : System.Web.UI.Page
         else {
             lab_info.Visible = true;
             lab_info.Text = "没有查询到数据，请重新选择！！！";
+            GvList_Info.DataSource = dtTemp;
+            GvList_Info.DataBind();
         }
     }
 
