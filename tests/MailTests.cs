@@ -105,6 +105,10 @@ namespace Tests
             Assert.Contains("成功修改收件人信息", admin.LastUrl);
             Assert.Equal("2", Db.Scalar("select ES_SendMailInfo_Flag from ES_SendMailInfo where ES_SendMailInfo_ID=" + id).ToString());
             Assert.Contains("<td>改名" + tag + "</td>", admin.Get("sendmail/sendmailinfolist.aspx"));
+            string other = AddMailbox(admin, tag + "b");
+            url = "sendmail/sendmailinfo.aspx?setid=" + setid;
+            admin.PostBack(url, admin.Get(url), Recipient(other, "b" + tag + "@customer.com", "客户", "1"));
+            Assert.Equal(other, Db.Scalar("select ES_SetMailInfo_ID from ES_SendMailInfo where ES_SendMailInfo_Mail='b" + tag + "@customer.com'").ToString());
         }
 
         [Fact]

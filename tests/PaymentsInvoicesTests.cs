@@ -200,12 +200,16 @@ namespace Tests
             Site site = Site.LoggedIn();
             string tag = Tag();
             string url = "financemanage/FinanceAddBinkInfo.aspx";
-            site.PostBackFiles(url, site.Get(url), F("txt_jiner", "5000", "txt_moneydate", "2023-02-03", "typenum", Account.ToString(), "txt_count", tag, "Button1", "保存"), Png, "binkfile=" + tag + ".png");
+            site.PostBackFiles(url, site.Get(url), F("txt_jiner", "5000.50", "txt_moneydate", "2023-02-03", "typenum", Account.ToString(), "txt_count", tag, "Button1", "保存"), Png, "binkfile=" + tag + ".png");
             Assert.Contains("成功添加银行打款信息", site.LastUrl);
             string id = One("select ES_PlayMoney_BankID from ES_PlayMoney_Bank where ES_PlayMoney_BankInputCount='" + tag + "'");
             url = "financemanage/FinanceAddBinkInfo.aspx?id=" + id;
-            site.PostBackFiles(url, site.Get(url), F("txt_jiner", "5200", "txt_moneydate", "2023-02-03", "typenum", Account.ToString(), "txt_count", tag, "Button1", "保存"), Png, "binkfile=");
+            string form = site.Get(url);
+            Assert.Contains("value=\"5000.50\"", form);
+            site.PostBackFiles(url, form, F("txt_jiner", "5200", "txt_moneydate", "2023-02-03", "typenum", Account.ToString(), "txt_count", tag, "Button1", "保存"), Png, "binkfile=");
             Assert.Contains("成功修改银行打款信息", site.LastUrl);
+            site.PostBackFiles("financemanage/FinanceAddBinkInfo.aspx", site.Get("financemanage/FinanceAddBinkInfo.aspx"), F("txt_jiner", "100", "txt_moneydate", "2023-02-04", "typenum", Account.ToString(), "txt_count", tag + "B", "Button1", "保存"), Png, "binkfile=" + tag + ".png");
+            Assert.NotEqual(One("select ES_PlayMoney_BankFile from ES_PlayMoney_Bank where ES_PlayMoney_BankID=" + id), One("select ES_PlayMoney_BankFile from ES_PlayMoney_Bank where ES_PlayMoney_BankInputCount='" + tag + "B'"));
             Assert.Equal("5200.00|" + tag + ".png", One("select concat(ES_PlayMoney_BankNum,'|',substring_index(ES_PlayMoney_BankFile,'/',-1)) from ES_PlayMoney_Bank where ES_PlayMoney_BankID=" + id));
 
             Assert.Contains("工行基本户", site.Get("financemanage/FinanceBinkInfoList.aspx"));
@@ -306,7 +310,7 @@ namespace Tests
         {
             Site site = Site.LoggedIn();
             string tag = Tag();
-            int user = User(tag, 0);
+            int user = User(tag, 0), other = User(tag + "B", 0);
             Pay(Reg(tag, user), tag, 3000, 1200, "2024-06-01", user, 1, 6, "2024");
             Pay(Reg(tag + "B", user), tag + "B", 2000, 800, "2024-06-20", user, 1, 6, "2024");
             string url = "financemanage/script/CompleteBusinessInfo.aspx";
@@ -321,6 +325,9 @@ namespace Tests
             Assert.Contains("成功添加2024-6利润", site.PostBack(url, page, fields));
             Assert.Equal("2000.00|2", One("select concat(ES_Performance_Amount,'|',ES_Performance_PackNum) from ES_Performance where ES_Performance_UserID=" + user));
             Assert.Contains("成功更新2024-6利润", site.PostBack(url, page, fields));
+            fields["ddl_name"] = other.ToString();
+            Assert.Contains("成功添加2024-6利润", site.PostBack(url, page, fields));
+            Assert.Equal("0.00|0", One("select concat(ES_Performance_Amount,'|',ES_Performance_PackNum) from ES_Performance where ES_Performance_UserID=" + other));
 
             Assert.Matches("\"员工" + tag + "\":\\[(\\d+,)*2000(,\\d+)*\\]", site.Get("financemanage/GetAllInfoJosn.aspx?type=usersum&getnum=1"));
             Assert.Matches("\"员工" + tag + "\":\\[(\\d+,)*2(,\\d+)*\\]", site.Get("financemanage/GetAllInfoJosn.aspx?type=usersum&getnum=2"));

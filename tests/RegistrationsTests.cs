@@ -256,9 +256,11 @@ namespace Tests
         public void TrademarkListNumberReceiptsAndDetails()
         {
             string tag = Tag();
-            int id = Reg(NewUser(tag), tag, 3, Content(tag), "2026-05-05");
+            int user = NewUser(tag), id = Reg(user, tag, 3, Content(tag), "2026-05-05"), pending = Reg(user, tag + "P", 3, Content(tag + "P"), "2026-05-06");
+            Db.Execute("update ES_Company_Reginfo set ES_Reginfo_CerDate=null where ES_Reginfo_ID=" + pending);
             Site site = Site.LoggedIn(tag, "pw");
             Assert.Contains("CompTmInfoListJosn.aspx", site.Get("managecp/CompTmInfoList.aspx"));
+            Assert.Contains(pending, Ids(site.Post("managecp/CompTmInfoListJosn.aspx", F("current", "1", "perPage", "100000"))));
             Assert.Contains(id, Ids(site.Post("managecp/CompTmInfoListJosn.aspx", F("current", "1", "perPage", "100000"))));
 
             string url = "managecp/AddShangBiaoRegnum.aspx?id=" + id;

@@ -85,11 +85,13 @@ namespace Tests
             AddUser(admin, name, "pw", first);
             string id = Db.Scalar("select ManageUser_ID from ES_ManageUser where ManageUser_UserName='" + name + "'").ToString();
             string url = "manageuser/EditUserInfo.aspx?userid=" + id;
+            object type = Db.Scalar("select ManageUser_Type from ES_ManageUser where ManageUser_ID=" + id);
             admin.PostBack(url, admin.Get(url), new Dictionary<string, string> {
                 { "U_LoginName", name }, { "U_Password", "pw2" }, { "U_CName", "改名" }, { "U_Sex", "1" }, { "U_Type", "0" }, { "U_Status", "0" },
                 { "ddl_name", "" }, { "hidValue", second.ToString() }, { "Button1", "保存" } });
             Assert.Contains("修改用户成功", admin.LastUrl);
             Assert.Equal("改名", Db.Scalar("select ManageUser_ChinaName from ES_ManageUser where ManageUser_ID=" + id));
+            Assert.Equal(type, Db.Scalar("select ManageUser_Type from ES_ManageUser where ManageUser_ID=" + id));
             Assert.Equal(second.ToString(), Db.Scalar("select group_concat(ManageRole_ID) from ES_Manage_User_Role_Maping where ManageUser_ID=" + id).ToString());
             Assert.Contains("乙" + name, Regex.Match(admin.Get(url), "<select[^>]*name=\"rightbox\".*?</select>", RegexOptions.Singleline).Value);
         }
