@@ -65,10 +65,12 @@ public class GetUrlCookie
          Stream newStream = wr.GetRequestStream();
          newStream.Write(bytes, 0, bytes.Length);
          newStream.Close();
-         HttpWebResponse wp = (HttpWebResponse)wr.GetResponse();
-         StreamReader sr = new StreamReader(wp.GetResponseStream(), Encoding.Default);
-         string sHtml = sr.ReadToEnd();
-         return sHtml;
+         using (HttpWebResponse wp = (HttpWebResponse)wr.GetResponse())
+         using (StreamReader sr = new StreamReader(wp.GetResponseStream(), Encoding.Default))
+         {
+             string sHtml = sr.ReadToEnd();
+             return sHtml;
+         }
     }
     public string GetHtml(string url, string postData, CookieContainer container)
     {
@@ -83,11 +85,12 @@ public class GetUrlCookie
         Stream newStream = wr.GetRequestStream();
         newStream.Write(bytes, 0, bytes.Length);
         newStream.Close();
-        HttpWebResponse wp = (HttpWebResponse)wr.GetResponse();
-        StreamReader sr = new StreamReader(wp.GetResponseStream(), Encoding.Default);
-
-        string sHtml = sr.ReadToEnd();
-        return sHtml;
+        using (HttpWebResponse wp = (HttpWebResponse)wr.GetResponse())
+        using (StreamReader sr = new StreamReader(wp.GetResponseStream(), Encoding.Default))
+        {
+            string sHtml = sr.ReadToEnd();
+            return sHtml;
+        }
     }
     public string GetHtml(string url,CookieContainer container)
     {
@@ -100,10 +103,11 @@ public class GetUrlCookie
         request.ContentType = "application/x-www-form-urlencoded";
         try
         {
-            HttpWebResponse response = (HttpWebResponse)request.GetResponse();
-            StreamReader reader = new StreamReader(response.GetResponseStream(), Encoding.GetEncoding("gb2312"));
-
-            htmlcode = reader.ReadToEnd();
+            using (HttpWebResponse response = (HttpWebResponse)request.GetResponse())
+            using (StreamReader reader = new StreamReader(response.GetResponseStream(), Encoding.GetEncoding("gb2312")))
+            {
+                htmlcode = reader.ReadToEnd();
+            }
         }
         catch (Exception ex)
         {

@@ -169,10 +169,12 @@ public partial class getinfo_getcerinfojson : System.Web.UI.Page
     {
 
         HttpWebRequest res = (HttpWebRequest)WebRequest.Create(url);      //获取web请求
-        HttpWebResponse ret = (HttpWebResponse)res.GetResponse();       //接收web响应
+        using (HttpWebResponse ret = (HttpWebResponse)res.GetResponse())       //接收web响应
         // The page is decoded as gb2312. Reading it as UTF-8 would garble the Chinese text.
-        StreamReader s = new StreamReader(ret.GetResponseStream(), System.Text.Encoding.GetEncoding(pagecodeing));        //读入响应流给一个流读取器，因为.net使用UTF—8作为其默认编码，所以要指定页面编码输入
-        return s.ReadToEnd();  //返回流读取器中存储的字符串
+        using (StreamReader s = new StreamReader(ret.GetResponseStream(), System.Text.Encoding.GetEncoding(pagecodeing)))        //读入响应流给一个流读取器，因为.net使用UTF—8作为其默认编码，所以要指定页面编码输入
+        {
+            return s.ReadToEnd();  //返回流读取器中存储的字符串
+        }
     }
     /// <summary>
     /// Removes brackets, quotes, colons, semicolons, tabs and line breaks. A null input returns an

@@ -421,9 +421,11 @@ public partial class managecp_GetRegTypeJosn : System.Web.UI.Page
     private string GetPage(string url, string pagecodeing)
     {
         System.Net.HttpWebRequest webRequest = (System.Net.HttpWebRequest)System.Net.WebRequest.Create(url);
-        System.Net.HttpWebResponse webResponse = (System.Net.HttpWebResponse)webRequest.GetResponse();
-        System.IO.StreamReader sr = new System.IO.StreamReader(webResponse.GetResponseStream(), System.Text.Encoding.GetEncoding(pagecodeing));
-        return sr.ReadToEnd();
+        using (System.Net.HttpWebResponse webResponse = (System.Net.HttpWebResponse)webRequest.GetResponse())
+        using (System.IO.StreamReader sr = new System.IO.StreamReader(webResponse.GetResponseStream(), System.Text.Encoding.GetEncoding(pagecodeing)))
+        {
+            return sr.ReadToEnd();
+        }
     }
 
     /// <summary>

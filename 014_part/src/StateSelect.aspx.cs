@@ -44,9 +44,11 @@ public partial class managecp_stateselect : System.Web.UI.Page
     private string GetPage(string url, string pagecodeing)
     {
         HttpWebRequest request = (HttpWebRequest)HttpWebRequest.Create(url);
-        HttpWebResponse response = (HttpWebResponse)request.GetResponse();
-        StreamReader reader = new StreamReader(response.GetResponseStream(), System.Text.Encoding.GetEncoding(pagecodeing));
-        return reader.ReadToEnd();
+        using (HttpWebResponse response = (HttpWebResponse)request.GetResponse())
+        using (StreamReader reader = new StreamReader(response.GetResponseStream(), System.Text.Encoding.GetEncoding(pagecodeing)))
+        {
+            return reader.ReadToEnd();
+        }
     }
     //获取符合条件HTML块
     

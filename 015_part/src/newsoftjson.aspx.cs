@@ -49,9 +49,11 @@ public partial class getinfo_newsoft_newsoftjson : System.Web.UI.Page
 
         try
         {
-            HttpWebResponse HttpResponses = (HttpWebResponse)Http.GetResponse();
-            StreamReader getReqStreams = new StreamReader(HttpResponses.GetResponseStream(), Encoding.GetEncoding("utf-8"));
-            retString = getReqStreams.ReadToEnd();
+            using (HttpWebResponse HttpResponses = (HttpWebResponse)Http.GetResponse())
+            using (StreamReader getReqStreams = new StreamReader(HttpResponses.GetResponseStream(), Encoding.GetEncoding("utf-8")))
+            {
+                retString = getReqStreams.ReadToEnd();
+            }
         }
         catch (Exception er)
         {
@@ -80,11 +82,13 @@ public partial class getinfo_newsoft_newsoftjson : System.Web.UI.Page
         outStream.Write(data, 0, data.Length);
         outStream.Close();
         //接收响应流
-        HttpWebResponse wr = (System.Net.HttpWebResponse)Http.GetResponse();
+        using (HttpWebResponse wr = (System.Net.HttpWebResponse)Http.GetResponse())
         // The response is decoded with the server's default code page, unlike the GET overload,
         // which always uses UTF-8.
-        StreamReader sr = new StreamReader(wr.GetResponseStream(), System.Text.Encoding.Default);
-        string str_return = sr.ReadToEnd();
-        return str_return;
+        using (StreamReader sr = new StreamReader(wr.GetResponseStream(), System.Text.Encoding.Default))
+        {
+            string str_return = sr.ReadToEnd();
+            return str_return;
+        }
     }
 }
