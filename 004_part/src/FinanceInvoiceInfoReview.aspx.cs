@@ -125,13 +125,14 @@ public partial class financemanage_FinanceReviewReceInfo : System.Web.UI.Page
                         String targetPath = Server.MapPath(ManageFile) + DateTime.UtcNow.ToString("yyyyMMdd") + "\\" + objFileName;
                         if (File.Exists(targetPath))
                         {
-                            File.Delete(targetPath);
+                            objFileName = Guid.NewGuid().ToString("N") + "_" + objFileName;
+                            targetPath = Server.MapPath(ManageFile) + DateTime.UtcNow.ToString("yyyyMMdd") + "\\" + objFileName;
                         }
                         file.SaveAs(targetPath);
                     }
-                    if (System.IO.Path.GetFileName(uploadFiles[0].FileName) != "")
+                    if (i == 0 && objFileName != "")
                     {
-                        filemod.ES_Receipt_FileImg = DateTime.UtcNow.ToString("yyyyMMdd") + "/" + System.IO.Path.GetFileName(uploadFiles[0].FileName);
+                        filemod.ES_Receipt_FileImg = DateTime.UtcNow.ToString("yyyyMMdd") + "/" + objFileName;
                     }
                 }
             }

@@ -79,16 +79,18 @@ public partial class managecp_AddCertificate : System.Web.UI.Page
 
                         if (System.IO.File.Exists(newPath))
                         {
-                            System.IO.File.Delete(newPath);
+                            FileName = Guid.NewGuid().ToString("N") + "_" + FileName;
+                            newPath = Server.MapPath(ManageFile) + System.DateTime.UtcNow.ToString("yyyyMMdd") + "\\" + FileName;
                         }
                         file.SaveAs(newPath);
                     }
-                    mod.ES_Reginfo_Certificate_Scanning = System.DateTime.UtcNow.ToString("yyyyMMdd") + "/" + System.IO.Path.GetFileName(files[0].FileName);
-                    if (files.Count>1)
+                    if (i == 0 && FileName != "")
+                        mod.ES_Reginfo_Certificate_Scanning = System.DateTime.UtcNow.ToString("yyyyMMdd") + "/" + FileName;
+                    if (i == 1 && FileName != "")
                     {
-                        mod.ES_Reginfo_SampleFile = System.DateTime.UtcNow.ToString("yyyyMMdd") + "/" + System.IO.Path.GetFileName(files[1].FileName);
+                        mod.ES_Reginfo_SampleFile = System.DateTime.UtcNow.ToString("yyyyMMdd") + "/" + FileName;
                     }
-                    else
+                    else if (files.Count <= 1)
                     {
                         mod.ES_Reginfo_SampleFile="";
                     }
