@@ -113,7 +113,7 @@ public partial class financemanage_FinanceReviewReceInfo : System.Web.UI.Page
                     if (intlen >= 3072000)  //大小在3M以内即3072000
                     {
                         System.Web.HttpContext.Current.Response.Write("<script language=javascript>alert('上传的图片不能大于3Mb');window.location='" + Request.RawUrl + "'</script>");
-                        break;
+                        return;
                     }
                     if (!Directory.Exists(System.Web.HttpContext.Current.Server.MapPath(ManageFile + DateTime.UtcNow.ToString("yyyyMMdd"))))
                     {

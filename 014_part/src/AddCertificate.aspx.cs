@@ -64,7 +64,7 @@ public partial class managecp_AddCertificate : System.Web.UI.Page
                     if (fileSize >= 3072000)
                     {
                         HttpContext.Current.Response.Write("<script language=javascript>alert('上传的图片不能大于3Mb');window.location='" + Request.RawUrl + "'</script>");
-                        break;
+                        return;
                     }
                     if (!Directory.Exists(HttpContext.Current.Server.MapPath(ManageFile + System.DateTime.UtcNow.ToString("yyyyMMdd"))))
                     {
