@@ -140,6 +140,8 @@ public partial class financemanage_FinanceReviewReceInfo : System.Web.UI.Page
         catch (Exception ex)
         {
             string mrr = ex.Message;
+            Response.Redirect("../Message.aspx?message=更新发票内容失败！&z=no", false);
+            return;
         }
         bool rrs = filebll.UpdateByID(filemod);
         if (rrs == true)
