@@ -89,6 +89,15 @@ public partial class financemanage_FinanceReviewReceInfo : System.Web.UI.Page
         recmod.ES_ReceiptCount = txt_count.Text.Trim();
         recmod.ES_ReceiptTypeName = Convert.ToInt32(typenum.Items[typenum.SelectedIndex].Value);
         recmod.ES_ReceiptID = recid;//接收的项目收款记录编号
+        for (int j = 0; j < Request.Files.Count; j++)
+        {
+            string checkName = Path.GetFileName(Request.Files[j].FileName);
+            if (!string.IsNullOrEmpty(checkName) && Array.IndexOf(new string[] { ".jpg", ".jpeg", ".png", ".gif", ".bmp" }, Path.GetExtension(checkName).ToLower()) < 0)
+            {
+                Response.Write("<script language=javascript>alert('只能上传图片文件');window.location='" + Request.RawUrl + "'</script>");
+                return;
+            }
+        }
         if (cb_xiugai.Checked == true)//需要修改
         {
            oa_manage.BLL.ES_Receipt receiptbll = new oa_manage.BLL.ES_Receipt();
