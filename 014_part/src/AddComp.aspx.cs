@@ -87,6 +87,11 @@ public partial class managecp_AddComp : System.Web.UI.Page
         company.Company_Delivery_Phone=txt_devphone.Text.Trim();
         company.Company_Delivery_Tel=txt_devtel.Text.Trim();
         company.Company_Delivery_Address=txt_devaddress.Text.Trim();
+        if (Request.QueryString["id"] == null && combll.CheckExitByName(softhtmlstr(txt_cname.Value.ToString()).Trim(),int.Parse(dsuser.Tables[0].Rows[0]["ManageUser_ID"].ToString())) > 0)
+        {
+            Response.Write("<script>alert('本企业已经登记不能重复添加！');</script>");
+            return;
+        }
         HttpFileCollection files = HttpContext.Current.Request.Files;
         string sql = "";
         try
