@@ -126,7 +126,7 @@ namespace Tests
             string preview = admin.Get("sendmail/seetemp.aspx?id=" + id);
             Assert.Contains("<h3>新" + tag + "</h3>", preview);
             Assert.Contains("<p>改过的" + tag + "</p>", preview);
-            Assert.Contains("<a href=/upload/MailTemp/" + file + ">" + tag + "</a>", preview);
+            Assert.Contains("<a href=\"/upload/MailTemp/" + file + "\">" + tag + "</a>", preview);
         }
 
         [Fact]

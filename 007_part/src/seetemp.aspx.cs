@@ -64,7 +64,7 @@ public partial class sendmail_seetemp : System.Web.UI.Page
             string[] sArray0 = all.Split('/');
             string showname = sArray0[1];
             string f = ManageFile + files;
-            downloadfiles = "<a href=" + f + ">" + showname + "</a>\r\n";
+            downloadfiles = "<a href=\"" + HttpUtility.HtmlAttributeEncode(f) + "\">" + HttpUtility.HtmlEncode(showname) + "</a>\r\n";
         }
         return downloadfiles;
     }
