@@ -49,6 +49,21 @@ public partial class manageuser_ManageUserInfo : System.Web.UI.Page
     }
     protected void Button1_Click(object sender, EventArgs e)
     {
+        if (Session["username"] == null)
+        {
+            Response.Write("<script>parent.location.href='../Login.aspx';</script>");
+            return;
+        }
+        UserModelRole umr = new UserModelRole();
+        if (umr.GetUserTypeValue(Session["username"].ToString().Trim()) == 1)
+        {
+            int per = umr.GetPermissionsValue(oa_manage.DBUtility.StringHelper.GetScriptName, Session["username"].ToString().Trim());
+            if ((per & 2) != 2)
+            {
+                Response.Redirect("../Message.aspx?message=您没有权限查看本页面，请联系管理员！&z=what", false);
+                return;
+            }
+        }
         if (U_BirthDay.Text.Trim() != "")
         {
             userinfo.ManageUser_Birthday = Convert.ToDateTime(U_BirthDay.Text.Trim());

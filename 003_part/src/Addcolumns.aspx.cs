@@ -46,6 +46,21 @@ public partial class module_AddColumns : System.Web.UI.Page
     }
     protected void Button1_Click(object sender, EventArgs e)
     {
+        if (Session["username"] == null)
+        {
+            Response.Write("<script>parent.location.href='../Login.aspx';</script>");
+            return;
+        }
+        UserModelRole user = new UserModelRole();
+        if (user.GetUserTypeValue(Session["username"].ToString().Trim()) == 1)
+        {
+            int Roleconstants = user.GetPermissionsValue(oa_manage.DBUtility.StringHelper.GetScriptName, Session["username"].ToString().Trim());
+            if ((Roleconstants & 2) != 2)
+            {
+                Response.Redirect("../Message.aspx?message=您没有权限查看本页面，请联系管理员！&z=what", false);
+                return;
+            }
+        }
         int id = Convert.ToInt32(Request.QueryString["id"]);
         model.Module_PageCode = M_PageCode.Text.Trim();
         model.Module_Name = M_CName.Text.Trim();
