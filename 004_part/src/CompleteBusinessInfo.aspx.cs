@@ -59,6 +59,17 @@ public partial class financemanage_script_CompleteBusinessInfo : System.Web.UI.P
 
     protected void Button1_Click(object sender, EventArgs e)
     {
+        if (Session["username"] == null)
+        {
+            Response.Write("<script>parent.location.href='../login.aspx';</script>");
+            return;
+        }
+        if (umr.GetPermissionsValue(oa_manage.DBUtility.StringHelper.GetScriptName, Session["username"].ToString()) == 0)
+        {
+            Response.Write("<script language=javascript>alert('没有权限查看本页面！！！');</script>");
+            Response.Write("<script>parent.location.href='../index.aspx';</script>");
+            return;
+        }
         oa_manage.BLL.ES_Company_Reginfo bll = new oa_manage.BLL.ES_Company_Reginfo();
         int userid = Convert.ToInt32(ddl_name.SelectedValue);
         string companyname = "";
@@ -188,6 +199,17 @@ public partial class financemanage_script_CompleteBusinessInfo : System.Web.UI.P
 
     protected void Button2_Click(object sender, EventArgs e)
     {
+        if (Session["username"] == null)
+        {
+            Response.Write("<script>parent.location.href='../login.aspx';</script>");
+            return;
+        }
+        if (umr.GetPermissionsValue(oa_manage.DBUtility.StringHelper.GetScriptName, Session["username"].ToString()) == 0)
+        {
+            Response.Write("<script language=javascript>alert('没有权限查看本页面！！！');</script>");
+            Response.Write("<script>parent.location.href='../index.aspx';</script>");
+            return;
+        }
         oa_manage.BLL.ES_Company_Reginfo bll = new oa_manage.BLL.ES_Company_Reginfo();
         int userid = Convert.ToInt32(ddl_name.SelectedValue);
         string companyname = "";
@@ -275,6 +297,17 @@ public partial class financemanage_script_CompleteBusinessInfo : System.Web.UI.P
    //统计利润额
     protected void btn_addnum_Click(object sender, EventArgs e)
     {
+        if (Session["username"] == null)
+        {
+            Response.Write("<script>parent.location.href='../login.aspx';</script>");
+            return;
+        }
+        if (umr.GetPermissionsValue(oa_manage.DBUtility.StringHelper.GetScriptName, Session["username"].ToString()) == 0)
+        {
+            Response.Write("<script language=javascript>alert('没有权限查看本页面！！！');</script>");
+            Response.Write("<script>parent.location.href='../index.aspx';</script>");
+            return;
+        }
         oa_manage.BLL.ES_Performance bll = new oa_manage.BLL.ES_Performance();
         oa_manage.Model.ES_Performance model = new oa_manage.Model.ES_Performance();
         int userid = Convert.ToInt32(ddl_name.SelectedValue);

@@ -75,6 +75,17 @@ public partial class financemanage_CompleteRegStatistics : System.Web.UI.Page
     UserModelRole umr = new UserModelRole();
     protected void Button1_Click(object sender, EventArgs e)
     {
+        if (Session["username"] == null)
+        {
+            Response.Write("<script>parent.location.href='../login.aspx';</script>");
+            return;
+        }
+        if (umr.GetPermissionsValue(StringHelper.GetScriptName, Session["username"].ToString()) == 0)
+        {
+            Response.Write("<script language=javascript>alert('没有权限查看本页面！！！');</script>");
+            Response.Write("<script>parent.location.href='../index.aspx';</script>");
+            return;
+        }
         string strattdateup = txt_statedate.Text.Trim().ToString();
         string strattdatedown = txt_enddate.Text.Trim().ToString();
         if (string.IsNullOrEmpty(ddl_name.SelectedValue))

@@ -83,6 +83,17 @@ public partial class financemanage_FinanceReviewReceInfo : System.Web.UI.Page
     }
     protected void Button1_Click(object sender, EventArgs e)
     {
+        if (Session["username"] == null)
+        {
+            Response.Write("<script>parent.location.href='../login.aspx';</script>");
+            return;
+        }
+        if (umr.GetPermissionsValue(StringHelper.GetScriptName, Session["username"].ToString()) == 0)
+        {
+            Response.Write("<script language=javascript>alert('没有权限查看本页面！！！');</script>");
+            Response.Write("<script>parent.location.href='../index.aspx';</script>");
+            return;
+        }
         recid = Convert.ToInt32(ViewState["recid"]);
         recmod = new oa_manage.Model.ES_Receipt();//收款表
         recmod.ES_ReceiptCopName = txt_taitou.Value.Trim();
