@@ -46,6 +46,11 @@ public partial class managecp_AddCertificate : System.Web.UI.Page
 
     protected void btn_submit_Click(object sender, EventArgs e)
     {
+        if (Session["username"] == null)
+        {
+            Response.Write("<script>parent.location.href='../login.aspx';</script>");
+            return;
+        }
         oa_manage.BLL.ES_Company_Reginfo bll = new oa_manage.BLL.ES_Company_Reginfo();
         oa_manage.Model.ES_Company_Reginfo mod = new oa_manage.Model.ES_Company_Reginfo();
         mod.ES_Reginfo_CertificateNo=txt_regnum.Text.Trim();

@@ -45,6 +45,11 @@ public partial class managecp_AddComp : System.Web.UI.Page
     }
     protected void btn_submit_Click(object sender, EventArgs e)
     {
+        if (Session["username"] == null)
+        {
+            Response.Write("<script>parent.location.href='../login.aspx';</script>");
+            return;
+        }
         DataTable dt = new DataTable();
         oa_manage.BLL.ES_Company bll1 = new oa_manage.BLL.ES_Company();
         DataSet ds1 = bll1.GetList(1, "", "Company_Reorder desc");

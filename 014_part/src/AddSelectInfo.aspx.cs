@@ -133,6 +133,11 @@ public partial class managecp_AddSelectInfo : System.Web.UI.Page
     }
     protected void modulelist_RowUpdating(object sender, GridViewUpdateEventArgs e)
     {
+        if (Session["username"] == null)
+        {
+            Response.Write("<script>parent.location.href='../login.aspx';</script>");
+            return;
+        }
         mod = new oa_manage.Model.ES_PollingSoft();
         GridViewRow row = modulelist.Rows[e.RowIndex];
 

@@ -91,6 +91,11 @@ public partial class managecp_AddShangBiaoRegnum : System.Web.UI.Page
     }
     protected void btn_submit_Click(object sender, EventArgs e)
     {
+        if (Session["username"] == null)
+        {
+            Response.Write("<script>parent.location.href='../login.aspx';</script>");
+            return;
+        }
         try
         {
             int yuzhishuju = 0;

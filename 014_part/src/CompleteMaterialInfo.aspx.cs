@@ -50,6 +50,11 @@ public partial class managecp_CompleteMaterialInfo : System.Web.UI.Page
 
     protected void Button1_Click(object sender, EventArgs e)
     {
+        if (Session["username"] == null)
+        {
+            Response.Write("<script>parent.location.href='../login.aspx';</script>");
+            return;
+        }
         string title = txt_sernum.Text.Trim();
         int userid = Convert.ToInt32(ddl_name.SelectedValue);
         string cerdate = txt_statedate.Text.Trim().ToString();
@@ -93,6 +98,11 @@ public partial class managecp_CompleteMaterialInfo : System.Web.UI.Page
 
     protected void Button2_Click(object sender, EventArgs e)
     {
+        if (Session["username"] == null)
+        {
+            Response.Write("<script>parent.location.href='../login.aspx';</script>");
+            return;
+        }
         string title = "";
         int userid = Convert.ToInt32(ddl_name.SelectedValue);
         string cerdate = txt_statedate.Text.Trim().ToString();

@@ -53,6 +53,11 @@ public partial class managecp_CompleteReferInfo : System.Web.UI.Page
     }
     protected void Button1_Click(object sender, EventArgs e)
     {
+        if (Session["username"] == null)
+        {
+            Response.Write("<script>parent.location.href='../login.aspx';</script>");
+            return;
+        }
         int Userid =Convert.ToInt32(this.ddl_name.SelectedValue);
         string sdate = this.txt_statedate.Text.Trim().ToString();
         string edate = this.txt_enddate.Text.Trim().ToString();

@@ -25,6 +25,11 @@ public partial class managecp_NewEditComp : System.Web.UI.Page
     //保存
     protected void Button1_Click(object sender, EventArgs e)
     {
+        if (Session["username"] == null)
+        {
+            Response.Write("<script>parent.location.href='../login.aspx';</script>");
+            return;
+        }
         if (Request.QueryString["id"] != null)
         {
             // The record id comes only from the query string. A non-numeric value throws here,

@@ -155,6 +155,17 @@ public partial class managecp_ReviewSoft : System.Web.UI.Page
     }
     protected void Button1_Click(object sender, EventArgs e)
     {
+        if (Session["username"] == null)
+        {
+            Response.Write("<script>parent.location.href='../login.aspx';</script>");
+            return;
+        }
+        if (umr.GetPermissionsValue(StringHelper.GetScriptName, Session["username"].ToString()) == 0)
+        {
+            Response.Write("<script language=javascript>alert('没有权限查看本页面！！！');</script>");
+            Response.Write("<script>parent.location.href='../index.aspx';</script>");
+            return;
+        }
         ES_Company_Reginfo bll = new ES_Company_Reginfo();
         oa_manage.Model.ES_Company_Reginfo model = new oa_manage.Model.ES_Company_Reginfo();
 
