@@ -53,6 +53,11 @@ public partial class systemmanage_AccountList : System.Web.UI.Page
     }
     protected void Button1_Click(object sender, EventArgs e)
     {
+        if (Session["username"] == null)
+        {
+            Response.Write("<script>parent.location.href='../login.aspx';</script>");
+            return;
+        }
         try
         {
             account.Account_Name = A_Name.Text.Trim();
@@ -96,6 +101,11 @@ public partial class systemmanage_AccountList : System.Web.UI.Page
     }
     protected void modulelist_RowUpdating(object sender, GridViewUpdateEventArgs e)
     {
+        if (Session["username"] == null)
+        {
+            Response.Write("<script>parent.location.href='../login.aspx';</script>");
+            return;
+        }
         try
         {
             GridViewRow row = (GridViewRow)modulelist.Rows[e.RowIndex];

@@ -42,6 +42,11 @@ public partial class systemmanage_AddCompInfo : System.Web.UI.Page
   }
   protected void btn_submit_Click(object sender, EventArgs e)
   {
+    if (Session["username"] == null)
+    {
+      Response.Write("<script>parent.location.href='../login.aspx';</script>");
+      return;
+    }
     DataSet userds = new DataSet();
     userds = userbll.GetUserInfoByUserName(Session["username"].ToString());
     company.Company_Name = txt_cname.Value.Trim();

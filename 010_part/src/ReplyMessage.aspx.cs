@@ -111,6 +111,11 @@ public partial class systemmanage_ReplyMessage : System.Web.UI.Page
     }
     protected void GridView1_RowUpdating(object sender, GridViewUpdateEventArgs e)
     {
+        if (Session["username"] == null)
+        {
+            Response.Write("<script>parent.location.href='../login.aspx';</script>");
+            return;
+        }
         try
         {
             GridViewRow row = (GridViewRow)GridView1.Rows[e.RowIndex];
