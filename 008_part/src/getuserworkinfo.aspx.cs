@@ -86,6 +86,11 @@ public partial class customerinfo_getuserworkinfo : System.Web.UI.Page
 
     protected void Button1_Click(object sender, EventArgs e)
     {
+        if (Session["username"] == null)
+        {
+            Response.Write("<script>parent.location.href='../login.aspx';</script>");
+            return;
+        }
         int usrid = Convert.ToInt32(ddl_name.SelectedValue);//经理
         string datebegin = txt_statedate.Text;//开始日期
         string dateend = txt_enddate.Text;//结束日期
@@ -126,6 +131,11 @@ public partial class customerinfo_getuserworkinfo : System.Web.UI.Page
 
     protected void Button2_Click(object sender, EventArgs e)
     {
+        if (Session["username"] == null)
+        {
+            Response.Write("<script>parent.location.href='../login.aspx';</script>");
+            return;
+        }
         int usrid = Convert.ToInt32(ddl_name.SelectedValue);//经理
         string datebegin = txt_statedate.Text;//开始日期
         string dateend = txt_enddate.Text;//结束日期
