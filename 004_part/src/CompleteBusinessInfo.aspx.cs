@@ -59,6 +59,17 @@ public partial class financemanage_script_CompleteBusinessInfo : System.Web.UI.P
 
     protected void Button1_Click(object sender, EventArgs e)
     {
+        if (Session["username"] == null)
+        {
+            Response.Write("<script>parent.location.href='../login.aspx';</script>");
+            return;
+        }
+        if (umr.GetPermissionsValue(oa_manage.DBUtility.StringHelper.GetScriptName, Session["username"].ToString()) == 0)
+        {
+            Response.Write("<script language=javascript>alert('没有权限查看本页面！！！');</script>");
+            Response.Write("<script>parent.location.href='../index.aspx';</script>");
+            return;
+        }
         oa_manage.BLL.ES_Company_Reginfo bll = new oa_manage.BLL.ES_Company_Reginfo();
         int userid = Convert.ToInt32(ddl_name.SelectedValue);
         string companyname = "";
@@ -188,6 +199,17 @@ public partial class financemanage_script_CompleteBusinessInfo : System.Web.UI.P
 
     protected void Button2_Click(object sender, EventArgs e)
     {
+        if (Session["username"] == null)
+        {
+            Response.Write("<script>parent.location.href='../login.aspx';</script>");
+            return;
+        }
+        if (umr.GetPermissionsValue(oa_manage.DBUtility.StringHelper.GetScriptName, Session["username"].ToString()) == 0)
+        {
+            Response.Write("<script language=javascript>alert('没有权限查看本页面！！！');</script>");
+            Response.Write("<script>parent.location.href='../index.aspx';</script>");
+            return;
+        }
         oa_manage.BLL.ES_Company_Reginfo bll = new oa_manage.BLL.ES_Company_Reginfo();
         int userid = Convert.ToInt32(ddl_name.SelectedValue);
         string companyname = "";
@@ -275,6 +297,17 @@ public partial class financemanage_script_CompleteBusinessInfo : System.Web.UI.P
    //统计利润额
     protected void btn_addnum_Click(object sender, EventArgs e)
     {
+        if (Session["username"] == null)
+        {
+            Response.Write("<script>parent.location.href='../login.aspx';</script>");
+            return;
+        }
+        if (umr.GetPermissionsValue(oa_manage.DBUtility.StringHelper.GetScriptName, Session["username"].ToString()) == 0)
+        {
+            Response.Write("<script language=javascript>alert('没有权限查看本页面！！！');</script>");
+            Response.Write("<script>parent.location.href='../index.aspx';</script>");
+            return;
+        }
         oa_manage.BLL.ES_Performance bll = new oa_manage.BLL.ES_Performance();
         oa_manage.Model.ES_Performance model = new oa_manage.Model.ES_Performance();
         int userid = Convert.ToInt32(ddl_name.SelectedValue);
@@ -290,6 +323,9 @@ public partial class financemanage_script_CompleteBusinessInfo : System.Web.UI.P
         model.ES_Performance_RewUserID = int.Parse(dsN.Tables[0].Rows[0]["ManageUser_ID"].ToString());
         model.ES_Performance_UserID = userid;
         model.ES_Performance_Year = year;
+        lab_packnum.Text = "0";
+        lab_count.Text = "0";
+        Button1_Click(sender, e);
         model.ES_Performance_PackNum = Convert.ToInt32(lab_packnum.Text.Trim());
         model.ES_Performance_Amount = Convert.ToInt32(lab_count.Text.Trim());
         if (month > 0)

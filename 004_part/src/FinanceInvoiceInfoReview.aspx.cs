@@ -83,12 +83,32 @@ public partial class financemanage_FinanceReviewReceInfo : System.Web.UI.Page
     }
     protected void Button1_Click(object sender, EventArgs e)
     {
+        if (Session["username"] == null)
+        {
+            Response.Write("<script>parent.location.href='../login.aspx';</script>");
+            return;
+        }
+        if (umr.GetPermissionsValue(StringHelper.GetScriptName, Session["username"].ToString()) == 0)
+        {
+            Response.Write("<script language=javascript>alert('没有权限查看本页面！！！');</script>");
+            Response.Write("<script>parent.location.href='../index.aspx';</script>");
+            return;
+        }
         recid = Convert.ToInt32(ViewState["recid"]);
         recmod = new oa_manage.Model.ES_Receipt();//收款表
         recmod.ES_ReceiptCopName = txt_taitou.Value.Trim();
         recmod.ES_ReceiptCount = txt_count.Text.Trim();
         recmod.ES_ReceiptTypeName = Convert.ToInt32(typenum.Items[typenum.SelectedIndex].Value);
         recmod.ES_ReceiptID = recid;//接收的项目收款记录编号
+        for (int j = 0; j < Request.Files.Count; j++)
+        {
+            string checkName = Path.GetFileName(Request.Files[j].FileName);
+            if (!string.IsNullOrEmpty(checkName) && Array.IndexOf(new string[] { ".jpg", ".jpeg", ".png", ".gif", ".bmp" }, Path.GetExtension(checkName).ToLower()) < 0)
+            {
+                Response.Write("<script language=javascript>alert('只能上传图片文件');window.location='" + Request.RawUrl + "'</script>");
+                return;
+            }
+        }
         if (cb_xiugai.Checked == true)//需要修改
         {
            oa_manage.BLL.ES_Receipt receiptbll = new oa_manage.BLL.ES_Receipt();
@@ -113,7 +133,7 @@ public partial class financemanage_FinanceReviewReceInfo : System.Web.UI.Page
                     if (intlen >= 3072000)  //大小在3M以内即3072000
                     {
                         System.Web.HttpContext.Current.Response.Write("<script language=javascript>alert('上传的图片不能大于3Mb');window.location='" + Request.RawUrl + "'</script>");
-                        break;
+                        return;
                     }
                     if (!Directory.Exists(System.Web.HttpContext.Current.Server.MapPath(ManageFile + DateTime.UtcNow.ToString("yyyyMMdd"))))
                     {
@@ -125,13 +145,14 @@ public partial class financemanage_FinanceReviewReceInfo : System.Web.UI.Page
                         String targetPath = Server.MapPath(ManageFile) + DateTime.UtcNow.ToString("yyyyMMdd") + "\\" + objFileName;
                         if (File.Exists(targetPath))
                         {
-                            File.Delete(targetPath);
+                            objFileName = Guid.NewGuid().ToString("N") + "_" + objFileName;
+                            targetPath = Server.MapPath(ManageFile) + DateTime.UtcNow.ToString("yyyyMMdd") + "\\" + objFileName;
                         }
                         file.SaveAs(targetPath);
                     }
-                    if (System.IO.Path.GetFileName(uploadFiles[0].FileName) != "")
+                    if (i == 0 && objFileName != "")
                     {
-                        filemod.ES_Receipt_FileImg = DateTime.UtcNow.ToString("yyyyMMdd") + "/" + System.IO.Path.GetFileName(uploadFiles[0].FileName);
+                        filemod.ES_Receipt_FileImg = DateTime.UtcNow.ToString("yyyyMMdd") + "/" + objFileName;
                     }
                 }
             }
@@ -139,6 +160,8 @@ public partial class financemanage_FinanceReviewReceInfo : System.Web.UI.Page
         catch (Exception ex)
         {
             string mrr = ex.Message;
+            Response.Redirect("../Message.aspx?message=更新发票内容失败！&z=no", false);
+            return;
         }
         bool rrs = filebll.UpdateByID(filemod);
         if (rrs == true)

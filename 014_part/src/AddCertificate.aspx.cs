@@ -46,6 +46,11 @@ public partial class managecp_AddCertificate : System.Web.UI.Page
 
     protected void btn_submit_Click(object sender, EventArgs e)
     {
+        if (Session["username"] == null)
+        {
+            Response.Write("<script>parent.location.href='../login.aspx';</script>");
+            return;
+        }
         oa_manage.BLL.ES_Company_Reginfo bll = new oa_manage.BLL.ES_Company_Reginfo();
         oa_manage.Model.ES_Company_Reginfo mod = new oa_manage.Model.ES_Company_Reginfo();
         mod.ES_Reginfo_CertificateNo=txt_regnum.Text.Trim();
@@ -64,7 +69,7 @@ public partial class managecp_AddCertificate : System.Web.UI.Page
                     if (fileSize >= 3072000)
                     {
                         HttpContext.Current.Response.Write("<script language=javascript>alert('上传的图片不能大于3Mb');window.location='" + Request.RawUrl + "'</script>");
-                        break;
+                        return;
                     }
                     if (!Directory.Exists(HttpContext.Current.Server.MapPath(ManageFile + System.DateTime.UtcNow.ToString("yyyyMMdd"))))
                     {
@@ -79,16 +84,18 @@ public partial class managecp_AddCertificate : System.Web.UI.Page
 
                         if (System.IO.File.Exists(newPath))
                         {
-                            System.IO.File.Delete(newPath);
+                            FileName = Guid.NewGuid().ToString("N") + "_" + FileName;
+                            newPath = Server.MapPath(ManageFile) + System.DateTime.UtcNow.ToString("yyyyMMdd") + "\\" + FileName;
                         }
                         file.SaveAs(newPath);
                     }
-                    mod.ES_Reginfo_Certificate_Scanning = System.DateTime.UtcNow.ToString("yyyyMMdd") + "/" + System.IO.Path.GetFileName(files[0].FileName);
-                    if (files.Count>1)
+                    if (i == 0 && FileName != "")
+                        mod.ES_Reginfo_Certificate_Scanning = System.DateTime.UtcNow.ToString("yyyyMMdd") + "/" + FileName;
+                    if (i == 1 && FileName != "")
                     {
-                        mod.ES_Reginfo_SampleFile = System.DateTime.UtcNow.ToString("yyyyMMdd") + "/" + System.IO.Path.GetFileName(files[1].FileName);
+                        mod.ES_Reginfo_SampleFile = System.DateTime.UtcNow.ToString("yyyyMMdd") + "/" + FileName;
                     }
-                    else
+                    else if (files.Count <= 1)
                     {
                         mod.ES_Reginfo_SampleFile="";
                     }

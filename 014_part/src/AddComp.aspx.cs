@@ -45,6 +45,11 @@ public partial class managecp_AddComp : System.Web.UI.Page
     }
     protected void btn_submit_Click(object sender, EventArgs e)
     {
+        if (Session["username"] == null)
+        {
+            Response.Write("<script>parent.location.href='../login.aspx';</script>");
+            return;
+        }
         DataTable dt = new DataTable();
         oa_manage.BLL.ES_Company bll1 = new oa_manage.BLL.ES_Company();
         DataSet ds1 = bll1.GetList(1, "", "Company_Reorder desc");
@@ -87,6 +92,11 @@ public partial class managecp_AddComp : System.Web.UI.Page
         company.Company_Delivery_Phone=txt_devphone.Text.Trim();
         company.Company_Delivery_Tel=txt_devtel.Text.Trim();
         company.Company_Delivery_Address=txt_devaddress.Text.Trim();
+        if (Request.QueryString["id"] == null && combll.CheckExitByName(softhtmlstr(txt_cname.Value.ToString()).Trim(),int.Parse(dsuser.Tables[0].Rows[0]["ManageUser_ID"].ToString())) > 0)
+        {
+            Response.Write("<script>alert('本企业已经登记不能重复添加！');</script>");
+            return;
+        }
         HttpFileCollection files = HttpContext.Current.Request.Files;
         string sql = "";
         try
@@ -107,7 +117,7 @@ public partial class managecp_AddComp : System.Web.UI.Page
 
                 string fileName;
                 fileName = Path.GetFileName(file.FileName);
-                if(fileName!="")
+                if(fileName!="" && !IsServerExecutable(fileName))
                 {
                     string filePath = Path.Combine(compDir, fileName);
                     if (!IsInsideFolder(compDir, Path.GetFullPath(filePath)))
@@ -199,6 +209,12 @@ public partial class managecp_AddComp : System.Web.UI.Page
         string root = baseDir.TrimEnd(sep, Path.AltDirectorySeparatorChar) + sep;
         string full = path.TrimEnd(sep, Path.AltDirectorySeparatorChar) + sep;
         return full.StartsWith(root, StringComparison.OrdinalIgnoreCase);
+    }
+    private static bool IsServerExecutable(string name)
+    {
+        string ext = Path.GetExtension(name.TrimEnd('.', ' ')).ToLowerInvariant();
+        string[] blocked = { ".aspx", ".asp", ".ashx", ".asmx", ".ascx", ".axd", ".asa", ".cer", ".cdx", ".config", ".cshtml", ".vbhtml", ".svc", ".master", ".rem", ".soap", ".shtml", ".cs", ".vb", ".php", ".jsp", ".exe", ".dll", ".bat", ".cmd" };
+        return Array.IndexOf(blocked, ext) >= 0;
     }
 
     public static string softhtmlstr(string chr)

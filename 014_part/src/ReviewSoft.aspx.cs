@@ -42,7 +42,7 @@ public partial class managecp_ReviewSoft : System.Web.UI.Page
                 Response.Write("<script>parent.location.href='../index.aspx';</script>");
                 return;
             }
-            lab_url.Text = Request.UrlReferrer.ToString();
+            lab_url.Text = Request.UrlReferrer != null ? Request.UrlReferrer.ToString() : "";
             if (Request.QueryString["id"] != null)
             {
                 id = Convert.ToInt32(Request.QueryString["id"].ToString());
@@ -155,6 +155,17 @@ public partial class managecp_ReviewSoft : System.Web.UI.Page
     }
     protected void Button1_Click(object sender, EventArgs e)
     {
+        if (Session["username"] == null)
+        {
+            Response.Write("<script>parent.location.href='../login.aspx';</script>");
+            return;
+        }
+        if (umr.GetPermissionsValue(StringHelper.GetScriptName, Session["username"].ToString()) == 0)
+        {
+            Response.Write("<script language=javascript>alert('没有权限查看本页面！！！');</script>");
+            Response.Write("<script>parent.location.href='../index.aspx';</script>");
+            return;
+        }
         ES_Company_Reginfo bll = new ES_Company_Reginfo();
         oa_manage.Model.ES_Company_Reginfo model = new oa_manage.Model.ES_Company_Reginfo();
 
@@ -203,8 +214,8 @@ public partial class managecp_ReviewSoft : System.Web.UI.Page
                     Int32 filesize = postedFile.ContentLength;
                     if (filesize >= 3072000)
                     {
-                        System.Web.HttpContext.Current.Response.Write("<script language=javascript>alert(上传的图片不能大于3Mb);window.location='" + Request.RawUrl + "'</script>");
-                        break;
+                        System.Web.HttpContext.Current.Response.Write("<script language=javascript>alert('上传的图片不能大于3Mb');window.location='" + Request.RawUrl + "'</script>");
+                        return;
                     }
                     if (!System.IO.Directory.Exists(System.Web.HttpContext.Current.Server.MapPath(ManageFile + DateTime.UtcNow.ToString("yyyyMMdd"))))
                     {
@@ -213,29 +224,36 @@ public partial class managecp_ReviewSoft : System.Web.UI.Page
                     string fileName = System.IO.Path.GetFileName(postedFile.FileName);
                     if (fileName != "")
                     {
+                        string ext = System.IO.Path.GetExtension(fileName).ToLower();
+                        if (Array.IndexOf(new string[] { ".jpg", ".jpeg", ".png", ".gif", ".bmp" }, ext) < 0)
+                        {
+                            System.Web.HttpContext.Current.Response.Write("<script language=javascript>alert('只能上传图片文件');window.location='" + Request.RawUrl + "'</script>");
+                            return;
+                        }
                         string destPath = Server.MapPath(ManageFile) + DateTime.UtcNow.ToString("yyyyMMdd") + "\\" + fileName;
                         if (System.IO.File.Exists(destPath))
                         {
-                            System.IO.File.Delete(destPath);
+                            fileName = Guid.NewGuid().ToString("N") + "_" + fileName;
+                            destPath = Server.MapPath(ManageFile) + DateTime.UtcNow.ToString("yyyyMMdd") + "\\" + fileName;
                         }
 
                         postedFile.SaveAs(destPath);
                     }
-                    if (System.IO.Path.GetFileName(files[0].FileName) != "")
+                    if (i == 0 && fileName != "")
                     {
-                        model.ES_Reginfo_Acceptance_Scanning = DateTime.UtcNow.ToString("yyyyMMdd") + "/" + System.IO.Path.GetFileName(files[0].FileName);
+                        model.ES_Reginfo_Acceptance_Scanning = DateTime.UtcNow.ToString("yyyyMMdd") + "/" + fileName;
                     }
-                    if (System.IO.Path.GetFileName(files[1].FileName) != "")
+                    if (i == 1 && fileName != "")
                     {
-                        model.ES_Reginfo_Invoice_Scanning = DateTime.UtcNow.ToString("yyyyMMdd") + "/" + System.IO.Path.GetFileName(files[1].FileName);
+                        model.ES_Reginfo_Invoice_Scanning = DateTime.UtcNow.ToString("yyyyMMdd") + "/" + fileName;
                     }
-                    if (System.IO.Path.GetFileName(files[2].FileName) != "")
+                    if (i == 2 && fileName != "")
                     {
-                        model.ES_Reginfo_Certificate_Scanning = DateTime.UtcNow.ToString("yyyyMMdd") + "/" + System.IO.Path.GetFileName(files[2].FileName);
+                        model.ES_Reginfo_Certificate_Scanning = DateTime.UtcNow.ToString("yyyyMMdd") + "/" + fileName;
                     }
-                    if (System.IO.Path.GetFileName(files[3].FileName) != "")
+                    if (i == 3 && fileName != "")
                     {
-                        model.ES_Reginfo_ShangBiaoFile = DateTime.UtcNow.ToString("yyyyMMdd") + "/" + System.IO.Path.GetFileName(files[3].FileName);
+                        model.ES_Reginfo_ShangBiaoFile = DateTime.UtcNow.ToString("yyyyMMdd") + "/" + fileName;
                     }
                 }
             }
@@ -260,7 +278,7 @@ public partial class managecp_ReviewSoft : System.Web.UI.Page
                         result = bll.RewUpdateByID(spregid, model);
                         if (result)
                         {
-                            string str = "alert('成功审核信息！');window.location.href='" + lab_url.Text + "';";
+                            string str = "alert('成功审核信息！');window.location.href='" + System.Web.HttpUtility.JavaScriptStringEncode(lab_url.Text) + "';";
                             this.Page.ClientScript.RegisterStartupScript(this.GetType(), "myscript", str, true);
                         }
                     }
