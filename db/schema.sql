@@ -1,4 +1,4 @@
--- MariaDB schema for the site: a table for each Model class (019_oamanageModel), the stored procedure the DAL calls, and the seed rows a fresh site needs.
+-- MariaDB schema for the site: a table for each Model class (Model/), the stored procedure the DAL calls, and the seed rows a fresh site needs.
 SET NAMES utf8mb4;
 
 CREATE TABLE Copyright_CreationInfo (
