@@ -1,5 +1,5 @@
 // Stands in for the namespace of the CuttingEdge.Imaging library (no package registry serves it):
-// 015_part/src/getnewsoftinfo.aspx.cs imports it and uses nothing from it, so an empty namespace is all it needs.
+// getinfo/getnewsoftinfo.aspx.cs imports it and uses nothing from it, so an empty namespace is all it needs.
 namespace CuttingEdge.Imaging
 {
 }
