@@ -49,25 +49,25 @@ public partial class customerinfo_findsoftjosn : System.Web.UI.Page
         string tablehtml = htmlcode.Substring(index_2, index_3 - index_2);
         int index2 = tablehtml.IndexOf("</table>");
         int index3 = tablehtml.LastIndexOf("</table>");
-        string tablehtm11 = tablehtml.Substring(index2, index3 - index2);
+        string rowshtml = tablehtml.Substring(index2, index3 - index2);
 
         string REG_1 = @"<td[^>]*>(?<Title>[^<]*)</td>";
-        ArrayList a_family1 = this.GetRegValue(tablehtm11, REG_1, "Title", true);
+        ArrayList cells = this.GetRegValue(rowshtml, REG_1, "Title", true);
 
-        List<oa_manage.Model.ES_SoftCopRight> lystOrderProducts = new List<oa_manage.Model.ES_SoftCopRight>();
-        lystOrderProducts = GetTicketOrderInfo(a_family1);
+        List<oa_manage.Model.ES_SoftCopRight> softlist = new List<oa_manage.Model.ES_SoftCopRight>();
+        softlist = GetCopyrightList(cells);
 
-        if (lystOrderProducts.Count > 0)
+        if (softlist.Count > 0)
         {
             string strdata = "[";
-            for (int i = lystOrderProducts.Count - 1; i >= 0; i--)
+            for (int i = softlist.Count - 1; i >= 0; i--)
             {
-                strdata += "{'SoftID':'" + HttpUtility.JavaScriptStringEncode(lystOrderProducts[i].SoftCopyRight_RegID) + "','SoftName':'" + HttpUtility.JavaScriptStringEncode(oa_manage.DBUtility.StringHelper.softhtmlstr(lystOrderProducts[i].SoftCopyRight_SoftName)) + "',";
-                strdata += " 'ShortName':'" + HttpUtility.JavaScriptStringEncode(oa_manage.DBUtility.StringHelper.softhtmlstr(lystOrderProducts[i].SoftCopyRight_ShortName)) + "','Verson':'" + HttpUtility.JavaScriptStringEncode(lystOrderProducts[i].SoftCopyRight_Version) + "',";
+                strdata += "{'SoftID':'" + HttpUtility.JavaScriptStringEncode(softlist[i].SoftCopyRight_RegID) + "','SoftName':'" + HttpUtility.JavaScriptStringEncode(oa_manage.DBUtility.StringHelper.softhtmlstr(softlist[i].SoftCopyRight_SoftName)) + "',";
+                strdata += " 'ShortName':'" + HttpUtility.JavaScriptStringEncode(oa_manage.DBUtility.StringHelper.softhtmlstr(softlist[i].SoftCopyRight_ShortName)) + "','Verson':'" + HttpUtility.JavaScriptStringEncode(softlist[i].SoftCopyRight_Version) + "',";
 
-                strdata += " 'SoftAuthor':'" + HttpUtility.JavaScriptStringEncode(oa_manage.DBUtility.StringHelper.softhtmlstr(lystOrderProducts[i].SoftCopyRight_Author)) + "','FirstDate':'" + HttpUtility.JavaScriptStringEncode(lystOrderProducts[i].SoftCopyRight_PublishedFirstDate) + "',";
+                strdata += " 'SoftAuthor':'" + HttpUtility.JavaScriptStringEncode(oa_manage.DBUtility.StringHelper.softhtmlstr(softlist[i].SoftCopyRight_Author)) + "','FirstDate':'" + HttpUtility.JavaScriptStringEncode(softlist[i].SoftCopyRight_PublishedFirstDate) + "',";
 
-                strdata += " 'SuessDate':'" + HttpUtility.JavaScriptStringEncode(lystOrderProducts[i].SoftCopyRight_ApprovalDate) + "','TypeNum':'" + HttpUtility.JavaScriptStringEncode(lystOrderProducts[i].SoftCopyRight_CategoriesID) + "'},";
+                strdata += " 'SuessDate':'" + HttpUtility.JavaScriptStringEncode(softlist[i].SoftCopyRight_ApprovalDate) + "','TypeNum':'" + HttpUtility.JavaScriptStringEncode(softlist[i].SoftCopyRight_CategoriesID) + "'},";
             }
             strdata = strdata.Substring(0, strdata.Length - 1);
             strdata += "]";
@@ -129,23 +129,23 @@ public partial class customerinfo_findsoftjosn : System.Web.UI.Page
 
 
 
-    public List<oa_manage.Model.ES_SoftCopRight> GetTicketOrderInfo(ArrayList trlist)
+    public List<oa_manage.Model.ES_SoftCopRight> GetCopyrightList(ArrayList trlist)
     {
-        List<oa_manage.Model.ES_SoftCopRight> prolist = new List<oa_manage.Model.ES_SoftCopRight>();
+        List<oa_manage.Model.ES_SoftCopRight> softlist = new List<oa_manage.Model.ES_SoftCopRight>();
         for (int i = 0; i < trlist.Count / 8; i++)
         {
-            oa_manage.Model.ES_SoftCopRight orderpro = new oa_manage.Model.ES_SoftCopRight();
-            orderpro.SoftCopyRight_ApprovalDate = trlist[i * 8 + 0].ToString();
-            orderpro.SoftCopyRight_PublishedFirstDate = trlist[i * 8 + 1].ToString();
-            orderpro.SoftCopyRight_Author = trlist[i * 8 + 2].ToString();
-            orderpro.SoftCopyRight_Version = trlist[i * 8 + 3].ToString();
-            orderpro.SoftCopyRight_ShortName = trlist[i * 8 + 4].ToString();
-            orderpro.SoftCopyRight_SoftName = trlist[i * 8 + 5].ToString();
-            orderpro.SoftCopyRight_CategoriesID = trlist[i * 8 + 6].ToString();
-            orderpro.SoftCopyRight_RegID = trlist[i * 8 + 7].ToString();
-            prolist.Add(orderpro);
+            oa_manage.Model.ES_SoftCopRight soft = new oa_manage.Model.ES_SoftCopRight();
+            soft.SoftCopyRight_ApprovalDate = trlist[i * 8 + 0].ToString();
+            soft.SoftCopyRight_PublishedFirstDate = trlist[i * 8 + 1].ToString();
+            soft.SoftCopyRight_Author = trlist[i * 8 + 2].ToString();
+            soft.SoftCopyRight_Version = trlist[i * 8 + 3].ToString();
+            soft.SoftCopyRight_ShortName = trlist[i * 8 + 4].ToString();
+            soft.SoftCopyRight_SoftName = trlist[i * 8 + 5].ToString();
+            soft.SoftCopyRight_CategoriesID = trlist[i * 8 + 6].ToString();
+            soft.SoftCopyRight_RegID = trlist[i * 8 + 7].ToString();
+            softlist.Add(soft);
 
         }
-        return prolist;
+        return softlist;
     }
 }

@@ -76,9 +76,9 @@ public partial class financemanage_FinanceBinkInfoListJosn : System.Web.UI.Page
                 bool shang = false;
                 string swhere = " b.ES_PlayMoney_BankUserID=u.ManageUser_ID and b.ES_PlayMoney_AccountID=a.Account_ID ";
                 string sql = page.GetPageByDate(num, P_startnum, fields, tblname, determine, orderstr, shang, swhere, tyewhere, keyord);
-                DataSet PerformancenteteList = bll.GetSqlList(sql);
+                DataSet ds = bll.GetSqlList(sql);
                 dt = new DataTable();
-                dt = PerformancenteteList.Tables[0];
+                dt = ds.Tables[0];
                 dt.Columns.Add("BankDate", typeof(string));
                 for (int i = 0; i < dt.Rows.Count; i++)//日期用后台的格式转换，前台插件显示不会转换
                 {

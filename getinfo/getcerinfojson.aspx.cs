@@ -61,9 +61,9 @@ public partial class getinfo_getcerinfojson : System.Web.UI.Page
         string table_html = form_html.Substring(index_table, index_endtable - index_table);
         string ss = "<td[^>]*>(?<Title>.*?)</td>";
         // With RightToLeft, the matches come back last cell first. That is why the mapping in
-        // GetTicketOrderInfo starts with the final column of the page's row.
+        // GetCopyrightList starts with the final column of the page's row.
         ArrayList tr_List = GetRegValue(table_html, ss, "Title", true);
-        List<oa_manage.Model.ES_CreatCopright> list1 = GetTicketOrderInfo(tr_List);
+        List<oa_manage.Model.ES_CreatCopright> list1 = GetCopyrightList(tr_List);
         // When no record was parsed, the response body stays empty.
         if (list1.Count > 0)
         {
@@ -142,7 +142,7 @@ public partial class getinfo_getcerinfojson : System.Web.UI.Page
 
         return list;
     }
-    public List<oa_manage.Model.ES_CreatCopright> GetTicketOrderInfo(ArrayList trlist)
+    public List<oa_manage.Model.ES_CreatCopright> GetCopyrightList(ArrayList trlist)
     {
 
         List<oa_manage.Model.ES_CreatCopright> lis1 = new List<oa_manage.Model.ES_CreatCopright>();

@@ -69,7 +69,7 @@ public partial class getinfo_getcerinfojson : System.Web.UI.Page, System.Web.Ses
         string START_TD = @"<td[^>]*>(?<Title>.*?)</td>";
         ArrayList trlist = GetRegValue(StrLeft, START_TD, "Title", true);
 
-        List<ES_CreatCopright> lmodel = GetTicketOrderInfo(trlist);
+        List<ES_CreatCopright> lmodel = GetCopyrightList(trlist);
         if (lmodel.Count > 0)
         {
             for (int i = 0; i < lmodel.Count; i++)
@@ -130,9 +130,9 @@ public partial class getinfo_getcerinfojson : System.Web.UI.Page, System.Web.Ses
         return NewArrayList;
     }
 
-    public List<ES_CreatCopright> GetTicketOrderInfo(ArrayList trlist)
+    public List<ES_CreatCopright> GetCopyrightList(ArrayList trlist)
     {
-        List<ES_CreatCopright> lsorders = new List<ES_CreatCopright>();
+        List<ES_CreatCopright> list = new List<ES_CreatCopright>();
         if (trlist.Count > 0)
         {
             ES_CreatCopright ess = new ES_CreatCopright();
@@ -144,9 +144,9 @@ public partial class getinfo_getcerinfojson : System.Web.UI.Page, System.Web.Ses
             ess.CreatCopyRight_ApprovalDate = trlist[2].ToString();
             ess.CreatCopyRight_RegID = trlist[4].ToString();
             ess.CreationInfo_Publish = trlist[0].ToString();
-            lsorders.Add(ess);
+            list.Add(ess);
         }
-        return lsorders;
+        return list;
     }
 
     private string GetPage(string url, string pagecodeing)//打开网络页面代码

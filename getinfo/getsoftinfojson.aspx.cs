@@ -69,7 +69,7 @@ public partial class getinfo_getsoftinfojson : System.Web.UI.Page
                 string ss = "<td[^>]*>(?<Title>.*?)</td>";
                 // Cells come back last first, so index 0 of each group of 8 is the final column.
                 ArrayList tr_List = GetRegValue(table_html, ss, "Title", true);
-                List<oa_manage.Model.ES_SoftCopRight> list1 = GetTicketOrderInfo(tr_List);
+                List<oa_manage.Model.ES_SoftCopRight> list1 = GetCopyrightList(tr_List);
                 // An empty result means the registry has no record for this serial. That is
                 // reported as text, and the JSON is still written.
                 if (list1.Count > 0)
@@ -178,7 +178,7 @@ public partial class getinfo_getsoftinfojson : System.Web.UI.Page
     /// Each software record takes 8 cells, and a trailing partial group is dropped. For example, 17
     /// cells give 2 records.
     /// </summary>
-    public List<oa_manage.Model.ES_SoftCopRight> GetTicketOrderInfo(ArrayList trlist)
+    public List<oa_manage.Model.ES_SoftCopRight> GetCopyrightList(ArrayList trlist)
     {
 
         List<oa_manage.Model.ES_SoftCopRight> lis1 = new List<oa_manage.Model.ES_SoftCopRight>();

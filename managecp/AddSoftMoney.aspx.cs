@@ -229,13 +229,13 @@ public partial class managecp_AddSoftMoney : System.Web.UI.Page
                 oa_manage.BLL.ES_Company_Reginfo regbll = new oa_manage.BLL.ES_Company_Reginfo();
                 if (txt_weikuan.Text != "" & txt_weikuandate.Text != "")
                 {
-                    int soe = 2;
-                    regbll.UpdateMoneyFlag(compid, soe);
+                    int moneyflag = 2;
+                    regbll.UpdateMoneyFlag(compid, moneyflag);
                 }
                 if (txt_weikuan.Text == "" & txt_weikuandate.Text == "" & txt_yufujin.Text != "" & txt_yufudate.Text != "")
                 {
-                    int soe = 1;
-                    regbll.UpdateMoneyFlag(compid, soe);
+                    int moneyflag = 1;
+                    regbll.UpdateMoneyFlag(compid, moneyflag);
                 }
                 if (ok)
                 {
@@ -253,12 +253,12 @@ public partial class managecp_AddSoftMoney : System.Web.UI.Page
                 if (n > 0)
                 {
                     oa_manage.BLL.ES_Company_Reginfo regbll = new oa_manage.BLL.ES_Company_Reginfo();
-                    int soe=1;
+                    int moneyflag=1;
                     if (txt_weikuan.Text != "" & txt_weikuandate.Text != "")
                     {
-                        soe = 2;
+                        moneyflag = 2;
                     }
-                    bool ok = regbll.UpdateMoneyFlag(compid, soe);
+                    bool ok = regbll.UpdateMoneyFlag(compid, moneyflag);
                     if (ok)
                     {
                         Response.Redirect("../Message.aspx?message=成功添加费用信息!&z=yes&oldurl=money", false);

@@ -40,11 +40,11 @@ public partial class managecp_AddTrademarkInfo : System.Web.UI.Page
             if (firstIndex >= 0 && lastIndex > firstIndex)
             {
             string fill = pagecode.Substring(firstIndex, lastIndex - firstIndex);
-            int sdf = fill.IndexOf("<CENTER>");
-            int sdflast = fill.LastIndexOf("</CENTER>");
-            string hax2 = fill.Substring(sdf, sdflast - sdf);
-            string hax3 = Regex.Replace(hax2, @"(?is)<a[^>]*?href=(['""\s]?)(?<href>[^'""\s]*)\1[^>]*?>", string.Empty); 
-            Label1.Text = hax3;
+            int centerstart = fill.IndexOf("<CENTER>");
+            int centerend = fill.LastIndexOf("</CENTER>");
+            string centerhtml = fill.Substring(centerstart, centerend - centerstart);
+            string nolinkhtml = Regex.Replace(centerhtml, @"(?is)<a[^>]*?href=(['""\s]?)(?<href>[^'""\s]*)\1[^>]*?>", string.Empty); 
+            Label1.Text = nolinkhtml;
             }
 
 
@@ -58,12 +58,12 @@ public partial class managecp_AddTrademarkInfo : System.Web.UI.Page
             if (firstIndex2 >= 0 && lastIndex2 > firstIndex2)
             {
             string fill2 = pagecode2.Substring(firstIndex2, lastIndex2 - firstIndex2);
-            int sdf2 = fill2.IndexOf("<CENTER>");
-            int sdflast2 = fill2.LastIndexOf("</CENTER>");
+            int centerstart2 = fill2.IndexOf("<CENTER>");
+            int centerend2 = fill2.LastIndexOf("</CENTER>");
 
-            string hax22 = fill2.Substring(sdf2, sdflast2 - sdf2);
-            string hax32 = Regex.Replace(hax22, @"(?is)<a[^>]*?href=(['""\s]?)(?<href>[^'""\s]*)\1[^>]*?>", string.Empty);
-            Label2.Text = hax32;
+            string centerhtml2 = fill2.Substring(centerstart2, centerend2 - centerstart2);
+            string nolinkhtml2 = Regex.Replace(centerhtml2, @"(?is)<a[^>]*?href=(['""\s]?)(?<href>[^'""\s]*)\1[^>]*?>", string.Empty);
+            Label2.Text = nolinkhtml2;
             }
         
 
@@ -95,7 +95,7 @@ public partial class managecp_AddTrademarkInfo : System.Web.UI.Page
     public ArrayList GetRegValue(string HtmlCode, string RegexString,
         string GroupKey, bool RightToLeft)
     {
-        ArrayList sc1111 = new ArrayList();
+        ArrayList list = new ArrayList();
         MatchCollection mc;
         Regex re;
         if (RightToLeft)
@@ -109,9 +109,9 @@ public partial class managecp_AddTrademarkInfo : System.Web.UI.Page
         for (int i = 0; i < mc.Count; i++)
         {
             arrStr[i] = mc[i].Groups[GroupKey].Value;
-            sc1111.Add(arrStr[i]);
+            list.Add(arrStr[i]);
         }
-        return sc1111;
+        return list;
     }
     #endregion
 

@@ -48,7 +48,7 @@ public partial class managecp_CompSoftInfoListByIDJosn : System.Web.UI.Page
         {
             dt = new DataTable();
             int current = Convert.ToInt32(Request.Form["current"]);
-            int iPage = Convert.ToInt32(Request.Form["perPage"]);
+            int perPage = Convert.ToInt32(Request.Form["perPage"]);
             if (current == 0)
             {
                 DataSet dstemp = bll.GetListByUserID(userid, compid);
@@ -59,14 +59,14 @@ public partial class managecp_CompSoftInfoListByIDJosn : System.Web.UI.Page
             else
             {
                 dt = new DataTable();
-                int ipage = 0;
+                int start = 0;
                 if (current == 1)
                 {
-                    ipage = current;
+                    start = current;
                 }
                 else
                 {
-                    ipage = current * iPage - iPage;
+                    start = current * perPage - perPage;
                 }
                 string fields = "c.ES_Reginfo_ID,c.ES_Reginfo_CompName,c.ES_Reginfo_SoftName,c.ES_Reginfo_SerialNum,c.ES_Reginfo_SubDate,c.ES_Reginfo_Review,c.ES_Reginfo_MoneyFlag,c.ES_Reginfo_TestifyFlag,p.Company_Name,c.ES_Reginfo_CerDate,c.ES_Reginfo_OffsetFlag,c.ES_Reginfo_TestifyFlag,c.ES_Reginfo_Type,c.ES_Reginfo_GetCerDate ";
                 string Table = "ES_Company_Reginfo c,ES_ManageUser m,ES_Company p ";
@@ -75,9 +75,9 @@ public partial class managecp_CompSoftInfoListByIDJosn : System.Web.UI.Page
                 bool isDesc = false;
                 string tempTable = "c";
                 string where = "c.ES_Reginfo_Delfag=1 and c.ES_Reginfo_ManageUser_ID=m.ManageUser_ID and m.ManageUser_ID=" + userid + " and p.Company_ID=" + compid + "  and p.Company_ID=c.ES_Payinfo_CustomID ";
-                string page = oa_manage.DBUtility.page.GetPage(iPage, ipage, fields, Table, orderField, orderType, isDesc, where, tempTable);
+                string sql = oa_manage.DBUtility.page.GetPage(perPage, start, fields, Table, orderField, orderType, isDesc, where, tempTable);
 
-                DataSet dstemp = bll.GetSqlList(page);
+                DataSet dstemp = bll.GetSqlList(sql);
                 dt = new DataTable();
                 dt = dstemp.Tables[0];
                 dt.Columns.Add("SubDate", typeof(string));
@@ -106,7 +106,7 @@ public partial class managecp_CompSoftInfoListByIDJosn : System.Web.UI.Page
         try
         {
             int current = Convert.ToInt32(Request.Form["current"]);
-            int iPage = Convert.ToInt32(Request.Form["perPage"]);
+            int perPage = Convert.ToInt32(Request.Form["perPage"]);
             if (current == 0)
             {
                 dt = new DataTable();
@@ -149,14 +149,14 @@ public partial class managecp_CompSoftInfoListByIDJosn : System.Web.UI.Page
                 else
                 {
                     dt = new DataTable();
-                    int ipage = 0;
+                    int start = 0;
                     if (current == 1)
                     {
-                        ipage = current;
+                        start = current;
                     }
                     else
                     {
-                        ipage = current * iPage - iPage;
+                        start = current * perPage - perPage;
                     }
                     string fields = "c.ES_Reginfo_ID,c.ES_Reginfo_CompName,c.ES_Reginfo_SoftName,c.ES_Reginfo_SerialNum,c.ES_Reginfo_SubDate,c.ES_Reginfo_Review,c.ES_Reginfo_MoneyFlag,c.ES_Reginfo_TestifyFlag,p.Company_Name,c.ES_Reginfo_CerDate,c.ES_Reginfo_OffsetFlag,c.ES_Reginfo_TestifyFlag,c.ES_Reginfo_Type,c.ES_Reginfo_GetCerDate ";
                     string Table = "ES_Company_Reginfo c,ES_Company p";
@@ -197,9 +197,9 @@ public partial class managecp_CompSoftInfoListByIDJosn : System.Web.UI.Page
                     {
                         where += " and (CONVERT(varchar(100), c.ES_Reginfo_GetCerDate,23) =  CONVERT(varchar(100), '" + SqlEscape(ugetcerdate) + "',23))";
                     }
-                    string page = oa_manage.DBUtility.page.GetPage(iPage, ipage, fields, Table, orderField, orderType, isDesc, where, tempTable);
+                    string sql = oa_manage.DBUtility.page.GetPage(perPage, start, fields, Table, orderField, orderType, isDesc, where, tempTable);
 
-                    DataSet dstemp = bll.GetSqlList(page);
+                    DataSet dstemp = bll.GetSqlList(sql);
                     dt = dstemp.Tables[0];
                     dt.Columns.Add("SubDate", typeof(string));
                     dt.Columns.Add("CerDate", typeof(string));

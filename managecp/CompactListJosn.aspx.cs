@@ -120,9 +120,9 @@ public partial class managecp_CompactListJosn : System.Web.UI.Page
             {
                 dt = new DataTable();
                 string gname = HttpUtility.UrlDecode(Request.Form["title"]).Trim();
-                string gories = HttpUtility.UrlDecode(Request.Form["cptnum"]).Trim();
+                string cptnum = HttpUtility.UrlDecode(Request.Form["cptnum"]).Trim();
 
-                DataSet ganc = bll.FindByInfo(userid, gname, gories);
+                DataSet ganc = bll.FindByInfo(userid, gname, cptnum);
                 dt = ganc.Tables[0];
                 Response.Write(dt.Rows.Count);
             }
@@ -130,7 +130,7 @@ public partial class managecp_CompactListJosn : System.Web.UI.Page
             {
                 dt = new DataTable();
                 string gname = HttpUtility.UrlDecode(Request.QueryString["utitle"]).Trim();
-                string gories = HttpUtility.UrlDecode(Request.QueryString["ucptnum"]).Trim();
+                string cptnum = HttpUtility.UrlDecode(Request.QueryString["ucptnum"]).Trim();
 
 
                 dt = new DataTable();
@@ -158,9 +158,9 @@ public partial class managecp_CompactListJosn : System.Web.UI.Page
                 {
                     strWhere += " and c.ES_Compact_CompName like '%" + EscapeSql(gname) + "%' ";
                 }
-                if (gories != "")
+                if (cptnum != "")
                 {
-                    strWhere += " and c.ES_Compact_SerNum  like '%" + EscapeSql(gories) + "%'";
+                    strWhere += " and c.ES_Compact_SerNum  like '%" + EscapeSql(cptnum) + "%'";
                 }
 
                 string sql = page.GetPage(perpagenum, pageid, sqlColumns, sqlTable, indexName, primaryKey, desc, strWhere, tablename);

@@ -155,9 +155,9 @@ public partial class managecp_GetRegTypeJosn : System.Web.UI.Page
     //绑定工作日信息
     public void BindSpeedRegInfo(int contype)
     {
-        oa_manage.BLL.ES_SpeedReg sermdoel = new oa_manage.BLL.ES_SpeedReg();
+        oa_manage.BLL.ES_SpeedReg sermodel = new oa_manage.BLL.ES_SpeedReg();
         oa_manage.Model.ES_SpeedReg model = new oa_manage.Model.ES_SpeedReg();
-        DataSet ds = sermdoel.GetListByid(" SpeedReg_RegContType =" + contype + " and SpeedReg_DelFlag=1");
+        DataSet ds = sermodel.GetListByid(" SpeedReg_RegContType =" + contype + " and SpeedReg_DelFlag=1");
 
         dt = new DataTable();
         dt = ds.Tables[0];

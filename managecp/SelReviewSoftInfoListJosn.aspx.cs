@@ -52,15 +52,15 @@ public partial class managecp_SelReviewSoftInfoListJosn : System.Web.UI.Page
             int perPage = Convert.ToInt32(Request.Form["perPage"]);
             if (current == 0)
             {
-                string zzq = "";
+                string typename = "";
                 string liushui = "";
-                int reg = 2;
-                int fee = 3;
-                int state = 10;
-                int yewu = 0;
-                string stateypt = "";
-                string folderypt = "";
-                DataSet ds = bll.FindByInfoByTijiao(zzq, liushui, yewu, fee, reg, state, pagetyperole, stateypt, folderypt);
+                int payinfo = 2;
+                int rewinfo = 3;
+                int stateflag = 10;
+                int yname = 0;
+                string cerdate = "";
+                string getcerdate = "";
+                DataSet ds = bll.FindByInfoByTijiao(typename, liushui, yname, rewinfo, payinfo, stateflag, pagetyperole, cerdate, getcerdate);
                 dt = ds.Tables[0];
                 Response.Write(dt.Rows.Count);
             }
@@ -127,9 +127,9 @@ public partial class managecp_SelReviewSoftInfoListJosn : System.Web.UI.Page
                 }
                 else
                 {
-                    string stateypt = "";
-                    string folderypt = "";
-                    DataSet ds = bll.FindByInfoByTijiao(title, liushui, yname, rewinfo, feeflg, stateflag, pagetyperole, stateypt, folderypt);
+                    string cerdate = "";
+                    string getcerdate = "";
+                    DataSet ds = bll.FindByInfoByTijiao(title, liushui, yname, rewinfo, feeflg, stateflag, pagetyperole, cerdate, getcerdate);
                     dt = ds.Tables[0];
                     Response.Write(dt.Rows.Count);
                 }
