@@ -165,9 +165,8 @@ public class SendMail
 
             return true;
         }
-        catch (Exception e)
+        catch (Exception)
         {
-            string ss = e.Message;   
             return false;
         }
     }

@@ -58,14 +58,13 @@ public partial class ValidCode : System.Web.UI.Page
         destBmp.Width, destBmp.Height);
         graph.Dispose();
 
-        double dBaseAxisLen = bXDir ? (double)destBmp.Height : (double)destBmp.Width;
+        double dBaseAxisLen = bXDir ? destBmp.Height : destBmp.Width;
 
         for (int i = 0; i < destBmp.Width; i++)
         {
             for (int j = 0; j < destBmp.Height; j++)
             {
-                double dx = 0;
-                dx = bXDir ? (PI2 * (double)j) / dBaseAxisLen : (PI2 * (double)i) / dBaseAxisLen;
+                double dx = bXDir ? (PI2 * j) / dBaseAxisLen : (PI2 * i) / dBaseAxisLen;
                 dx += dPhase;
                 double dy = System.Math.Sin(dx);
 

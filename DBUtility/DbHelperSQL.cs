@@ -50,7 +50,7 @@ namespace oa_manage.DBUtility
                     p.Value = parm.Value ?? DBNull.Value;
                     if (parm is SqlParameter && (parm.Value == null || parm.Value == DBNull.Value))
                     {
-                        p.DbType = ((SqlParameter)parm).DbType;
+                        p.DbType = parm.DbType;
                     }
                     cmd.Parameters.Add(p);
                 }

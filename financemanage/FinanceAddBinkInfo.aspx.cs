@@ -106,9 +106,8 @@ public partial class financemanage_FinanceAddBinkInfo : System.Web.UI.Page
                 }
             }
         }
-        catch (Exception ex)
+        catch (Exception)
         {
-            string eee = ex.Message;
             Response.Write("<script language=javascript>alert('上传文件失败');window.location='" + Request.RawUrl + "'</script>");
             return;
         }

@@ -196,9 +196,8 @@ public partial class financemanage_FinanceAddReceipt : System.Web.UI.Page
                     }
                 }
             }
-            catch (Exception ex)
+            catch (Exception)
             {
-                string ss = ex.Message;
                 Response.Write("<script>alert('填报发票内容失败，请稍后再试！！！');</script>");
                 return;
             }

@@ -157,9 +157,8 @@ public partial class financemanage_FinanceReviewReceInfo : System.Web.UI.Page
                 }
             }
         }
-        catch (Exception ex)
+        catch (Exception)
         {
-            string mrr = ex.Message;
             Response.Redirect("../Message.aspx?message=更新发票内容失败！&z=no", false);
             return;
         }

@@ -213,9 +213,8 @@ public partial class financemanage_ReviewSoftMoney : System.Web.UI.Page
                 }
 
             }
-            catch (Exception ex)
+            catch (Exception)
             {
-                string msg = ex.Message;
                 Response.Write("<script>alert('上传文件失败');</script>");
                 return;
             }

@@ -135,9 +135,8 @@ public partial class managecp_AddComp : System.Web.UI.Page
             }
             company.Company_Scanning = sql;
         }
-        catch (Exception ex)
+        catch (Exception)
         {
-            string strExp = ex.Message;
         }
         if (Request.QueryString["id"] == null)
         {

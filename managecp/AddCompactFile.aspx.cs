@@ -111,9 +111,8 @@ public partial class managecp_AddCompactFile : System.Web.UI.Page
                         }
                     }                   
                 }
-                catch (Exception ex1)
+                catch (Exception)
                 {
-                    string ddd = ex1.Message;
                 }
             }
 

@@ -177,9 +177,8 @@ public partial class managecp_AddShangBiaoRegnum : System.Web.UI.Page
                 Response.Redirect("../Message.aspx?message=更新失败!&z=yes", false);
             }
         }
-        catch (Exception ex)
+        catch (Exception)
         {
-            string mess = ex.Message;
             Response.Redirect("../Message.aspx?message=添加商标收文信息失败!&z=yes", false);
         }
 

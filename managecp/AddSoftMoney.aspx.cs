@@ -191,9 +191,8 @@ public partial class managecp_AddSoftMoney : System.Web.UI.Page
 
                 }
             }
-            catch (Exception ex)
+            catch (Exception)
             {
-                string kk = ex.Message;
             }
             string strWhere = "ES_Company_Reginfo_ID =" + compid + "";
             int RecordCount = monbll.GetRecordCount(strWhere);

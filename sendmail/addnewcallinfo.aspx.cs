@@ -123,7 +123,7 @@ public partial class sendmail_addnewcallinfo : System.Web.UI.Page
         cus_id.Value = mailmod.ES_SendMailInfo_CustomerID.ToString();
         //获取上次通话记录
         oa_manage.BLL.ES_CustomerInformation_Call infobll = new oa_manage.BLL.ES_CustomerInformation_Call();
-        int id = Convert.ToInt32(mailmod.ES_SendMailInfo_ID);
+        int id = mailmod.ES_SendMailInfo_ID;
         DataSet ds = infobll.GetList(" ES_CustomerInformation_Call_CoustID=" + id + "");
         DataTable dt = new DataTable();
         dt = ds.Tables[0];

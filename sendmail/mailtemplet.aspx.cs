@@ -89,9 +89,8 @@ public class sendmail_mailtemplet : System.Web.UI.Page
             //修改时没有上传新附件则保留原附件
             mod.MailTemp_File = (NewFile == "" && Request.QueryString["id"] != null) ? bll.GetModel(Int32.Parse(Request.QueryString["id"].ToString())).MailTemp_File : NewFile;
         }
-        catch (System.Exception ex)
+        catch (System.Exception)
         {
-            ex.Message.ToString();
         }
         mod.MailTemp_Date = DateTime.Now;
         mod.MailTemp_UserID = Int32.Parse(ds.Tables[0].Rows[0]["ManageUser_ID"].ToString());

@@ -156,7 +156,7 @@ public class sendmail_sendmailinfo : System.Web.UI.Page
         ddl_email.Items.FindByValue(mailmod.ES_SetMailInfo_ID.ToString()).Selected = true;
 
         oa_manage.BLL.ES_CustomerInformation_Call bll = new oa_manage.BLL.ES_CustomerInformation_Call();
-        int coustid = System.Convert.ToInt32(mailmod.ES_SendMailInfo_ID);
+        int coustid = mailmod.ES_SendMailInfo_ID;
        DataSet ds = bll.GetList(" ES_CustomerInformation_Call_CoustID=" + coustid + "");
        DataTable dt = new DataTable();
        dt = ds.Tables[0];

@@ -118,9 +118,8 @@ public partial class systemmanage_AddCompInfo : System.Web.UI.Page
       }
       company.Company_Scanning = filename;
     }
-    catch (Exception ex)
+    catch (Exception)
     {
-      String ss = ex.Message;
     }
     if (Request.QueryString["id"] == null)
     {

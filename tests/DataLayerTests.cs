@@ -48,8 +48,8 @@ namespace Tests
             foreach (PropertyInfo p in model.GetType().GetProperties().Where(p => p.Name != "ES_Reginfo_ID"))
             {
                 Type t = Nullable.GetUnderlyingType(p.PropertyType) ?? p.PropertyType;
-                object value = t == typeof(string) ? (object)("v" + n) : t == typeof(int) ? (object)n
-                    : t == typeof(decimal) ? (object)(n + 0.5m) : t == typeof(DateTime) ? (object)new DateTime(2024, 1, 1, 8, 0, 0).AddDays(n) : null;
+                object value = t == typeof(string) ? "v" + n : t == typeof(int) ? n
+                    : t == typeof(decimal) ? n + 0.5m : t == typeof(DateTime) ? (object)new DateTime(2024, 1, 1, 8, 0, 0).AddDays(n) : null;
                 p.SetValue(model, value);
                 n++;
             }
