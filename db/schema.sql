@@ -880,7 +880,7 @@ INSERT INTO ES_Manage_Role_Module_Maping (ManageRole_ID,Module_PageCode,ManagePe
 (1,'M5S2','510'),
 (1,'M0S3','510');
 
--- Menu modules (and the admin role's permissions on them) that each later part of the site adds, in its own block:
+-- Menu modules (and the admin role's permissions on them), one block for each part of the site:
 
 
 -- Modules of customer companies and prospective customers: Module_ID 100-149; page codes managecp M3S20-S29, customerinfo M5S10-S19, sendmail M6S0-S9.

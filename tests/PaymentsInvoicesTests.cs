@@ -17,7 +17,7 @@ namespace Tests
         private static string Tag() { return "P" + Guid.NewGuid().ToString("N").Substring(0, 8); }
         private static string One(string sql) { return Convert.ToString(Db.Scalar(sql)); }
 
-        // Reference rows no page of this part creates: an account, an agency (invoicing) company, a speed, a category, a kind, a material type.
+        // Reference rows the money pages read and none of them creates: an account, an agency (invoicing) company, a speed, a category, a kind, a material type.
         private static readonly int[] Refs = {
             Id("insert into ES_Manage_Account (Account_Name,Account_ShowName) values ('工行','工行基本户')"),
             Id("insert into ES_System_Company (Company_Name,Company_Delflag,Company_GeneralTaxpayer) values ('代理公司甲',1,1)"),
