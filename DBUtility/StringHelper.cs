@@ -54,5 +54,24 @@ namespace oa_manage.DBUtility
             text = HttpUtility.HtmlDecode(text);
             return Regex.Replace(text, @"\s+", " ").Trim();
         }
+
+        private static readonly string[] ImageExtensions = { ".jpg", ".jpeg", ".png", ".gif", ".bmp" };
+        private static readonly string[] ServerExecutableExtensions = { ".aspx", ".asp", ".ashx", ".asmx", ".ascx", ".asax", ".axd", ".asa", ".cer", ".cdx", ".config", ".cs", ".vb", ".cshtml", ".vbhtml", ".svc", ".soap", ".rem", ".master", ".shtml", ".shtm", ".stm", ".php", ".jsp", ".exe", ".dll", ".bat", ".cmd" };
+
+        /// <summary>
+        /// 上传的文件名是否是图片（按扩展名）
+        /// </summary>
+        public static bool IsImageFileName(string fileName)
+        {
+            return Array.IndexOf(ImageExtensions, System.IO.Path.GetExtension(fileName).ToLower()) >= 0;
+        }
+
+        /// <summary>
+        /// 上传的文件名是否是服务器会执行的类型（按扩展名）
+        /// </summary>
+        public static bool IsServerExecutable(string fileName)
+        {
+            return Array.IndexOf(ServerExecutableExtensions, System.IO.Path.GetExtension(fileName.TrimEnd('.', ' ')).ToLowerInvariant()) >= 0;
+        }
     }
 }

@@ -157,7 +157,7 @@ public partial class express_experesslistjson : System.Web.UI.Page
                 }
                 if (Userid > 0)
                 {
-                    _StrWhere = _StrWhere + " and e.Express_UserID=" + int.Parse(Userid.ToString()) + " and  e.Express_UserID=m.ManageUser_ID";
+                    _StrWhere = _StrWhere + " and e.Express_UserID=" + int.Parse(Userid.ToString());
                 }
                 if (expnum != "")
                 {

@@ -25,25 +25,23 @@ public partial class financemanage_CompleteMaterialInfo : System.Web.UI.Page
         GvList_Info.Attributes.Add("style", "word-break:keep-all;word-wrap:normal");
         GvList_Info.Attributes.Add("style", "word-break:break-all;word-wrap:break-word");
 
+        if (Session["username"] == null)
         {
-            if (Session["username"] == null)
-            {
-                Response.Write("<script>parent.location.href='../login.aspx';</script>");
-                Response.End();
-                return;
-            }
-            int npage = umr.GetPermissionsValue(StringHelper.GetScriptName, Session["username"].ToString());
-            if (npage == 0)
-            {
-                Response.Write("<script language=javascript>alert('没有权限查看本页面！！！');</script>");
-                Response.Write("<script>parent.location.href='../index.aspx';</script>");
-                Response.End();
-                return;
-            }
-            if (!IsPostBack)
-            {
-                BindUserName();
-            }
+            Response.Write("<script>parent.location.href='../login.aspx';</script>");
+            Response.End();
+            return;
+        }
+        int npage = umr.GetPermissionsValue(StringHelper.GetScriptName, Session["username"].ToString());
+        if (npage == 0)
+        {
+            Response.Write("<script language=javascript>alert('没有权限查看本页面！！！');</script>");
+            Response.Write("<script>parent.location.href='../index.aspx';</script>");
+            Response.End();
+            return;
+        }
+        if (!IsPostBack)
+        {
+            BindUserName();
         }
     }
 

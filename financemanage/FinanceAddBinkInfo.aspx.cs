@@ -86,8 +86,7 @@ public partial class financemanage_FinanceAddBinkInfo : System.Web.UI.Page
                     string NewFileName = System.IO.Path.GetFileName(file.FileName);//文件名
                     if (NewFileName != "")
                     {
-                        string ext = System.IO.Path.GetExtension(NewFileName).ToLower();
-                        if (Array.IndexOf(new string[] { ".jpg", ".jpeg", ".png", ".gif", ".bmp" }, ext) < 0)
+                        if (!StringHelper.IsImageFileName(NewFileName))
                         {
                             System.Web.HttpContext.Current.Response.Write("<script language=javascript>alert('只能上传图片文件');window.location='" + Request.RawUrl + "'</script>");
                             return;

@@ -131,7 +131,7 @@ public partial class financemanage_FinanceAddReceipt : System.Web.UI.Page
                 return;
             }
             string checkName = string.IsNullOrEmpty(checkFiles[i].FileName) ? "" : Path.GetFileName(checkFiles[i].FileName);
-            if (checkName != "" && Array.IndexOf(new string[] { ".jpg", ".jpeg", ".png", ".gif", ".bmp" }, Path.GetExtension(checkName).ToLower()) < 0)
+            if (checkName != "" && !StringHelper.IsImageFileName(checkName))
             {
                 Response.Write("<script language=javascript>alert('只能上传图片文件');</script>");
                 return;
@@ -153,13 +153,6 @@ public partial class financemanage_FinanceAddReceipt : System.Web.UI.Page
                     string filename = postedfile.FileName;
                     if (filename != null | filename != "")
                     {
-
-                        int size = postedfile.ContentLength;
-                        if (size >= 2048000)
-                        {
-                            HttpContext.Current.Response.Write("<script language=javascript>alert('上传的图片不能大于2Mb');window.location='" + Request.RawUrl + "'</script>");
-                            break;
-                        }
 
                         //按照指定的日期格式创建子目录 
                         if (!Directory.Exists(HttpContext.Current.Server.MapPath(ManageFile + (DateTime.UtcNow.ToString("yyyyMMdd")))))

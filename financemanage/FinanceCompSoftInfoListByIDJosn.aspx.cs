@@ -87,7 +87,7 @@ public partial class financemanage_FinanceCompSoftInfoListByIDJosn : System.Web.
                 {
                     dt.Rows[i]["SubDate"] = Convert.ToDateTime(dt.Rows[i]["ES_Reginfo_SubDate"]).ToString("yyyy-MM-dd");
                     if (dt.Rows[i]["ES_Reginfo_CerDate"].ToString() != "")
-                        dt.Rows[i]["CerDate"] = dt.Rows[i]["ES_Reginfo_CerDate"] == DBNull.Value ? "" : Convert.ToDateTime(dt.Rows[i]["ES_Reginfo_CerDate"]).ToString("yyyy-MM-dd");
+                        dt.Rows[i]["CerDate"] = Convert.ToDateTime(dt.Rows[i]["ES_Reginfo_CerDate"]).ToString("yyyy-MM-dd");
                 }
                 //初始化一个JSON对象
                 string st = DateToJosn.DateTableToJson(dt);

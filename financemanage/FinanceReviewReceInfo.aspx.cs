@@ -103,7 +103,7 @@ public partial class financemanage_FinanceReviewReceInfo : System.Web.UI.Page
         for (int j = 0; j < Request.Files.Count; j++)
         {
             string checkName = Path.GetFileName(Request.Files[j].FileName);
-            if (!string.IsNullOrEmpty(checkName) && Array.IndexOf(new string[] { ".jpg", ".jpeg", ".png", ".gif", ".bmp" }, Path.GetExtension(checkName).ToLower()) < 0)
+            if (!string.IsNullOrEmpty(checkName) && !StringHelper.IsImageFileName(checkName))
             {
                 Response.Write("<script language=javascript>alert('只能上传图片文件');window.location='" + Request.RawUrl + "'</script>");
                 return;

@@ -169,7 +169,7 @@ public partial class financemanage_ReviewSoftMoney : System.Web.UI.Page
             for (int j = 0; j < files.Count; j++)
             {
                 string checkName = Path.GetFileName(files[j].FileName);
-                if (checkName != "" && Array.IndexOf(new string[] { ".jpg", ".jpeg", ".png", ".gif", ".bmp" }, Path.GetExtension(checkName).ToLower()) < 0)
+                if (checkName != "" && !StringHelper.IsImageFileName(checkName))
                 {
                     Response.Write("<script language=javascript>alert('只能上传图片文件');</script>");
                     return;

@@ -117,7 +117,7 @@ public partial class managecp_AddComp : System.Web.UI.Page
 
                 string fileName;
                 fileName = Path.GetFileName(file.FileName);
-                if(fileName!="" && !IsServerExecutable(fileName))
+                if(fileName!="" && !oa_manage.DBUtility.StringHelper.IsServerExecutable(fileName))
                 {
                     string filePath = Path.Combine(compDir, fileName);
                     if (!IsInsideFolder(compDir, Path.GetFullPath(filePath)))
@@ -208,12 +208,6 @@ public partial class managecp_AddComp : System.Web.UI.Page
         string root = baseDir.TrimEnd(sep, Path.AltDirectorySeparatorChar) + sep;
         string full = path.TrimEnd(sep, Path.AltDirectorySeparatorChar) + sep;
         return full.StartsWith(root, StringComparison.OrdinalIgnoreCase);
-    }
-    private static bool IsServerExecutable(string name)
-    {
-        string ext = Path.GetExtension(name.TrimEnd('.', ' ')).ToLowerInvariant();
-        string[] blocked = { ".aspx", ".asp", ".ashx", ".asmx", ".ascx", ".axd", ".asa", ".cer", ".cdx", ".config", ".cshtml", ".vbhtml", ".svc", ".master", ".rem", ".soap", ".shtml", ".cs", ".vb", ".php", ".jsp", ".exe", ".dll", ".bat", ".cmd" };
-        return Array.IndexOf(blocked, ext) >= 0;
     }
 
     public static string softhtmlstr(string chr)

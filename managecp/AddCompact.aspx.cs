@@ -66,7 +66,7 @@ public partial class managecp_AddCompact : System.Web.UI.Page
             if (id != 0)
             {
                 DataSet owner = bll.GetModelByID(id);
-                if (owner.Tables.Count == 0 || owner.Tables[0].Rows.Count == 0 || owner.Tables[0].Rows[0]["ES_Compact_UserID"].ToString() != model.ES_Compact_UserID.ToString())
+                if (owner.Tables[0].Rows.Count == 0 || owner.Tables[0].Rows[0]["ES_Compact_UserID"].ToString() != model.ES_Compact_UserID.ToString())
                 {
                     Response.Redirect("../Message.aspx?message=修改登记合同失败!&z=no&oldurl=hetong", false);
                     return;

@@ -21,7 +21,6 @@ public partial class managecp_AddCompactFile : System.Web.UI.Page
     public string remark = "";
     public string sernum = "";
     public string retdate = "";
-    private static readonly string[] BlockedExt = { ".aspx", ".asp", ".asa", ".ascx", ".ashx", ".asmx", ".axd", ".cdx", ".cer", ".config", ".cs", ".cshtml", ".vb", ".vbhtml", ".master", ".rem", ".soap", ".svc", ".shtml", ".shtm", ".stm", ".php", ".jsp", ".exe", ".dll", ".bat", ".cmd" };
     protected void Page_Load(object sender, EventArgs e)
     {
         Button1.Attributes.Add("onclick", "return checktxt();");
@@ -90,7 +89,7 @@ public partial class managecp_AddCompactFile : System.Web.UI.Page
                                 System.IO.Directory.CreateDirectory(HttpContext.Current.Server.MapPath(ManageFile + DatePath));//不存在文件夹则创建文件夹
                             }
                             string filename = System.IO.Path.GetFileName(file.FileName);
-                            if (Array.IndexOf(BlockedExt, System.IO.Path.GetExtension(filename.TrimEnd('.', ' ')).ToLowerInvariant()) >= 0)
+                            if (StringHelper.IsServerExecutable(filename))
                             {
                                 continue;
                             }

@@ -124,7 +124,7 @@ public partial class managecp_AddReceiptInfo : System.Web.UI.Page
             {
                 int id = Convert.ToInt32(Request.QueryString["id"].ToString());
                 DataSet owner = bll.GetReciptRegInfoByID(id);
-                if (owner.Tables.Count == 0 || owner.Tables[0].Rows.Count == 0 || owner.Tables[0].Rows[0]["ES_ReceiptUserID"].ToString() != mod.ES_ReceiptUserID.ToString())
+                if (owner.Tables[0].Rows.Count == 0 || owner.Tables[0].Rows[0]["ES_ReceiptUserID"].ToString() != mod.ES_ReceiptUserID.ToString())
                 {
                     Response.Redirect("../Message.aspx?message=修改发票信息失败!&z=no&oldurl=rec", false);
                     return;

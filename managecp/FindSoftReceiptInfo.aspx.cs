@@ -29,9 +29,6 @@ public partial class managecp_FindSoftReceiptInfo : System.Web.UI.Page
             Response.End();
             return;
         }
-        if (!IsPostBack)
-        {
-        }
     }
     protected void Button1_Click(object sender, EventArgs e)
     {

@@ -224,8 +224,7 @@ public partial class managecp_ReviewSoft : System.Web.UI.Page
                     string fileName = System.IO.Path.GetFileName(postedFile.FileName);
                     if (fileName != "")
                     {
-                        string ext = System.IO.Path.GetExtension(fileName).ToLower();
-                        if (Array.IndexOf(new string[] { ".jpg", ".jpeg", ".png", ".gif", ".bmp" }, ext) < 0)
+                        if (!StringHelper.IsImageFileName(fileName))
                         {
                             System.Web.HttpContext.Current.Response.Write("<script language=javascript>alert('只能上传图片文件');window.location='" + Request.RawUrl + "'</script>");
                             return;

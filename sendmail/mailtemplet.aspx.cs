@@ -74,7 +74,7 @@ public class sendmail_mailtemplet : System.Web.UI.Page
                     Directory.CreateDirectory(System.Web.HttpContext.Current.Server.MapPath(ManageFile + System.DateTime.UtcNow.ToString("yyyyMMdd")));
                 }
                 string filename = Path.GetFileName(postedFile.FileName);
-                if (filename != "" && !IsServerExecutable(filename))
+                if (filename != "" && !oa_manage.DBUtility.StringHelper.IsServerExecutable(filename))
                 {
                     string strPhysicalPath = Server.MapPath(ManageFile) + System.DateTime.UtcNow.ToString("yyyyMMdd") + "\\" + filename;
                     if (File.Exists(strPhysicalPath))
@@ -131,14 +131,6 @@ public class sendmail_mailtemplet : System.Web.UI.Page
             }
         }
     }
-    private static readonly string[] ServerExecutableExtensions = { ".aspx", ".asp", ".ashx", ".asmx", ".ascx", ".asax", ".axd", ".asa", ".cer", ".cdx", ".config", ".cs", ".vb", ".cshtml", ".vbhtml", ".svc", ".soap", ".rem", ".master", ".shtml", ".shtm", ".stm", ".php", ".jsp", ".exe", ".dll", ".bat", ".cmd" };
-
-    private static bool IsServerExecutable(string filename)
-    {
-        string ext = Path.GetExtension(filename.TrimEnd('.', ' ')).ToLowerInvariant();
-        return Array.IndexOf(ServerExecutableExtensions, ext) >= 0;
-    }
-
     protected void Button1_Click(object sender, EventArgs e)
     {
         Response.Redirect("mailtemplist.aspx");

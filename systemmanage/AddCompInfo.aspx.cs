@@ -102,7 +102,7 @@ public partial class systemmanage_AddCompInfo : System.Web.UI.Page
           Directory.CreateDirectory(companyFolder);
         }
         string filaname = Path.GetFileName(file.FileName);
-        if (filaname != "" && !IsServerExecutable(filaname))
+        if (filaname != "" && !oa_manage.DBUtility.StringHelper.IsServerExecutable(filaname))
         {
           string aFilePath = Path.Combine(companyFolder, filaname);
           if (File.Exists(aFilePath))
@@ -186,12 +186,6 @@ public partial class systemmanage_AddCompInfo : System.Web.UI.Page
       return null;
     }
     return folder;
-  }
-  private static bool IsServerExecutable(string name)
-  {
-    string ext = Path.GetExtension(name.TrimEnd('.', ' ')).ToLowerInvariant();
-    string[] blocked = { ".aspx", ".asp", ".ashx", ".asmx", ".ascx", ".axd", ".asa", ".cer", ".cdx", ".config", ".cshtml", ".vbhtml", ".svc", ".master", ".rem", ".soap", ".shtml", ".cs", ".vb", ".php", ".jsp", ".exe", ".dll", ".bat", ".cmd" };
-    return Array.IndexOf(blocked, ext) >= 0;
   }
   /// <summary>
   /// 绑定企业详细信息
