@@ -40,11 +40,11 @@ public partial class ValidCode : System.Web.UI.Page
                     j = temp;
                 }
                 checkCode = number + "-" + j + "=";
-                Response.Cookies.Add(new HttpCookie("ValidCode",(number-j).ToString()));       
+                Session["ValidCode"] = (number - j).ToString();       
                 break;
             default:
                 checkCode = number + "+" + j + "=";
-                Response.Cookies.Add(new HttpCookie("ValidCode", (number + j).ToString()));
+                Session["ValidCode"] = (number + j).ToString();
                 break;
         }        
         return checkCode;

@@ -16,7 +16,10 @@ public partial class login : System.Web.UI.Page
     }
     protected void ImageButton1_Click(object sender, ImageClickEventArgs e)
     {
-        if (txtverifycode.Text == ""||Request.Cookies["ValidCode"]==null||Request.Cookies["ValidCode"].Value==null||txtverifycode.Text!= Request.Cookies["ValidCode"].Value)
+        //验证码答案只存在服务端会话中，且只能用一次
+        object validCode = Session["ValidCode"];
+        Session.Remove("ValidCode");
+        if (txtverifycode.Text == ""||validCode==null||txtverifycode.Text!= validCode.ToString())
         {
             lblerr.Text = "<span style='color:Red'>验证码错误!</span>";
             return;

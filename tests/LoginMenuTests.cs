@@ -10,7 +10,9 @@ namespace Tests
         [Fact]
         public void LoginLandsOnIndexAndRefusesWrongCaptchaOrPassword()
         {
-            Assert.Contains("control/newleft.aspx", new Site().Login("admin", "admin123"));
+            Site site = new Site();
+            Assert.Contains("control/newleft.aspx", site.Login("admin", "admin123"));
+            Assert.Null(site.Cookies.GetCookies(new Uri(Site.Root))["ValidCode"]);
             Assert.Contains("验证码错误", new Site().Login("admin", "admin123", "999"));
             Assert.Contains("用户名或者密码不正确", new Site().Login("admin", "wrong"));
         }

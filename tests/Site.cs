@@ -1,5 +1,8 @@
 using System;
 using System.Collections.Generic;
+using System.Drawing;
+using System.Drawing.Drawing2D;
+using System.IO;
 using System.Linq;
 using System.Net;
 using System.Net.Http;
@@ -29,15 +32,58 @@ namespace Tests
             return site;
         }
 
-        /// <summary>Logs in through login.aspx with the captcha answer read from the ValidCode cookie; returns the page reached.</summary>
+        /// <summary>Logs in through login.aspx with the captcha answer read off the ValidCode image; returns the page reached.</summary>
         public string Login(string user, string password, string captcha = null)
         {
             string form = Get("login.aspx");
-            Get("ValidCode.aspx");
-            string answer = Cookies.GetCookies(new Uri(Root))["ValidCode"].Value;
+            string answer = ReadCaptcha(client.GetByteArrayAsync("ValidCode.aspx").Result);
             return PostBack("login.aspx", form, new Dictionary<string, string> {
                 { "txtusername", user }, { "txtpassword", password }, { "txtverifycode", captcha ?? answer },
                 { "ImageButton1.x", "5" }, { "ImageButton1.y", "5" } });
+        }
+
+        /// <summary>Reads the captcha as a person does: of the sums and differences the image can show ("a+b=", "a-b=", digits 1-9),
+        /// the one whose text, drawn as ValidCode.aspx draws it, colours the same pixels (its grey noise lines aside).</summary>
+        private static string ReadCaptcha(byte[] image)
+        {
+            using (Bitmap shown = new Bitmap(new MemoryStream(image)))
+            using (Font font = new Font("Arial", 16, FontStyle.Bold | FontStyle.Italic))
+            {
+                bool[,] ink = new bool[shown.Width, shown.Height];
+                for (int x = 0; x < shown.Width; x++)
+                    for (int y = 0; y < shown.Height; y++)
+                        ink[x, y] = Coloured(shown.GetPixel(x, y));
+                string answer = null;
+                int fewest = int.MaxValue;
+                for (int a = 1; a < 10; a++)
+                    for (int b = 1; b < 10; b++)
+                        foreach (char op in "+-")
+                        {
+                            if (op == '-' && a < b) continue;
+                            using (Bitmap drawn = new Bitmap(shown.Width, shown.Height))
+                            using (Graphics g = Graphics.FromImage(drawn))
+                            using (LinearGradientBrush brush = new LinearGradientBrush(new Rectangle(0, 0, drawn.Width, drawn.Height), Color.Blue, Color.DarkRed, 1.2f, true))
+                            {
+                                g.Clear(Color.White);
+                                g.DrawString(a.ToString() + op + b + "=", font, brush, 1, 1);
+                                int differ = 0;
+                                for (int x = 0; x < drawn.Width; x++)
+                                    for (int y = 0; y < drawn.Height; y++)
+                                        if (Coloured(drawn.GetPixel(x, y)) != ink[x, y]) differ++;
+                                if (differ < fewest)
+                                {
+                                    fewest = differ;
+                                    answer = (op == '+' ? a + b : a - b).ToString();
+                                }
+                            }
+                        }
+                return answer;
+            }
+        }
+
+        private static bool Coloured(Color c)
+        {
+            return Math.Max(c.R, Math.Max(c.G, c.B)) - Math.Min(c.R, Math.Min(c.G, c.B)) > 60;
         }
 
         /// <summary>The address the last request ended at, after redirects.</summary>
