@@ -30,6 +30,13 @@ public partial class financemanage_FinanceCompSoftInfoListByIDJosn : System.Web.
             }
             else
             {
+                int perm = umr.GetPermissionsValue(oa_manage.DBUtility.StringHelper.GetScriptName, Session["username"].ToString());
+                if (perm == 0)
+                {
+                    Response.Write("<script language=javascript>alert('没有权限查看本页面！！！');</script>");
+                    Response.Write("<script>parent.location.href='../index.aspx';</script>");
+                    return;
+                }
                 string type = Request.QueryString["type"];
                 int compid = Convert.ToInt32(Request.QueryString["id"].ToString());
                 if (type == null)

@@ -30,6 +30,13 @@ public partial class financemanage_FinanceReceiptInfoListJosn : System.Web.UI.Pa
                 Response.Write("<script>parent.location.href='../login.aspx';</script>");
                 return;
             }
+            int perm = umr.GetPermissionsValue(oa_manage.DBUtility.StringHelper.GetScriptName, Session["username"].ToString());
+            if (perm == 0)
+            {
+                Response.Write("<script language=javascript>alert('没有权限查看本页面！！！');</script>");
+                Response.Write("<script>parent.location.href='../index.aspx';</script>");
+                return;
+            }
             string t = Request.QueryString["type"];
             if (t == null)
             {

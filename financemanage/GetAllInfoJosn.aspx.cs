@@ -27,6 +27,13 @@ public partial class financemanage_GetAllInfoJosn : System.Web.UI.Page
             string type = Request.QueryString["type"];
             if (type == "upend")
             {
+                //光盘编号只由审核款项页更新，按该页的权限
+                if (umr.GetPermissionsValue("/financemanage/ReviewSoftMoney.aspx", Session["username"].ToString()) == 0)
+                {
+                    Response.Write("<script language=javascript>alert('没有权限查看本页面！！！');</script>");
+                    Response.Write("<script>parent.location.href='../index.aspx';</script>");
+                    return;
+                }
                 UpBinkEndID();
             }            
             if (type == "getmoney")

@@ -22,6 +22,13 @@ public partial class financemanage_StatisticsInfoByUserSum : System.Web.UI.Page
                 Response.Write("<script>parent.location.href='../login.aspx';</script>");
                 return;
             }
+            int perInt = umr.GetPermissionsValue(StringHelper.GetScriptName, Session["username"].ToString());
+            if (perInt == 0)
+            {
+                Response.Write("<script language=javascript>alert('没有权限查看本页面！！！');</script>");
+                Response.Write("<script>parent.location.href='../index.aspx';</script>");
+                return;
+            }
         }
     }
 }

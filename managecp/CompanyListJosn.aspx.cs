@@ -22,6 +22,13 @@ public partial class managecp_CompanyListJosn : System.Web.UI.Page
         string type = Request.QueryString["type"];
         DataSet muds = userbll.GetUserInfoByUserName(Session["username"].ToString());
         userid = int.Parse(muds.Tables[0].Rows[0]["ManageUser_ID"].ToString());
+        //查重名(type=check)由添加客户页调用，其余操作需有客户列表权限
+        if (type != "check" && new UserModelRole().GetPermissionsValue(StringHelper.GetScriptName, Session["username"].ToString()) == 0)
+        {
+            Response.Write("<script language=javascript>alert('没有权限查看本页面！！！');</script>");
+            Response.Write("<script>parent.location.href='../index.aspx';</script>");
+            return;
+        }
         if (type == "all")
         {
             GetInfoList();

@@ -22,6 +22,13 @@ public partial class manageuser_ViewUserName : System.Web.UI.Page
         }
 
         string type = Request.QueryString["type"];
+        //查用户名(type=checked)由添加用户页调用，其余操作需有用户列表权限
+        if (type != "checked" && new UserModelRole().GetPermissionsValue("/manageuser/ViewUser.aspx", Session["username"].ToString()) == 0)
+        {
+            Response.Write("<script language=javascript>alert('没有权限查看本页面！！！');</script>");
+            Response.Write("<script>parent.location.href='../index.aspx';</script>");
+            return;
+        }
         if (type == "checked")
         {
             CheckUserExit();

@@ -58,6 +58,14 @@ namespace Tests
             Assert.Contains("角色列表", user.Get("rolemanage/RoleList.aspx"));
             user.Get("module/ModuleList.aspx");
             Assert.Contains("z=what", user.LastUrl);
+            foreach (string endpoint in new[] { "financemanage/FinanceSelectSoftInfoListJosn.aspx?type=find", "financemanage/FinanceSelectInfoListJosn.aspx?type=find",
+                "financemanage/FinanceCompSoftInfoListJosn.aspx", "financemanage/FinanceCompSoftInfoListByIDJosn.aspx?id=0", "financemanage/FinanceReceiptInfoListJosn.aspx",
+                "managecp/CompactListJosn.aspx?type=all", "managecp/CompanyListJosn.aspx?type=all", "financemanage/GetAllInfoJosn.aspx?type=upend&endid=0" })
+                Assert.Contains("没有权限", user.Post(endpoint, new Dictionary<string, string> { { "current", "0" } }));
+            Assert.Contains("没有权限", user.Get("financemanage/StatisticsInfoByUserSum.aspx"));
+            string own = Db.Scalar("select ManageUser_ID from ES_ManageUser where ManageUser_UserName='" + name + "'").ToString();
+            Assert.Contains("没有权限", user.Post("manageuser/ViewUserName.aspx?type=deluser", new Dictionary<string, string> { { "id", own } }));
+            Assert.NotNull(Db.Scalar("select ManageUser_ID from ES_ManageUser where ManageUser_ID=" + own));
         }
 
         [Fact]
