@@ -170,6 +170,14 @@ public partial class managecp_AddComp : System.Web.UI.Page
             if (Comp_ID != "")
             {
                 company.Company_ID = int.Parse(Comp_ID);
+                oa_manage.Model.ES_Company old = combll.GetModel(company.Company_ID);
+                if (old == null || old.ManageUser_ID != company.ManageUser_ID)
+                {
+                    Response.Redirect("../Message.aspx?message=修改企业信息失败！&z=no", false);
+                    return;
+                }
+                //修改时没有上传新扫描件则保留原扫描件
+                if (sql == "") company.Company_Scanning = old.Company_Scanning;
                 combll.Update(company);
                 Response.Redirect("../Message.aspx?message=成功修改企业信息！&z=yes", false);
             }
@@ -180,6 +188,11 @@ public partial class managecp_AddComp : System.Web.UI.Page
     {
         company = new oa_manage.Model.ES_Company();
         company = combll.GetModel(int.Parse(Request.QueryString["id"].ToString()));
+        if (company.ManageUser_ID != int.Parse(userbll.GetUserInfoByUserName(Session["username"].ToString()).Tables[0].Rows[0]["ManageUser_ID"].ToString()))
+        {
+            Response.Redirect("CompanyList.aspx", false);
+            return;
+        }
         
         txt_cname.Value = company.Company_Name;
         txt_legal.Text = company.Company_Legal;

@@ -47,6 +47,11 @@ public partial class sendmail_addnewcallinfo : System.Web.UI.Page
         oa_manage.BLL.ES_ManageUser user = new oa_manage.BLL.ES_ManageUser();
         DataSet uds = user.GetUserInfoByUserName(Session["username"].ToString());
         int userid = int.Parse(uds.Tables[0].Rows[0]["ManageUser_ID"].ToString());
+        if (this.mailbll.GetModel(int.Parse(Request.QueryString["id"].ToString())).ES_SendMailInfo_UserID != userid)
+        {
+            Response.Redirect("../Message.aspx?message=添加本次通话记录失败!&z=no&oldurl=newcall", false);
+            return;
+        }
         oa_manage.BLL.ES_CustomerInformation_Call bll = new oa_manage.BLL.ES_CustomerInformation_Call();
         oa_manage.Model.ES_CustomerInformation_Call model = new oa_manage.Model.ES_CustomerInformation_Call();
 
@@ -110,6 +115,11 @@ public partial class sendmail_addnewcallinfo : System.Web.UI.Page
         //获取公司信息
         mailmod = new oa_manage.Model.ES_SendMailInfo();
         mailmod = mailbll.GetModel(int.Parse(Request.QueryString["id"].ToString()));
+        if (mailmod.ES_SendMailInfo_UserID != int.Parse(userbll.GetUserInfoByUserName(Session["username"].ToString()).Tables[0].Rows[0]["ManageUser_ID"].ToString()))
+        {
+            Response.Redirect("customerlist.aspx", false);
+            return;
+        }
 
         txt_mail.Value = mailmod.ES_SendMailInfo_Mail.ToString();
         ddl_type.Items.FindByValue(mailmod.ES_SendMailInfo_CompType.ToString()).Selected = true;

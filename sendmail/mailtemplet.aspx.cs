@@ -141,6 +141,12 @@ public class sendmail_mailtemplet : System.Web.UI.Page
 
         mod = new oa_manage.Model.ES_MailTemp();
         mod = bll.GetModel(Int32.Parse(Request.QueryString["id"].ToString()));//获取信息
+        DataSet ds = userbll.GetUserInfoByUserName(Session["username"].ToString());
+        if (mod.MailTemp_UserID != int.Parse(ds.Tables[0].Rows[0]["ManageUser_ID"].ToString()))
+        {
+            Response.Redirect("mailtemplist.aspx", false);
+            return;
+        }
         txt_title.Value = mod.MailTemp_Title.ToString();
         FCKeditor1.Value = mod.MailTemp_Count.ToString();
         showfile.Visible = true;

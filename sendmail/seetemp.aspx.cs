@@ -43,6 +43,12 @@ public partial class sendmail_seetemp : System.Web.UI.Page
         if (id != 0)
         {
             mod = bll.GetModel(id);
+            System.Data.DataSet ds = new oa_manage.BLL.ES_ManageUser().GetUserInfoByUserName(Session["username"].ToString());
+            if (mod.MailTemp_UserID != int.Parse(ds.Tables[0].Rows[0]["ManageUser_ID"].ToString()))
+            {
+                Response.Redirect("mailtemplist.aspx", false);
+                return;
+            }
             title =mod.MailTemp_Title;
             count = mod.MailTemp_Count;
             senddate = Convert.ToDateTime(mod.MailTemp_Date).ToString("yyyy-MM-dd");

@@ -80,6 +80,14 @@ namespace Tests
             Assert.Contains("成功修改企业信息", site.LastUrl);
             Assert.Equal("李四", Db.Scalar("select Company_Legal from ES_Company where Company_ID=" + id));
             Assert.Equal(new DateTime(2010, 1, 2), Db.Scalar("select Company_Establish from ES_Company where Company_ID=" + id));
+            Assert.Equal(company + "/scan.gif", Db.Scalar("select Company_Scanning from ES_Company where Company_ID=" + id));
+
+            string other = Tag();
+            NewUser(other);
+            Site otherSite = Site.LoggedIn(other, "pw");
+            Assert.DoesNotContain("李四", otherSite.Get("managecp/AddComp.aspx?id=" + id));
+            Submit(otherSite, "managecp/AddComp.aspx?id=" + id, new Dictionary<string, string> { { "txt_legal", "王五" }, { "btn_submit", "保存" } }, site.Get("managecp/AddComp.aspx?id=" + id));
+            Assert.Equal("李四|" + user, Db.Scalar("select concat(Company_Legal,'|',ManageUser_ID) from ES_Company where Company_ID=" + id));
         }
 
         [Fact]
@@ -233,6 +241,13 @@ namespace Tests
             Assert.Equal("1,0", Db.Scalar("select group_concat(ES_CustomerInformation_Call_ReturnStatus order by ES_CustomerInformation_Call_ID) from ES_CustomerInformation_Call where ES_CustomerInformation_Call_CoustID=" + mail));
             string board = site.Get("control/mainfra2.aspx");
             Assert.DoesNotContain("addnewcallinfo.aspx?id=" + mail + "\"", board);
+
+            string other = Tag();
+            NewUser(other);
+            Site otherSite = Site.LoggedIn(other, "pw");
+            Assert.DoesNotContain("首次通话" + name, otherSite.Get(url));
+            Submit(otherSite, url, new Dictionary<string, string> { { "txtbox_count", "别人" + name }, { "txt_nextdate", Today }, { "ddl_custype", "0" }, { "btn_submit", "保存通话记录" } }, page);
+            Assert.Equal("2", Db.Scalar("select count(*) from ES_CustomerInformation_Call where ES_CustomerInformation_Call_CoustID=" + mail).ToString());
             Assert.Contains("<span id=\"returnnum\">1</span>", board);
         }
 

@@ -127,6 +127,11 @@ namespace Tests
             Assert.Contains("<h3>新" + tag + "</h3>", preview);
             Assert.Contains("<p>改过的" + tag + "</p>", preview);
             Assert.Contains("<a href=\"/upload/MailTemp/" + file + "\">" + tag + "</a>", preview);
+
+            new oa_manage.BLL.ES_ManageUser().Add(new oa_manage.Model.ES_ManageUser { ManageUser_UserName = "o" + tag, ManageUser_Password = "pw", ManageUser_ChinaName = "o" + tag, ManageUser_Type = 0, ManageUser_Status = 0, ManageUser_Num = 0 });
+            Site other = Site.LoggedIn("o" + tag, "pw");
+            Assert.DoesNotContain("改过的" + tag, other.Get("sendmail/seetemp.aspx?id=" + id));
+            Assert.DoesNotContain("改过的" + tag, other.Get(url));
         }
 
         [Fact]
