@@ -32,6 +32,11 @@ public class systemmanage_DelegateInfo : System.Web.UI.Page, System.Web.SessionS
     }
     protected void btn_sel_Click(object sender, EventArgs e)
     {
+        if (Session["username"] == null)
+        {
+            Response.Write("<script>parent.location.href='../login.aspx';</script>");
+            return;
+        }
         string cname=this.txt_cname.Value.Trim();
         string regname=this.txt_regname.Value.Trim();
         string num = this.txt_num.Value.Trim();

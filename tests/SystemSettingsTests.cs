@@ -139,6 +139,9 @@ namespace Tests
                 Assert.Contains("代理" + tag, found);
                 Assert.Contains("已结款", found);
             }
+            Site visitor = new Site();
+            Assert.DoesNotContain("代理" + tag, visitor.PostBack("systemmanage/DelegateInfo.aspx", visitor.Get("systemmanage/DelegateInfo.aspx"),
+                new Dictionary<string, string> { { "txt_cname", "" }, { "txt_regname", "" }, { "txt_num", tag }, { "btn_sel", "查询" } }));
         }
 
         [Fact]
