@@ -241,6 +241,7 @@ namespace Tests
             Assert.Equal("1,0", Db.Scalar("select group_concat(ES_CustomerInformation_Call_ReturnStatus order by ES_CustomerInformation_Call_ID) from ES_CustomerInformation_Call where ES_CustomerInformation_Call_CoustID=" + mail));
             string board = site.Get("control/mainfra2.aspx");
             Assert.DoesNotContain("addnewcallinfo.aspx?id=" + mail + "\"", board);
+            Assert.Contains("<span id=\"returnnum\">1</span>", board);
 
             string other = Tag();
             NewUser(other);
@@ -248,7 +249,6 @@ namespace Tests
             Assert.DoesNotContain("首次通话" + name, otherSite.Get(url));
             Submit(otherSite, url, new Dictionary<string, string> { { "txtbox_count", "别人" + name }, { "txt_nextdate", Today }, { "ddl_custype", "0" }, { "btn_submit", "保存通话记录" } }, page);
             Assert.Equal("2", Db.Scalar("select count(*) from ES_CustomerInformation_Call where ES_CustomerInformation_Call_CoustID=" + mail).ToString());
-            Assert.Contains("<span id=\"returnnum\">1</span>", board);
         }
 
         [Fact]

@@ -48,6 +48,7 @@ namespace Tests
         {
             using (Bitmap shown = new Bitmap(new MemoryStream(image)))
             using (Font font = new Font("Arial", 16, FontStyle.Bold | FontStyle.Italic))
+            using (LinearGradientBrush brush = new LinearGradientBrush(new Rectangle(0, 0, shown.Width, shown.Height), Color.Blue, Color.DarkRed, 1.2f, true))
             {
                 bool[,] ink = new bool[shown.Width, shown.Height];
                 for (int x = 0; x < shown.Width; x++)
@@ -62,7 +63,6 @@ namespace Tests
                             if (op == '-' && a < b) continue;
                             using (Bitmap drawn = new Bitmap(shown.Width, shown.Height))
                             using (Graphics g = Graphics.FromImage(drawn))
-                            using (LinearGradientBrush brush = new LinearGradientBrush(new Rectangle(0, 0, drawn.Width, drawn.Height), Color.Blue, Color.DarkRed, 1.2f, true))
                             {
                                 g.Clear(Color.White);
                                 g.DrawString(a.ToString() + op + b + "=", font, brush, 1, 1);
