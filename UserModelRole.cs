@@ -50,7 +50,7 @@ public class UserModelRole
             rolmodmap= rolmodmapbll.GetModelByRoleModCode(Convert.ToInt32(roledt.Tables[0].Rows[i][0]), ModeName);
             if (rolmodmap!= null)
             { 
-                permission = Convert.ToInt32(rolmodmap.ManagePermissions_Value);
+                permission |= Convert.ToInt32(rolmodmap.ManagePermissions_Value);
             }
         }
         return permission;

@@ -18,12 +18,12 @@ namespace Tests
             return Convert.ToInt32(Db.Scalar("select ManageRole_ID from ES_ManageRole where ManageRole_Name='" + name + "'"));
         }
 
-        private static void AddUser(Site admin, string name, string password, int role)
+        private static void AddUser(Site admin, string name, string password, params int[] roles)
         {
             string page = admin.Get("manageuser/ManageUserInfo.aspx");
             admin.PostBack("manageuser/ManageUserInfo.aspx", page, new Dictionary<string, string> {
                 { "U_LoginName", name }, { "U_Password", password }, { "U_CName", "员工" + name }, { "U_Sex", "1" }, { "U_Type", "0" }, { "U_Status", "1" },
-                { "ddl_name", "" }, { "hidValue", role.ToString() }, { "Button1", "保存" } });
+                { "ddl_name", "" }, { "hidValue", string.Join(",", roles) }, { "Button1", "保存" } });
             Assert.Contains("添加新用户成功", admin.LastUrl);
         }
 
@@ -49,7 +49,11 @@ namespace Tests
             Assert.Contains("用户名可以使用", admin.Post("manageuser/ViewUserName.aspx?type=checked", new Dictionary<string, string> { { "name", name } }));
             int role = AddRole(admin, "角色" + name);
             Grant(admin, role, Code("../rolemanage/RoleList.aspx"));
-            AddUser(admin, name, "pw", role);
+            // a second role with another right on the same module takes nothing away from the first
+            int other = AddRole(admin, "乙" + name);
+            string edit = "rolemanage/RolePermissionEdit.aspx?roleid=" + other;
+            admin.PostBack(edit, admin.Get(edit), new Dictionary<string, string> { { "PageCode" + Code("../rolemanage/RoleList.aspx"), "4" }, { "Button1", "保存" } });
+            AddUser(admin, name, "pw", role, other);
             Assert.Contains("用户名已经存在", admin.Post("manageuser/ViewUserName.aspx?type=checked", new Dictionary<string, string> { { "name", name } }));
 
             Site user = Site.LoggedIn(name, "pw");
